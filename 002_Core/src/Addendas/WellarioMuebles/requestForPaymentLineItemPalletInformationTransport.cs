@@ -1,0 +1,45 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Xml.Serialization;
+
+namespace Core.Addendas.WellarioMuebles
+{
+    [Serializable()]
+    [GeneratedCode("xsd", "2.0.50727.3038")]
+    [DebuggerStepThrough()]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "http://www.fact.com.mx/schema/wellario")]
+    [ComVisible(true)]
+    public class requestForPaymentLineItemPalletInformationTransport
+    {
+        private requestForPaymentLineItemPalletInformationTransportMethodOfPayment methodOfPaymentField;
+        private string prepactCantField;
+
+        public requestForPaymentLineItemPalletInformationTransportMethodOfPayment methodOfPayment
+        {
+            get
+            {
+                return methodOfPaymentField;
+            }
+            set
+            {
+                methodOfPaymentField = value;
+            }
+        }
+
+        public string prepactCant
+        {
+            get
+            {
+                return prepactCantField;
+            }
+            set
+            {
+                prepactCantField = value;
+            }
+        }
+    }
+}

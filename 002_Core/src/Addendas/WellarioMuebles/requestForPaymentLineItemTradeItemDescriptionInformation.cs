@@ -1,0 +1,61 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Xml.Serialization;
+
+namespace Core.Addendas.WellarioMuebles
+{
+    [Serializable()]
+    [GeneratedCode("xsd", "2.0.50727.3038")]
+    [DebuggerStepThrough()]
+    [DesignerCategory("code")]
+    [XmlType(AnonymousType = true, Namespace = "http://www.fact.com.mx/schema/wellario")]
+    [ComVisible(true)]
+    public class requestForPaymentLineItemTradeItemDescriptionInformation
+    {
+        private string longTextField;
+        private requestForPaymentLineItemTradeItemDescriptionInformationLanguage languageField;
+
+        private bool languageFieldSpecified;
+
+        public string longText
+        {
+            get
+            {
+                return longTextField;
+            }
+            set
+            {
+                longTextField = value;
+            }
+        }
+
+        [XmlAttribute()]
+        public requestForPaymentLineItemTradeItemDescriptionInformationLanguage language
+        {
+            get
+            {
+                return languageField;
+            }
+            set
+            {
+                languageField = value;
+            }
+        }
+
+        [XmlIgnore()]
+        public bool languageSpecified
+        {
+            get
+            {
+                return languageFieldSpecified;
+            }
+            set
+            {
+                languageFieldSpecified = value;
+            }
+        }
+    }
+}

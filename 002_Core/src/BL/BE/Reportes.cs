@@ -1,0 +1,9 @@
+using Core.DAL;
+using Core.Common.ExceptionHandlers;
+
+namespace Core.BL.BE
+{
+    public class Reportes
+    {
+    }
+}
