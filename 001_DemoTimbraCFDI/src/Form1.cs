@@ -24,67 +24,6 @@ namespace DemoTimbraCFDI
 
  
 
-        internal virtual OpenFileDialog ofdComprobante { get; set; }
-
-
-        internal virtual TextBox txtRfcEmisorAsignaTimbresEmisor { get; set; }
-
-
-        internal virtual TextBox txtNoTimbresAsignaTimbresEmisor { get; set; }
-
-
-
-
-        internal virtual TextBox txtTotalCFDICancelaExterno { get; set; }
-
-
-        internal virtual TextBox txtRFCReceptorCancelaExterno { get; set; }
-
-
-        private CheckBox chkCancelaCFDIExterno { get; set; }
-
-        private CheckBox chkCancelaCFDIConAcuseSAT { get; set; }
-
-
-        internal virtual TextBox txtUUIDSustitucion { get; set; }
-
-
-        private ComboBox cmbMotivo { get; set; }
-
-
-        internal virtual TextBox txtRfcEmisorCancelacion40 { get; set; }
-
-
-        internal virtual TextBox txtFolioFiscalCancelacion40 { get; set; }
-
-
-        internal virtual TextBox txtRfcEmisorConsulta { get; set; }
-
-
-        internal virtual TextBox txtFolioFiscalConsulta { get; set; }
-
-
-        internal virtual TextBox txtrfcEmisorCancelaRetencion { get; set; }
-
-
-        internal virtual TextBox txtfolioUUIDCancelaRetencion { get; set; }
-
-
-        private ComboBox cmbAccion { get; set; }
-
-
-        internal virtual TextBox txtRfcReceptorAceptaRechazaCfdi { get; set; }
-
-
-        internal virtual TextBox txtFolioFiscalAceptaRechazaCfdi { get; set; }
-
-
-        internal virtual TextBox txtRfcEmisorConsultaRetencion { get; set; }
-
-
-        internal virtual TextBox txtFolioFiscalConsultaRetencion { get; set; }
-
-
         public Form1()
         {
             InitializeComponent();

@@ -12,7 +12,6 @@ using System.Xml.Linq;
 
 using Core.DAL;
 
-using TelerikReporting;
 
 namespace Core.BL
 {
@@ -97,7 +96,7 @@ namespace Core.BL
         /*XML Descripcion de ObtieneRetencionOBVOTIX*/
         public Core.DAL.RETENCIONES.Report.Retenciones ObtieneRetencionOBVOTIX(string rfc, string uuid)
         {
-            return Core.BL.BE.Retenciones.ObtieneRetencionOBVOTIX(rfc, uuid, fnContext);
+            return Core.BL.BE.Retenciones.ObtieneRetencionDGMC(rfc, uuid, fnContext);
         }
         /// <summary>
         /// The count takes skip and take like the list call, so a pager can pass the same arguments

@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Xml;
 using System.Xml.Serialization;
-using str = Core.Common.Resources.Strings;
 
 namespace Core.BL.BE
 {

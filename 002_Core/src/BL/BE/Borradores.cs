@@ -7,7 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Serialization;
-using str = Core.Common.Resources.Strings;
 
 namespace Core.BL.BE
 {
@@ -44,16 +43,16 @@ namespace Core.BL.BE
         /// Reloads a stored draft as XML and deserializes it into a report Comprobante; the stored
         /// root element must match that type's XmlRoot.
         /// </summary>
-        internal static Comprobante ObtienePreFacturaBorrador(string rfc, long idSucursal, string idBorrador,
+        internal static Core.DAL.CFDI.Report.Comprobante ObtienePreFacturaBorrador(string rfc, long idSucursal, string idBorrador,
             FenixDataClassesDataContext db)
         {
-            Comprobante comprobante = new Comprobante();
+            Core.DAL.CFDI.Report.Comprobante comprobante = new Core.DAL.CFDI.Report.Comprobante();
             XmlDocument xdoc = new XmlDocument();
             xdoc.Load(Core.DAL.DE.Borradores.ObtienePreFacturaBorrador(rfc, idSucursal, idBorrador, db).CreateReader());
 
             XmlNodeReader reader = new XmlNodeReader(xdoc.DocumentElement as XmlNode);
             XmlSerializer ds = new XmlSerializer(comprobante.GetType());
-            comprobante = (Comprobante)ds.Deserialize(reader);
+            comprobante = (Core.DAL.CFDI.Report.Comprobante)ds.Deserialize(reader);
 
             return comprobante;
         }

@@ -5,7 +5,6 @@ using System;
 using System.Data.Linq;
 using System.Linq;
 using System.Linq.Expressions;
-using str = Core.Common.Resources.Strings;
 
 namespace Core.BL.BE
 {

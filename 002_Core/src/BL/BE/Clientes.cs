@@ -5,7 +5,6 @@ using Core.DAL33;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using str = Core.Common.Resources.Strings;
 
 namespace Core.BL.BE
 {
@@ -101,7 +100,7 @@ namespace Core.BL.BE
             }
         }
 
-        internal static IEnumerable<Direccione> ObtieneDireccionesClientesEnt(string rfc, short idSucursal, string rfccp,
+        internal static IEnumerable<Core.DAL.Direccione> ObtieneDireccionesClientesEnt(string rfc, short idSucursal, string rfccp,
             string razonSocial, FenixDataClassesDataContext db)
         {
             try

@@ -392,7 +392,7 @@ namespace Core.BL.BE
         {
             try
             {
-                XElement xmlOBVOTIX = DAL.DE.Comprobantes.ObtieneComprobanteOBVOTIX(rfc, uuid, db);
+                XElement xmlOBVOTIX = DAL.DE.Comprobantes.ObtieneComprobanteDGMC(rfc, uuid, db);
                 DAL.CFDI.Report.Comprobante comprobante = new DAL.CFDI.Report.Comprobante();
 
                 XmlDocument documento = new XmlDocument();
@@ -429,7 +429,7 @@ namespace Core.BL.BE
         {
             try
             {
-                XElement xmlOBVOTIX = DAL.DE.Comprobantes.ObtieneComprobanteOBVOTIX(rfc, folio, serie, db);
+                XElement xmlOBVOTIX = DAL.DE.Comprobantes.ObtieneComprobanteDGMC(rfc, folio, serie, db);
                 DAL.CFDI.Report.Comprobante comprobante = new DAL.CFDI.Report.Comprobante();
 
                 XmlDocument documento = new XmlDocument();
@@ -600,9 +600,9 @@ namespace Core.BL.BE
 
                 xmlCFD.LoadXml(xmlCFDI);
 
-                // The stylesheet is loaded from a compiled type, not from a file, so the method
-                // needs no file system access.
-                xsltCFD.Load(typeof(cadenaoriginal_3_2));
+                // The stylesheet is loaded from a resource embedded in this assembly, not from a
+                // file, so the method needs no file system access.
+                xsltCFD.Load(XmlReader.Create(typeof(Comprobante).Assembly.GetManifestResourceStream("Core.src.Xslt.cadenaoriginal_3_2.xslt")));
 
                 xsltCFD.Transform(xmlCFD, null, contenidoBytes);
                 contenidoBytes.Position = 0;
@@ -645,7 +645,7 @@ namespace Core.BL.BE
 
                 xmlCFD.LoadXml(xmlRetencion);
 
-                xsltCFD.Load(typeof(cadenaoriginal_retenciones_1));
+                xsltCFD.Load(XmlReader.Create(typeof(Comprobante).Assembly.GetManifestResourceStream("Core.src.Xslt.cadenaoriginal_retenciones_1.xslt")));
 
                 xsltCFD.Transform(xmlCFD, null, contenidoBytes);
                 contenidoBytes.Position = 0;

@@ -4,10 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using Core.DAL;
 using Core.Common;
-using Core.Common.Resources;
-using Core.Common.Util;
 using Core.Common.ExceptionHandlers;
-using Core.Common.Configuraciones;
 using System.Drawing.Drawing2D;
 
 namespace Core.BL.BE

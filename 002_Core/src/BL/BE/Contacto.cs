@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Linq;
 using Core.DAL;
-using Core.Common.Util;
 using Core.Common.ExceptionHandlers;
 using Core.DAL33;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Core.DAL;
-using Core.Common.Util;
 using Core.Common.ExceptionHandlers;
 
 namespace Core.BL.BE

@@ -437,7 +437,7 @@ namespace Core.BL.BE {
             }  
         }
 
-        internal static Registro TraeDatosCliente(string rfc, FenixDataClassesDataContext db)
+        internal static Core.DAL.Registro TraeDatosCliente(string rfc, FenixDataClassesDataContext db)
         {
             try
             {

@@ -18,7 +18,6 @@ using System.Xml.Serialization;
 using System.Xml.Xsl;
 using System.Xml.XPath;
 using System.Security.Cryptography.X509Certificates;
-using Core.BL.BE.Utilities;
 
 namespace Core.BL.BE
 {

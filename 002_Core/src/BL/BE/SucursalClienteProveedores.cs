@@ -1,10 +1,8 @@
 using System.Collections;
 using System.Data.Linq;
-using Core.Common.Constants;
 using Core.Common.ExceptionHandlers;
 using Core.DAL;
 using DET = Core.DAL.DE;
-using Core.Common.Enums;
 
 namespace Core.BL.BE
 {

@@ -3,14 +3,12 @@ using System.Linq;
 using System.Collections;
 using System.Xml.Linq;
 
-using Core.Common.Constants;
 using Core.Common.ExceptionHandlers;
 using Core.DAL;
 using DET = Core.DAL.DE;
 
 using NlogLib = Core.Common.Log.Logging;
 using Core.Common;
-using Core.Common.Security;
 
 namespace Core.BL.BE
 {

@@ -194,8 +194,8 @@ namespace Core.DAL.DE
                     // Actualiza Empresa
                     try
                     {
-                        Empresa empresa;
-                        empresa = new Empresa();
+                        Core.DAL.Empresa empresa;
+                        empresa = new Core.DAL.Empresa();
                         empresa = (from empresas in db.Empresas
                                    where
                                        empresas.RFC == entCertificado.RFC

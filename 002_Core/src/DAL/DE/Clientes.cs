@@ -170,5 +170,116 @@ namespace Core.DAL.DE
             }
         }
         #endregion
+
+        #region "==== METODO OBTIENEDIRECCIONESCLIENTES ===="
+        /// <summary>
+        /// Direcciones adicionales de los clientes de la sucursal. Un filtro vacio no filtra.
+        /// </summary>
+        public static System.Collections.IEnumerable ObtieneDireccionesClientes(string rfc, short idSucursal, string rfccp, string razonSocial, FenixDataClassesDataContext db)
+        {
+            try
+            {
+                db.ExecuteCommand("SET TRANSACTION ISOLATION LEVEL READ UNCOMMITTED");
+                var direcciones = (from clientDir in db.SucursalClienteProveedoresDirs
+                                   where clientDir.RFC == rfc
+                                    && clientDir.IDSucursal == idSucursal
+                                    && clientDir.RFCCP == (rfccp != "" ? rfccp : clientDir.RFCCP)
+                                    && clientDir.RazonSocial == (razonSocial != "" ? razonSocial : clientDir.RazonSocial)
+                                   select new
+                                   {
+                                       clientDir.IDDireccion,
+                                       RFCCLIENTE = clientDir.RFCCP,
+                                       RAZON_SOCIAL = clientDir.RazonSocial,
+                                       EMAIL = clientDir.Correo,
+                                       CALLE = clientDir.Direccione.Calle,
+                                       NO_EXTERIOR = clientDir.Direccione.NoExterior,
+                                       NO_INTERIOR = clientDir.Direccione.NoInterior,
+                                       LOCALIDAD = clientDir.Direccione.Localidad,
+                                       REFERENCIA = clientDir.Direccione.Referencia,
+                                       CODIGO_POSTAL = clientDir.Direccione.CP,
+                                       ESTADO = clientDir.Direccione.Estado,
+                                       MUNICIPIO = clientDir.Direccione.Municipio,
+                                       COLONIA = clientDir.Direccione.Colonia,
+                                       PAIS = clientDir.Direccione.Pais
+                                   }).ToList();
+                return direcciones;
+            }
+            catch (Exception ex)
+            {
+                 if (DataAccessExceptionHandler.HandleException(ref ex))
+                     throw;
+
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Igual que ObtieneDireccionesClientes, sobre el modelo 3.3 (con residencia fiscal y registro tributario).
+        /// </summary>
+        public static System.Collections.IEnumerable ObtieneDireccionesClientes33(string rfc, short idSucursal, string rfccp, string razonSocial, Core.DAL33.Fenix33DataClassesDataContext db)
+        {
+            try
+            {
+                db.ExecuteCommand("SET TRANSACTION ISOLATION LEVEL READ UNCOMMITTED");
+                var direcciones = (from clientDir in db.SucursalClienteProveedoresDirs
+                                   where clientDir.RFC == rfc
+                                    && clientDir.IDSucursal == idSucursal
+                                    && clientDir.RFCCP == (rfccp != "" ? rfccp : clientDir.RFCCP)
+                                    && clientDir.RazonSocial == (razonSocial != "" ? razonSocial : clientDir.RazonSocial)
+                                   select new
+                                   {
+                                       clientDir.IDDireccion,
+                                       RFCCLIENTE = clientDir.RFCCP,
+                                       RAZON_SOCIAL = clientDir.RazonSocial,
+                                       EMAIL = clientDir.Correo,
+                                       RESIDENCIA_FISCAL = clientDir.ResidenciaFiscal,
+                                       NUM_REG_ID_TRIB = clientDir.NumRegIdTrib,
+                                       CALLE = clientDir.Direccione.Calle,
+                                       NO_EXTERIOR = clientDir.Direccione.NoExterior,
+                                       NO_INTERIOR = clientDir.Direccione.NoInterior,
+                                       LOCALIDAD = clientDir.Direccione.Localidad,
+                                       REFERENCIA = clientDir.Direccione.Referencia,
+                                       CODIGO_POSTAL = clientDir.Direccione.CP,
+                                       ESTADO = clientDir.Direccione.Estado,
+                                       MUNICIPIO = clientDir.Direccione.Municipio,
+                                       COLONIA = clientDir.Direccione.Colonia,
+                                       PAIS = clientDir.Direccione.Pais
+                                   }).ToList();
+                return direcciones;
+            }
+            catch (Exception ex)
+            {
+                 if (DataAccessExceptionHandler.HandleException(ref ex))
+                     throw;
+
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Las mismas direcciones que ObtieneDireccionesClientes, como entidades Direccione.
+        /// </summary>
+        public static IEnumerable<Direccione> ObtieneDireccionesClientesEnt(string rfc, short idSucursal, string rfccp, string razonSocial, FenixDataClassesDataContext db)
+        {
+            try
+            {
+                db.ExecuteCommand("SET TRANSACTION ISOLATION LEVEL READ UNCOMMITTED");
+                List<Direccione> direcciones = (from clientDir in db.SucursalClienteProveedoresDirs
+                                                where clientDir.RFC == rfc
+                                                 && clientDir.IDSucursal == idSucursal
+                                                 && clientDir.RFCCP == (rfccp != "" ? rfccp : clientDir.RFCCP)
+                                                 && clientDir.RazonSocial == (razonSocial != "" ? razonSocial : clientDir.RazonSocial)
+                                                select clientDir.Direccione).ToList();
+                return direcciones;
+            }
+            catch (Exception ex)
+            {
+                 if (DataAccessExceptionHandler.HandleException(ref ex))
+                     throw;
+
+                return null;
+            }
+        }
+        #endregion
     }
 }

@@ -909,6 +909,55 @@ namespace Core.DAL.DE
             }
         }
         /// <summary>
+        /// Cuenta los comprobantes de la busqueda del sistema integra (sin filtro de UUID)
+        /// </summary>
+        public static int ObtieneComprobantesIntegraCount(string rfc, short idSucursal, int skip, int take, string rfccp, string razonSocial, string serie,
+            string folio, string fecha, string importe, string comprobante, string estatus, string id, FenixDataClassesDataContext db)
+        {
+            try
+            {
+                db.ExecuteCommand("SET TRANSACTION ISOLATION LEVEL READ UNCOMMITTED");
+
+                // Same filters as ObtieneComprobantesIntegra, counted by the count procedure.
+                var c = db.BusquedaComprobantesCount(rfc, idSucursal, rfccp == "" ? null : rfccp, razonSocial == "" ? null : razonSocial,
+                                                    serie == "" ? null : serie, folio == "" ? (long?)null : long.Parse(folio),
+                                                    fecha == "" ? (DateTime?)null : DateTime.Parse(fecha), importe == "" ? (decimal?)null : decimal.Parse(importe),
+                                                    comprobante == "" ? null : comprobante, estatus == "" ? (byte?)null : byte.Parse(estatus), id == "" ? null : id,
+                                                    null, skip, take).ToList()[0].Column1;
+
+                return c.Value;
+            }
+            catch (Exception ex)
+            {
+                if (DataAccessExceptionHandler.HandleException(ref ex))
+                {
+                    throw;
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Busqueda de comprobantes del sistema integra sin filtro de UUID
+        /// </summary>
+        public static IEnumerable ObtieneComprobantesIntegra(string rfc, short idSucursal, int skip, int take, string rfccp, string razonSocial, string serie,
+            string folio, string fecha, string importe, string comprobante, string estatus, string id, FenixDataClassesDataContext db)
+        {
+            return ObtieneComprobantesIntegra(rfc, idSucursal, skip, take, rfccp, razonSocial, serie, folio, fecha, importe, comprobante, estatus, id, "", db);
+        }
+
+        /// <summary>
+        /// Todos los comprobantes de la sucursal, en la forma de la busqueda del sistema integra
+        /// </summary>
+        public static IEnumerable ObtieneComprobantesIntegra(string rfc, short idSucursal, FenixDataClassesDataContext db)
+        {
+            int total = ObtieneComprobantesIntegraCount(rfc, idSucursal, 0, 0, "", "", "", "", "", "", "", "", "", db);
+            return ObtieneComprobantesIntegra(rfc, idSucursal, 0, total, "", "", "", "", "", "", "", "", "", "", db);
+        }
+        /// <summary>
         /// Obtiene los consumos de los emisores
         /// </summary>
         /// <param name="db"></param>
@@ -994,7 +1043,7 @@ namespace Core.DAL.DE
         /// <param name="EntCompEmision"></param>
         /// <param name="db"></param>
         /// <returns></returns>
-        public static bool InsertaComprobante(Core.DAL.DE.ComprobanteEmision EntCompEmision, FenixDataClassesDataContext db)
+        public static bool InsertaComprobante(Core.DAL.ComprobanteEmision EntCompEmision, FenixDataClassesDataContext db)
         {
             try
             {

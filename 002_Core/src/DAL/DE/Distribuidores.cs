@@ -667,7 +667,7 @@ namespace Core.DAL.DE
                 return false;
             }
         }
-        public static Registro TraeDatosCliente(string rfc, FenixDataClassesDataContext db)
+        public static Core.DAL.Registro TraeDatosCliente(string rfc, FenixDataClassesDataContext db)
         {
             try
             {
@@ -785,7 +785,7 @@ namespace Core.DAL.DE
         {
             try
             {
-                Registro eRegistro = db.Registros.Where(registro => registro.RFC == RFC).Single();
+                Core.DAL.Registro eRegistro = db.Registros.Where(registro => registro.RFC == RFC).Single();
                 DistribuidorEmpresa eDistEmpresa = db.DistribuidorEmpresas.Where(distribuidor => distribuidor.RFCE == RFC).Single();
                 db.Registros.DeleteOnSubmit(eRegistro);
                 db.DistribuidorEmpresas.DeleteOnSubmit(eDistEmpresa);
@@ -892,6 +892,99 @@ namespace Core.DAL.DE
                 if(ExceptionHandlers.DataAccessExceptionHandler.HandleException(ref exc))
                     throw;
                 return false;
+            }
+        }
+        /// <summary>
+        /// Obtiene las renovaciones (compras de timbres) de los clientes del distribuidor, la mas reciente primero
+        /// </summary>
+        /// <param name="rfcDistribuidor">RFC del distribuidor</param>
+        /// <param name="db">Objeto del Datadase Context</param>
+        public static IEnumerable ObtieneRenovacionesDistribuidor(string rfcDistribuidor, FenixDataClassesDataContext db)
+        {
+            try
+            {
+                var renovaciones = (from renovacion in db.DistribuidorRenovaciones
+                                    join empresas in db.Empresas on renovacion.RFCE equals empresas.RFC
+                                    orderby renovacion.FechaModificacion descending
+                                    where renovacion.RFCD == rfcDistribuidor
+                                    select new { IdRenovacion = renovacion.IdRenovacion, RFC = renovacion.RFCE, RazonSocial = empresas.RazonSocial, Timbres = renovacion.NoTimbres, Estatus = renovacion.Estatus, Fecha = renovacion.FechaModificacion }).ToList();
+                return renovaciones;
+            }
+            catch (Exception exc)
+            {
+                if(ExceptionHandlers.DataAccessExceptionHandler.HandleException(ref exc))
+                    throw;
+                return null;
+            }
+        }
+        /// <summary>
+        /// Cuenta los clientes activos del distribuidor con los mismos filtros que ObtieneActivosDistribuidor, sin paginar
+        /// </summary>
+        public static int ObtieneActivosDistribuidorCount(string rfcDistribuidor, string rfc, string razonSocial, int skip, int take, FenixDataClassesDataContext db)
+        {
+            try
+            {
+                return ActivosDistribuidor(rfcDistribuidor, rfc, razonSocial, skip, take, db).Count();
+            }
+            catch (Exception exc)
+            {
+                if(ExceptionHandlers.DataAccessExceptionHandler.HandleException(ref exc))
+                    throw;
+                return 0;
+            }
+        }
+        /// <summary>
+        /// Obtiene los clientes activos del distribuidor. skip y take en 0 regresan todos sin filtros; en otro caso
+        /// se filtra por rfc y razon social (un filtro vacio no filtra) y se pagina.
+        /// </summary>
+        public static IEnumerable ObtieneActivosDistribuidor(string rfcDistribuidor, string rfc, string razonSocial, int skip, int take, FenixDataClassesDataContext db)
+        {
+            try
+            {
+                var activos = ActivosDistribuidor(rfcDistribuidor, rfc, razonSocial, skip, take, db).Select(empresas => new { RFC = empresas.RFC, RazonSocial = empresas.RazonSocial });
+                if (skip == 0 && take == 0)
+                    return activos.ToList();
+                return activos.Skip(skip).Take(take).ToList();
+            }
+            catch (Exception exc)
+            {
+                if(ExceptionHandlers.DataAccessExceptionHandler.HandleException(ref exc))
+                    throw;
+                return null;
+            }
+        }
+        private static IQueryable<Core.DAL.Empresa> ActivosDistribuidor(string rfcDistribuidor, string rfc, string razonSocial, int skip, int take, FenixDataClassesDataContext db)
+        {
+            bool filtra = !(skip == 0 && take == 0);
+            return (from distribuidorEmp in db.DistribuidorEmpresas
+                    join empresas in db.Empresas on distribuidorEmp.RFCE equals empresas.RFC
+                    orderby empresas.RFC
+                    where distribuidorEmp.RFCD == rfcDistribuidor && empresas.EsUsuario == true
+                          && (!filtra || empresas.RFC == (rfc != "" ? rfc : empresas.RFC))
+                          && (!filtra || empresas.RazonSocial == (razonSocial != "" ? razonSocial : empresas.RazonSocial))
+                    select empresas);
+        }
+        /// <summary>
+        /// Obtiene los registros de clientes del distribuidor que aun no se activan
+        /// </summary>
+        /// <param name="rfcDistribuidor">RFC del distribuidor</param>
+        /// <param name="db">Objeto del Datadase Context</param>
+        public static IEnumerable ObtieneRegistrosDistribuidor(string rfcDistribuidor, FenixDataClassesDataContext db)
+        {
+            try
+            {
+                var registros = (from distribuidorEmp in db.DistribuidorEmpresas
+                                 join registro in db.Registros on distribuidorEmp.RFCE equals registro.RFC
+                                 orderby registro.FechaModificacion descending
+                                 where distribuidorEmp.RFCD == rfcDistribuidor && distribuidorEmp.Estatus == false
+                                 select new { RFC = registro.RFC, RazonSocial = registro.RazonSocial, Usuario = registro.Usuario, Email = registro.Email, Paquete = registro.IdPaquete, Fecha = registro.FechaModificacion }).ToList();
+                return registros;
+            }
+            catch (Exception exc)
+            {
+                if(ExceptionHandlers.DataAccessExceptionHandler.HandleException(ref exc))
+                    throw;
+                return null;
             }
         }
     }

@@ -10,7 +10,6 @@ using System.Data.Linq.SqlClient;
 using System.Transactions;
 using System.Security.Principal;
 using System.Runtime.InteropServices;
-using Core.DAL.Utilities;
 using Core.Common.ExceptionHandlers;
 
 namespace Core.DAL.DE

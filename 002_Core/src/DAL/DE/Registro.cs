@@ -18,7 +18,7 @@ namespace Core.DAL.DE
         {
             try
             {
-                var emp = new Empresa();
+                var emp = new Core.DAL.Empresa();
                 // Single throws when the RFC has no Empresa, so the method returns false unless
                 // the handler rethrows.
                 emp = db.Empresas.Where(empresa => empresa.RFC == rfc).Single();
@@ -68,8 +68,8 @@ namespace Core.DAL.DE
                 UsuarioPassword upass = new UsuarioPassword();
                 Sucursale sucursal = new Sucursale();
                 Usuario usuario = new Usuario();
-                ConfigurationSite ent = new ConfigurationSite();
-                SucursalUsuario su = new SucursalUsuario();
+                Core.DAL.ConfigurationSite ent = new Core.DAL.ConfigurationSite();
+                Core.DAL.SucursalUsuario su = new Core.DAL.SucursalUsuario();
                 EmpresaPaquete ep = new EmpresaPaquete();
                 EmpresaTimbre et = new EmpresaTimbre();
                 HistoricoCompraTimbre hct = new HistoricoCompraTimbre();
@@ -79,12 +79,12 @@ namespace Core.DAL.DE
 
                 // An existing Empresa is reused and updated; otherwise a new one is built and
                 // inserted through the object graph attached at SubmitChanges.
-                Empresa emp = (from e in db.Empresas where e.RFC == rfc select e).SingleOrDefault();
+                Core.DAL.Empresa emp = (from e in db.Empresas where e.RFC == rfc select e).SingleOrDefault();
 
                 if (emp == null)
                 {
                     #region Empresa
-                    emp = new Empresa();
+                    emp = new Core.DAL.Empresa();
                     emp.RazonSocial = razonSocial;
                     // The RFC is stored upper-cased on new rows, while the lookups in this method
                     // compare the RFC exactly as given.

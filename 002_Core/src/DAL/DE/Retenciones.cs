@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Globalization;
 using System.Data.Linq;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -98,6 +100,70 @@ namespace Core.DAL.DE
                 return null;
 
             }
+        }
+
+        /// <summary>
+        /// Cuenta las retenciones que lista ObtieneRetenciones con los mismos filtros, sin paginar.
+        /// </summary>
+        public static int ObtieneRetencionesCount(string rfc, short idSucursal, int skip, int take, string rfcRegId, string razonSocial, string montoOp, string tipoRet, string estatus, string uuid, FenixDataClassesDataContext db)
+        {
+            try
+            {
+                IEnumerable retenciones = ObtieneRetenciones(rfc, idSucursal, 0, skip == 0 && take == 0 ? 0 : int.MaxValue, rfcRegId, razonSocial, montoOp, tipoRet, estatus, uuid, db);
+                return retenciones.Cast<object>().Count();
+            }
+            catch (Exception ex)
+            {
+                if (DataAccessExceptionHandler.HandleException(ref ex))
+                    throw;
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// Lista las retenciones de la sucursal. skip y take en 0 regresan todas sin filtros; en otro caso se
+        /// aplican los filtros (un filtro vacio no filtra) y se pagina. Los datos del receptor, el monto y la
+        /// clave de retencion se leen del XML de cada retencion.
+        /// </summary>
+        public static IEnumerable ObtieneRetenciones(string rfc, short idSucursal, int skip, int take, string rfcRegId, string razonSocial, string montoOp, string tipoRet, string estatus, string uuid, FenixDataClassesDataContext db)
+        {
+            try
+            {
+                db.ExecuteCommand("SET TRANSACTION ISOLATION LEVEL READ UNCOMMITTED");
+                var retenciones = (from retencion in db.Retenciones
+                                   join emision in db.RetencionEmisions on retencion.FolioGUID equals emision.FolioGUID
+                                   where retencion.RFC == rfc && emision.IDSucursal == idSucursal
+                                   select new { retencion.FolioGUID, retencion.Status, retencion.XML }).ToList()
+                                  .Select(r => new
+                                  {
+                                      RFC_REG_ID = Atributo(r.XML, "RFCRecep") ?? Atributo(r.XML, "NumRegIdTrib"),
+                                      RAZON_SOCIAL = Atributo(r.XML, "NomDenRazSocR"),
+                                      MONTO_OPERACION = decimal.Parse(Atributo(r.XML, "montoTotOperacion") ?? "0", CultureInfo.InvariantCulture),
+                                      TIPO_RETENCION = Atributo(r.XML, "CveRetenc"),
+                                      ESTATUS = r.Status,
+                                      UUID = r.FolioGUID
+                                  });
+                if (skip == 0 && take == 0)
+                    return retenciones.ToList();
+                return retenciones.Where(r => (rfcRegId == "" || r.RFC_REG_ID == rfcRegId)
+                                           && (razonSocial == "" || r.RAZON_SOCIAL == razonSocial)
+                                           && (montoOp == "" || r.MONTO_OPERACION == decimal.Parse(montoOp))
+                                           && (tipoRet == "" || r.TIPO_RETENCION == tipoRet)
+                                           && (estatus == "" || r.ESTATUS == byte.Parse(estatus))
+                                           && (uuid == "" || r.UUID == uuid))
+                                  .Skip(skip).Take(take).ToList();
+            }
+            catch (Exception ex)
+            {
+                if (DataAccessExceptionHandler.HandleException(ref ex))
+                    throw;
+                return null;
+            }
+        }
+
+        private static string Atributo(XElement xml, string nombre)
+        {
+            return xml.DescendantsAndSelf().Attributes().Where(a => a.Name.LocalName == nombre).Select(a => a.Value).FirstOrDefault();
         }
 
         /// <summary>

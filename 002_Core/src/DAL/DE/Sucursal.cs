@@ -672,5 +672,32 @@ namespace Core.DAL.DE
 				return false;
 			}
 		}
+
+		/// <summary>
+		/// Sucursales de la empresa, por numero de sucursal.
+		/// </summary>
+		public static System.Collections.IEnumerable ObtieneSucursales(string rfc, FenixDataClassesDataContext db)
+		{
+			try
+			{
+				var sucursales = (from sucursal in db.Sucursales
+								  where sucursal.RFC == rfc
+								  orderby sucursal.IDSucursal
+								  select new
+								  {
+									  sucursal.IDSucursal,
+									  sucursal.PrefijoSucursal,
+									  sucursal.Nombre,
+									  sucursal.Descripcion
+								  }).ToList();
+				return sucursales;
+			}
+			catch (Exception ex)
+			{
+				if (DataAccessExceptionHandler.HandleException(ref ex))
+					throw;
+				return null;
+			}
+		}
 	}
 }

@@ -14,8 +14,6 @@ namespace Core.DAL.DE
 
     using Common.ExceptionHandlers;
 
-    using ds.DAL;
-
     [ComVisible(true)]
     public static class SucursalClienteProveedor
     {
@@ -24,7 +22,7 @@ namespace Core.DAL.DE
         /// references. Otherwise the row matching RFC, IDSucursal, RFCCP and idDir is updated along
         /// with its Direccione row. Returns true on success, and also on a duplicate-key error.
         /// </summary>
-        public static bool InsertaDireccionClienteProveedor(ds.DAL.SucursalClienteProveedoresDir entDir,
+        public static bool InsertaDireccionClienteProveedor(SucursalClienteProveedoresDir entDir,
                                                             int idDir, FenixDataClassesDataContext db)
         {
             try
@@ -93,7 +91,7 @@ namespace Core.DAL.DE
         /// Inserts a client. As above, a duplicate-key message counts as success, so calling this
         /// twice for the same key returns true both times.
         /// </summary>
-        public static bool InsertaClienteProveedor(ds.DAL.SucursalClienteProveedore cliente, FenixDataClassesDataContext db)
+        public static bool InsertaClienteProveedor(SucursalClienteProveedore cliente, FenixDataClassesDataContext db)
         {
             try
             {
@@ -119,7 +117,7 @@ namespace Core.DAL.DE
         /// SingleOrDefault gives null and the first assignment throws. That error goes to the
         /// handler, so the method either rethrows or returns false.
         /// </summary>
-        public static bool ActualizaClienteProveedor(ds.DAL.SucursalClienteProveedore cliente, FenixDataClassesDataContext db)
+        public static bool ActualizaClienteProveedor(SucursalClienteProveedore cliente, FenixDataClassesDataContext db)
         {
             try
             {                
