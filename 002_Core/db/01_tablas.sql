@@ -862,8 +862,9 @@ CREATE TABLE `Registros` (
 
 -- Core.DAL.RetencionEmision
 CREATE TABLE `RetencionEmisions` (
-  `ID` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`ID`)
+  `FolioGUID` VARCHAR(50) NOT NULL,
+  `IDSucursal` SMALLINT NOT NULL,
+  PRIMARY KEY (`FolioGUID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.Retencione
@@ -879,7 +880,8 @@ CREATE TABLE `Retenciones` (
 -- Core.DAL.Role
 CREATE TABLE `Roles` (
   `IDRol` VARCHAR(20) NOT NULL,
-  `RFC` VARCHAR(13) NULL
+  `RFC` VARCHAR(13) NULL,
+  `Permisos` LONGTEXT NULL
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.SucursalAdicionale
@@ -1195,6 +1197,11 @@ CREATE TABLE `Usuarios` (
 -- Core.DAL.UsuariosConsulta
 CREATE TABLE `UsuariosConsultas` (
   `Username` VARCHAR(50) NOT NULL,
+  `RFC` VARCHAR(13) NULL,
+  `Nombre` VARCHAR(250) NULL,
+  `Password` VARCHAR(250) NULL,
+  `Activo` TINYINT(1) NOT NULL,
+  `FechaModificacion` DATETIME(3) NOT NULL,
   PRIMARY KEY (`Username`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 

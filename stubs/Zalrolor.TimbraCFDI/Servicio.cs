@@ -183,7 +183,7 @@ namespace Zalrolor.TimbraCFDI
                     return Falla<ResultadoTimbre>(retencion ? "El documento no es un comprobante de retenciones 2.0" : "El documento no es un CFDI");
                 if (doc.GetElementsByTagName("TimbreFiscalDigital", NsTfd).Count > 0)
                     return Falla<ResultadoTimbre>("307 - El comprobante ya contiene un timbre fiscal digital");
-                string rfc = Rfc(Hijo(raiz, "Emisor")?.GetAttribute(retencion ? "RfcE" : "Rfc"));
+                string rfc = Rfc(Hijo(raiz, "Emisor")?.GetAttribute(retencion ? "RfcE" : N(raiz, "Rfc")));
                 if (rfc == "") return Falla<ResultadoTimbre>("El comprobante no tiene el RFC del emisor");
                 int[] saldo = Saldo(rfc);
                 if (saldo[0] - saldo[1] <= 0) return Falla<ResultadoTimbre>("El emisor " + rfc + " no tiene timbres disponibles");
@@ -192,25 +192,27 @@ namespace Zalrolor.TimbraCFDI
                 if (File.Exists(Path.Combine(carpeta, "certificado.cer")))
                 {
                     var cer = new X509CertificateParser().ReadCertificate(File.ReadAllBytes(Path.Combine(carpeta, "certificado.cer")));
-                    raiz.RemoveAttribute("Sello");
-                    raiz.SetAttribute("NoCertificado", NoCertificado(cer));
-                    raiz.SetAttribute("Certificado", Convert.ToBase64String(cer.GetEncoded()));
-                    raiz.SetAttribute("Sello", Firma(PrivateKeyFactory.CreateKey(File.ReadAllBytes(Path.Combine(carpeta, "llave.key"))), CadenaOriginal(raiz)));
+                    raiz.RemoveAttribute(N(raiz, "Sello"));
+                    raiz.SetAttribute(N(raiz, "NoCertificado"), NoCertificado(cer));
+                    raiz.SetAttribute(N(raiz, "Certificado"), Convert.ToBase64String(cer.GetEncoded()));
+                    raiz.SetAttribute(N(raiz, "Sello"), Firma(PrivateKeyFactory.CreateKey(File.ReadAllBytes(Path.Combine(carpeta, "llave.key"))), CadenaOriginal(raiz)));
                 }
 
                 var pac = Proveedor();
                 string uuid = Guid.NewGuid().ToString().ToUpperInvariant(), fecha = Ahora();
                 XmlElement tfd = doc.CreateElement("tfd", "TimbreFiscalDigital", NsTfd);
                 XmlAttribute esquema = doc.CreateAttribute("xsi", "schemaLocation", NsXsi);
-                esquema.Value = NsTfd + " http://www.sat.gob.mx/sitio_internet/cfd/TimbreFiscalDigital/TimbreFiscalDigitalv11.xsd";
+                // A CFDI 3.2 takes the timbre 1.0 (lowercase names, no RfcProvCertif).
+                bool v32 = N(raiz, "Version") == "version";
+                esquema.Value = NsTfd + " http://www.sat.gob.mx/sitio_internet/cfd/TimbreFiscalDigital/TimbreFiscalDigital" + (v32 ? "" : "v11") + ".xsd";
                 tfd.SetAttributeNode(esquema);
-                tfd.SetAttribute("Version", "1.1");
+                tfd.SetAttribute(v32 ? "version" : "Version", v32 ? "1.0" : "1.1");
                 tfd.SetAttribute("UUID", uuid);
                 tfd.SetAttribute("FechaTimbrado", fecha);
-                tfd.SetAttribute("RfcProvCertif", RfcProveedor);
-                tfd.SetAttribute("SelloCFD", raiz.GetAttribute("Sello"));
-                tfd.SetAttribute("NoCertificadoSAT", pac.Item2);
-                tfd.SetAttribute("SelloSAT", Firma(pac.Item1, CadenaTimbre(tfd)));
+                if (!v32) tfd.SetAttribute("RfcProvCertif", RfcProveedor);
+                tfd.SetAttribute(N(tfd, "SelloCFD"), raiz.GetAttribute(N(raiz, "Sello")));
+                tfd.SetAttribute(N(tfd, "NoCertificadoSAT"), pac.Item2);
+                tfd.SetAttribute(N(tfd, "SelloSAT"), Firma(pac.Item1, CadenaTimbre(tfd)));
                 XmlNode complemento = Hijo(raiz, "Complemento") ?? raiz.InsertBefore(doc.CreateElement(raiz.Prefix, "Complemento", raiz.NamespaceURI), Hijo(raiz, "Addenda"));
                 complemento.AppendChild(tfd);
 
@@ -269,7 +271,7 @@ namespace Zalrolor.TimbraCFDI
                 if (reg["RfcEmisor"] != rfc) return Falla<T>("203 - UUID " + uuid + " no corresponde al emisor " + rfc, "203");
                 if (externo && (reg["RfcReceptor"] != Rfc(rfcReceptor) || decimal.Parse(reg["Total"], inv) != total))
                     return Falla<T>("205 - El RFC receptor o el total no corresponden al UUID " + uuid, "205");
-                if (reg["Estado"] == Cancelado) return Falla<T>("202 - UUID " + uuid + " previamente cancelado", "202");
+                if (reg["Estado"] == Cancelado) return Falla<T>("202 - UUID " + uuid + " Previamente cancelado", "202");
                 string descripcion;
                 if (reg["EstatusCancelacion"] == EnProceso)
                     descripcion = "La solicitud de cancelación ya está en espera de la respuesta del receptor";
@@ -407,14 +409,14 @@ namespace Zalrolor.TimbraCFDI
         {
             XmlElement receptor = Hijo(raiz, "Receptor");
             if (receptor == null) return "";
-            if (raiz.LocalName != "Retenciones") return Rfc(receptor.GetAttribute("Rfc"));
+            if (raiz.LocalName != "Retenciones") return Rfc(receptor.GetAttribute(N(raiz, "Rfc")));
             XmlElement nacional = Hijo(receptor, "Nacional");
             return nacional != null ? Rfc(nacional.GetAttribute("RfcR")) : "XEXX010101000";
         }
 
         static string Total(XmlElement raiz)
         {
-            string total = raiz.LocalName == "Retenciones" ? Hijo(raiz, "Totales")?.GetAttribute("MontoTotOperacion") : raiz.GetAttribute("Total");
+            string total = raiz.LocalName == "Retenciones" ? Hijo(raiz, "Totales")?.GetAttribute("MontoTotOperacion") : raiz.GetAttribute(N(raiz, "Total"));
             return decimal.Parse(string.IsNullOrEmpty(total) ? "0" : total, inv).ToString(inv);
         }
 
@@ -433,7 +435,7 @@ namespace Zalrolor.TimbraCFDI
         {
             if (e.LocalName == "Addenda" || e.NamespaceURI == NsTfd) return;
             foreach (XmlAttribute a in e.Attributes)
-                if (a.Prefix != "xmlns" && a.Name != "xmlns" && a.NamespaceURI != NsXsi && !(e == raiz && (a.Name == "Sello" || a.Name == "Certificado")))
+                if (a.Prefix != "xmlns" && a.Name != "xmlns" && a.NamespaceURI != NsXsi && !(e == raiz && (a.Name == N(raiz, "Sello") || a.Name == N(raiz, "Certificado"))))
                     valores.Add(Regex.Replace(a.Value.Trim(), @"\s+", " "));
             foreach (XmlElement hijo in e.ChildNodes.OfType<XmlElement>())
                 Recorre(hijo, raiz, valores);
@@ -441,7 +443,13 @@ namespace Zalrolor.TimbraCFDI
 
         static string CadenaTimbre(XmlElement tfd)
         {
-            return "||" + string.Join("|", new[] { "Version", "UUID", "FechaTimbrado", "RfcProvCertif", "SelloCFD", "NoCertificadoSAT" }.Select(tfd.GetAttribute)) + "||";
+            return "||" + string.Join("|", new[] { "Version", "UUID", "FechaTimbrado", "RfcProvCertif", "SelloCFD", "NoCertificadoSAT" }.Where(n => n != "RfcProvCertif" || tfd.HasAttribute(n)).Select(n => tfd.GetAttribute(N(tfd, n)))) + "||";
+        }
+
+        /// <summary>An attribute's name in the element's form: CFDI 3.2 and timbre 1.0 start it in lowercase (but UUID, FechaTimbrado).</summary>
+        static string N(XmlElement e, string nombre)
+        {
+            return e.GetAttribute("version") is "3.2" or "1.0" && nombre != "UUID" && nombre != "FechaTimbrado" ? char.ToLowerInvariant(nombre[0]) + nombre.Substring(1) : nombre;
         }
 
         static string Firma(AsymmetricKeyParameter llave, string cadena)
@@ -505,13 +513,13 @@ namespace Zalrolor.TimbraCFDI
             XmlElement raiz = doc.DocumentElement, tfd = (XmlElement)doc.GetElementsByTagName("TimbreFiscalDigital", NsTfd)[0];
             r.xml = xml;
             r.FolioUUID = tfd.GetAttribute("UUID");
-            r.No_Certificado = raiz.GetAttribute("NoCertificado");
-            r.No_Certificado_SAT = tfd.GetAttribute("NoCertificadoSAT");
+            r.No_Certificado = raiz.GetAttribute(N(raiz, "NoCertificado"));
+            r.No_Certificado_SAT = tfd.GetAttribute(N(tfd, "NoCertificadoSAT"));
             r.FechaCertificacion = tfd.GetAttribute("FechaTimbrado");
-            r.SelloCFDI = tfd.GetAttribute("SelloCFD");
-            r.SelloSAT = tfd.GetAttribute("SelloSAT");
+            r.SelloCFDI = tfd.GetAttribute(N(tfd, "SelloCFD"));
+            r.SelloSAT = tfd.GetAttribute(N(tfd, "SelloSAT"));
             r.CadenaTimbre = CadenaTimbre(tfd);
-            string emisor = Hijo(raiz, "Emisor")?.GetAttribute(raiz.LocalName == "Retenciones" ? "RfcE" : "Rfc");
+            string emisor = Hijo(raiz, "Emisor")?.GetAttribute(raiz.LocalName == "Retenciones" ? "RfcE" : N(raiz, "Rfc"));
             string sello = r.SelloCFDI.Length > 8 ? r.SelloCFDI.Substring(r.SelloCFDI.Length - 8) : r.SelloCFDI;
             string texto = "https://verificacfdi.facturaelectronica.sat.gob.mx/default.aspx?id=" + r.FolioUUID + "&re=" + emisor + "&rr=" + Receptor(raiz)
                 + "&tt=" + Total(raiz) + "&fe=" + sello;

@@ -36,8 +36,8 @@ namespace Core.Common
                 if (nombrePlantilla != string.Empty)
                 {
                     MailDefinition definitionCorreo = new MailDefinition();
-                    definitionCorreo.BodyFileName = AppDomain.CurrentDomain.BaseDirectory +
-                                                    @"PlantillasCorreo\" + nombrePlantilla;
+                    definitionCorreo.BodyFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                                                    @"PlantillasCorreo\" + nombrePlantilla);
                     definitionCorreo.IsBodyHtml = true;
                     definitionCorreo.Subject = asuntoDelMensaje;
                     definitionCorreo.From = from;
@@ -91,7 +91,7 @@ namespace Core.Common
                 };
 
                 MailDefinition definitionCorreo = new MailDefinition();
-                definitionCorreo.BodyFileName = AppDomain.CurrentDomain.BaseDirectory + @"PlantillasCorreo\EnvioComprobantes.htm";
+                definitionCorreo.BodyFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"PlantillasCorreo\EnvioComprobantes.htm");
                 definitionCorreo.IsBodyHtml = true;
                 definitionCorreo.Subject = asunto;
                 definitionCorreo.From = from;

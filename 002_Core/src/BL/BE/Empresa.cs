@@ -26,7 +26,7 @@ namespace Core.BL.BE  {
         /// exception.
         /// </summary>
         internal static bool ActualizaBD(string conn, string ruta, out string elError) {
-            return DAL.DE.Empresa.ActualizaBD(conn, ruta, out elError);
+            return DAL.DE.Empresa.ActualizaBD(ruta, conn, out elError);
         }
 
         internal static ArrayList ObtieneImpresoras(FenixDataClassesDataContext db) {

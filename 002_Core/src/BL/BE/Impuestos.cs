@@ -215,11 +215,11 @@ namespace Core.BL.BE
                     {
                         if (catTasaCuota.Traslado)
                         {
-                            if (!ieps)
+                            // Only "Tasa" rows are compared, as percentages, against IEPS.
+                            // TipoFactor is not trimmed here, unlike TipoRango.
+                            if (catTasaCuota.TipoFactor.Equals("Tasa"))
                             {
-                                // Only "Tasa" rows are compared, as percentages, against IEPS.
-                                // TipoFactor is not trimmed here, unlike TipoRango.
-                                if (catTasaCuota.TipoFactor.Equals("Tasa"))
+                                if (!ieps)
                                 {
                                     if (catTasaCuota.TipoRango.Trim().Equals("Fijo"))
                                     {
@@ -236,8 +236,8 @@ namespace Core.BL.BE
                             }
                             else
                             {
-                                // This branch is reached only once the IEPS rate flag is already
-                                // true, and only then are "Cuota" rows compared.
+                                // Rows that are not "Tasa" are compared as cuotas, whatever the
+                                // rate check gave.
                                 if (!iepsCuotaT)
                                 {
                                     if (catTasaCuota.TipoFactor.Equals("Cuota"))
@@ -260,9 +260,9 @@ namespace Core.BL.BE
                         }
                         if (catTasaCuota.Retencion)
                         {
-                            if (!iepsR)
+                            if (catTasaCuota.TipoFactor.Equals("Tasa"))
                             {
-                                if (catTasaCuota.TipoFactor.Equals("Tasa"))
+                                if (!iepsR)
                                 {
                                     if (catTasaCuota.TipoRango.Trim().Equals("Fijo"))
                                     {

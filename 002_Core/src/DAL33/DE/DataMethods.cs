@@ -201,9 +201,6 @@ namespace Core.DAL33.DE
                     if (db.ComprobanteCancelacions.Any(c => c.FolioGUID == strGUID))
                     {
                         ComprobanteCancelacion comprobanteCancelacion = db.ComprobanteCancelacions.Where(comprobanteCan => comprobanteCan.FolioGUID == strGUID).Single();
-                        // With empty arguments this is a local-only cancellation, and it submits
-                        // its own changes before the deletion is queued.
-                        CancelaComprobante33v2("", "", strGUID, "", "",db);
                         db.ComprobanteCancelacions.DeleteOnSubmit(comprobanteCancelacion);
                     }
                 }
@@ -1783,8 +1780,7 @@ namespace Core.DAL33.DE
         }
 
         /// <summary>
-        /// Uses that apply to both persona types (IdPersona 3) are returned even when they are
-        /// inactive or outside their validity dates, because of how the OR is grouped.
+        /// Uses that apply to both persona types (IdPersona 3) are returned for either type.
         /// </summary>
         public static IEnumerable<CatUsoCFDI> ObtieneUsosCFDI(Fenix33DataClassesDataContext db, byte esPersonaFisica)
         {
@@ -1792,8 +1788,8 @@ namespace Core.DAL33.DE
             {
                 IEnumerable<CatUsoCFDI> usosCFDI = db.CatUsoCFDIs
                     .Where(usos => (usos.InicioVigencia.HasValue ? usos.InicioVigencia.Value < DateTime.Now : true)
-                    && (usos.FinVigencia.HasValue ? usos.FinVigencia.Value > DateTime.Now : true) && ((usos.Activo == true
-                    && usos.IdPersona == esPersonaFisica) || usos.IdPersona == 3));
+                    && (usos.FinVigencia.HasValue ? usos.FinVigencia.Value > DateTime.Now : true) && (usos.Activo == true
+                    && (usos.IdPersona == esPersonaFisica || usos.IdPersona == 3)));
 
                 return usosCFDI;
             }

@@ -30,7 +30,7 @@ namespace Core.DAL33
 
 		public SucursalProductos()
 		{
-			this._SucursalImpuestosLocalesProducto = new EntitySet<SucursalImpuestosLocalesProducto>();
+			this._SucursalImpuestosLocalesProducto = new EntitySet<SucursalImpuestosLocalesProducto>(e => { e.RFC = this._RFC; e.IDSucursal = this._IDSucursal; e.IDProducto = this._IDProducto; }, null);
 		}
 
 		[Column(Storage="_RFC", DbType="NVarChar(13) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]

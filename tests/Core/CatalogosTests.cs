@@ -1,0 +1,130 @@
+using System;
+using System.Linq;
+using Core.BL;
+using Core.DAL;
+using Xunit;
+
+namespace Tests.Core
+{
+    /// <summary>
+    /// J14 (catalogues of the invoice forms), J15 (Carta Porte catalogues and branch locations),
+    /// J16 (geography, local time and addresses) and J45 (regular expressions).
+    /// </summary>
+    [Collection("Core")]
+    public class CatalogosTests
+    {
+        readonly BaseDatos bd;
+        public CatalogosTests(BaseDatos bd) { this.bd = bd; }
+
+        /// <summary>A field of a row of an anonymous projection (the library's rows are internal types).</summary>
+        internal static object Campo(object fila, string nombre) => fila.GetType().GetProperty(nombre).GetValue(fila);
+
+        [Fact]
+        public void LeeCatalogosDelComprobante()
+        {
+            var f = bd.NuevaFacade();
+            // The SAT catalogues give only the rows in force and active.
+            Assert.Contains(f.ObtieneCatTasaOCuota(), t => t.IdImpuesto == "002" && t.ValorMaximo == 0.16m && t.Traslado);
+            Assert.Equal("MXN", f.ObtieneMonedaSAT("MXN").IdMoneda);
+            Assert.Contains(f.ObtieneMonedasSAT(), m => m.IdMoneda == "USD");
+            Assert.Equal(new[] { "PPD", "PUE" }, f.ObtieneMetodosDePago().Select(m => m.IdMetodoPago).OrderBy(m => m));
+            // A regime whose validity has ended is left out.
+            Assert.Contains(f.ObtieneRegimenes(), r => r.IDRegimen == 601);
+            Assert.DoesNotContain(f.ObtieneRegimenes(), r => r.IDRegimen == 609);
+            foreach (var lee in new Func<System.Collections.IEnumerable>[] { f.ObtieneFormasDePago, f.ObtienePaisesSAT,
+                f.ObtieneTiposRelacionCFDI, f.ObtieneTipoObjetoImp, f.ObtieneTipoExportacion, f.ObtieneTipoPeriodicidad, f.ObtieneTipoMeses, f.ObtieneMonedas })
+                Assert.NotNull(lee().Cast<object>().ToList());
+            // A use for natural persons only is left out for a company; a use for both is kept
+            // unless it is turned off.
+            Assert.Contains(f.ObtieneUsosCFDI(1), u => u.IdUsoCFDI == "D01");
+            Assert.DoesNotContain(f.ObtieneUsosCFDI(1), u => u.IdUsoCFDI == "P01");
+            Assert.DoesNotContain(f.ObtieneUsosCFDI(2), u => u.IdUsoCFDI == "D01");
+            Assert.Contains(f.ObtieneUsosCFDI(2), u => u.IdUsoCFDI == "G03");
+            // The portal's own catalogues.
+            Assert.Contains(f.ObtieneTiposComprobante(), t => t.IDTipoDoc == 1);
+            Assert.NotEmpty(f.ObtieneGiros());
+            Assert.Equal(f.ObtieneGiros().Count(), f.ObtieneGiros2().Cast<object>().Count());
+        }
+
+        [Fact]
+        public void LeeCatalogosCartaPorteYGuardaUbicaciones()
+        {
+            var f = bd.NuevaFacade();
+            var c = bd.NuevaCuenta(f);
+            // Every catalogue read runs; permit types are only road ones (transport key 01) and TPXX00.
+            var lecturas = new Func<System.Collections.IEnumerable>[] {
+                f.ObtieneClaveProdServCP, f.ObtieneClaveProdSTCC, f.ObtieneClaveTipoCarga, f.ObtieneClaveUnidadPeso,
+                f.ObtieneCodigoTransporteAereo, f.ObtieneCartaPorte_ConfigAutotransporte, f.ObtieneCartaPorte_ConfigMaritima,
+                f.ObtieneCartaPorte_Contenedor, f.ObtieneCartaPorte_ContenedorMaritimo, f.ObtieneCartaPorte_CveTransporte,
+                f.ObtieneCartaPorte_DerechosDePaso, f.ObtieneCartaPorte_Estaciones, f.ObtieneCartaPorte_FiguraTransporte,
+                f.ObtieneCartaPorte_MaterialPeligroso, f.ObtieneCartaPorte_NumAutorizacionNaviero, f.ObtieneCartaPorte_ParteTransporte,
+                f.ObtieneCartaPorte_SubTipoRem, f.ObtieneCartaPorte_TipoCarro, f.ObtieneCartaPorte_TipoDeServicio,
+                f.ObtieneCartaPorte_TipoDeTrafico, f.ObtieneCartaPorte_TipoEmbalaje, f.ObtieneCartaPorte_TipoEstacion,
+                f.ObtieneCartaPorte_TipoFigurasTransporte };
+            foreach (var lee in lecturas) Assert.NotNull(lee().Cast<object>().ToList());
+            Assert.Equal(new[] { "TPAF01", "TPXX00" }, f.ObtieneCartaPorte_TipoPermiso().Select(p => p.VALOR).OrderBy(v => v));
+
+            // A location is inserted, then the same key updates it instead of adding a row.
+            Func<string, SucursalDomiciliosCartaPorte> dom = calle => new SucursalDomiciliosCartaPorte { RFC = c.Rfc, IDSucursal = c.Sucursal, IdUbicacion = "OR000001", IdPais = "MEX", IdEstado = "JAL", CodigoPostal = "44100", Calle = calle };
+            Assert.True(f.InsertaDomicilioCartaPorte(dom("Juárez")));
+            Assert.True(bd.NuevaFacade().InsertaDomicilioCartaPorte(dom("Hidalgo")));
+            var g = bd.NuevaFacade();
+            Assert.Equal("Hidalgo", Assert.Single(g.ObtieneDomiciliosCartaPorte(c.Rfc, c.Sucursal)).Calle);
+            Assert.Equal("44100", g.ObtieneDomicilioCartaPorte(c.Rfc, c.Sucursal, "OR000001").CodigoPostal);
+            Assert.True(g.EliminaDomicilioCartaPorte(c.Rfc, c.Sucursal, "OR000001"));
+            Assert.Null(bd.NuevaFacade().ObtieneDomicilioCartaPorte(c.Rfc, c.Sucursal, "OR000001"));
+            // Deleting a location that is not there is an error, not a silent success.
+            Assert.ThrowsAny<Exception>(() => g.EliminaDomicilioCartaPorte(c.Rfc, c.Sucursal, "OR000001"));
+        }
+
+        [Fact]
+        public void GeografiaPorCodigoPostalYHoraLocal()
+        {
+            var f = bd.NuevaFacade();
+            Assert.Equal("Jalisco", f.ObtieneEstado(44100).Descripcion);
+            Assert.Null(f.ObtieneEstado(99999));
+            Assert.Contains(f.ObtieneEstados(), e => e.IDEstado == 14);
+            Assert.Equal("Guadalajara", Assert.Single(f.ObtieneMunicipios(44100)).Descripcion);
+            Assert.Equal(2, f.ObtieneColonias(44100).Count());
+            var colonia = f.ObtieneColonias("06000").Cast<object>().Single();
+            Assert.Equal(new object[] { "Centro", "Cuauhtémoc", "Ciudad de México" }, new[] { "COLONIAS", "MUNICIPIOS", "Descripcion" }.Select(n => Campo(colonia, n)));
+            Assert.Contains(f.ObtienePaises().Cast<object>(), p => (string)Campo(p, "Descripcion") == "México");
+
+            // Without a summer rule the one offset holds all year; Tijuana follows the border rule.
+            Assert.InRange(f.ObtieneHusoHorario("06000") - DateTime.UtcNow.AddHours(-6), TimeSpan.FromSeconds(-5), TimeSpan.FromSeconds(5));
+            var tijuana = TimeZoneInfo.ConvertTimeBySystemTimeZoneId(DateTime.UtcNow, "America/Tijuana");
+            Assert.InRange(f.ObtieneHusoHorario("22000") - tijuana, TimeSpan.FromSeconds(-5), TimeSpan.FromSeconds(5));
+            Assert.ThrowsAny<Exception>(() => f.ObtieneHusoHorario("00000"));
+        }
+
+        [Fact]
+        public void LeeYActualizaDireccion()
+        {
+            var f = bd.NuevaFacade();
+            var c = bd.NuevaCuenta(f);
+            var empresa = f.CargaDatosEmpresa(c.Rfc);
+            empresa.Direccione = new Direccione { Calle = "Juárez", NoExterior = "1", CP = "44100", Estado = "Jalisco", Pais = "México", FechaModificacion = DateTime.Now };
+            Assert.True(f.ActualizaEmpresa(empresa));
+            int id = f.ObtieneSucursal(new Sucursale { RFC = c.Rfc, IDSucursal = c.Sucursal }).IDDireccion.Value;
+
+            var g = bd.NuevaFacade();
+            var dir = g.ObtieneDireccion(id);
+            Assert.Equal("Juárez", dir.Calle);
+            Assert.True(g.ActualizaDireccion(new Direccione { IDDireccion = id, Calle = "Hidalgo", NoExterior = "2", CP = "06000", Estado = "Ciudad de México", Pais = "México" }));
+            var leida = bd.NuevaFacade().ObtieneDireccion33(id);
+            Assert.Equal(new[] { "Hidalgo", "2", "06000", "Ciudad de México" }, new[] { leida.Calle, leida.NoExterior, leida.CP, leida.Estado });
+            Assert.ThrowsAny<Exception>(() => g.ObtieneDireccion(-1));
+        }
+
+        [Theory]
+        [InlineData("AAA010101AAA", @"^[A-Z&Ñ]{3,4}\d{6}[A-Z\d]{3}$", true)]
+        [InlineData("AAA01010AAA", @"^[A-Z&Ñ]{3,4}\d{6}[A-Z\d]{3}$", false)]
+        [InlineData("ab1234", @"\d{3}", true)]
+        [InlineData("abc", @"[", false)]
+        [InlineData(null, @"\d", false)]
+        public void ValidaExpresionRegular(string valor, string patron, bool esperado)
+        {
+            Assert.Equal(esperado, bd.NuevaFacade().ValidaRegex(valor, patron));
+        }
+    }
+}
