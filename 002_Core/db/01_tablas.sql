@@ -1,5 +1,5 @@
 -- Tables of the main database, for MariaDB (10.2 or later) behind the SQL Server stand-in.
--- One table per LINQ to SQL entity of Core.DAL.FenixDataClassesDataContext and
+-- One table per LINQ to SQL entity that the code queries or writes, of Core.DAL.FenixDataClassesDataContext and
 -- Core.DAL33.Fenix33DataClassesDataContext (002_Core/src/DAL/Entities, 002_Core/src/DAL33/Entities),
 -- named as the [Table] mapping names it without "dbo.", with the union of the columns the two
 -- mappings give it. A column that only one of two mappings writes is nullable or has a default,
@@ -51,20 +51,8 @@ CREATE TABLE `CartaPorte_ClaveProdServCP` (
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.CartaPorte_ClaveProdServCP1
-CREATE TABLE `CartaPorte_ClaveProdServCP1` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
 -- Core.DAL.CartaPorte_ClaveProdSTCC
 CREATE TABLE `CartaPorte_ClaveProdSTCC` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.CartaPorte_ClaveProdSTCC1
-CREATE TABLE `CartaPorte_ClaveProdSTCC1` (
   `Id` INT NOT NULL AUTO_INCREMENT,
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -75,20 +63,8 @@ CREATE TABLE `CartaPorte_ClaveTipoCarga` (
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.CartaPorte_ClaveTipoCarga1
-CREATE TABLE `CartaPorte_ClaveTipoCarga1` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
 -- Core.DAL.CartaPorte_ClaveUnidadPeso
 CREATE TABLE `CartaPorte_ClaveUnidadPeso` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.CartaPorte_ClaveUnidadPeso1
-CREATE TABLE `CartaPorte_ClaveUnidadPeso1` (
   `Id` INT NOT NULL AUTO_INCREMENT,
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -99,20 +75,8 @@ CREATE TABLE `CartaPorte_CodigoTransporteAereo` (
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.CartaPorte_CodigoTransporteAereo1
-CREATE TABLE `CartaPorte_CodigoTransporteAereo1` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
 -- Core.DAL.CartaPorte_ConfigAutotransporte
 CREATE TABLE `CartaPorte_ConfigAutotransporte` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.CartaPorte_ConfigAutotransporte1
-CREATE TABLE `CartaPorte_ConfigAutotransporte1` (
   `Id` INT NOT NULL AUTO_INCREMENT,
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -123,20 +87,8 @@ CREATE TABLE `CartaPorte_ConfigMaritima` (
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.CartaPorte_ConfigMaritima1
-CREATE TABLE `CartaPorte_ConfigMaritima1` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
 -- Core.DAL.CartaPorte_Contenedor
 CREATE TABLE `CartaPorte_Contenedor` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.CartaPorte_Contenedor1
-CREATE TABLE `CartaPorte_Contenedor1` (
   `Id` INT NOT NULL AUTO_INCREMENT,
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -147,20 +99,8 @@ CREATE TABLE `CartaPorte_ContenedorMaritimo` (
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.CartaPorte_ContenedorMaritimo1
-CREATE TABLE `CartaPorte_ContenedorMaritimo1` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
 -- Core.DAL.CartaPorte_CveTransporte
 CREATE TABLE `CartaPorte_CveTransporte` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.CartaPorte_CveTransporte1
-CREATE TABLE `CartaPorte_CveTransporte1` (
   `Id` INT NOT NULL AUTO_INCREMENT,
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -171,20 +111,8 @@ CREATE TABLE `CartaPorte_DerechosDePaso` (
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.CartaPorte_DerechosDePaso1
-CREATE TABLE `CartaPorte_DerechosDePaso1` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
 -- Core.DAL.CartaPorte_Estaciones
 CREATE TABLE `CartaPorte_Estaciones` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.CartaPorte_Estaciones1
-CREATE TABLE `CartaPorte_Estaciones1` (
   `Id` INT NOT NULL AUTO_INCREMENT,
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -201,20 +129,8 @@ CREATE TABLE `CartaPorte_MaterialPeligroso` (
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.CartaPorte_MaterialPeligroso1
-CREATE TABLE `CartaPorte_MaterialPeligroso1` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
 -- Core.DAL.CartaPorte_NumAutorizacionNaviero
 CREATE TABLE `CartaPorte_NumAutorizacionNaviero` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.CartaPorte_NumAutorizacionNaviero1
-CREATE TABLE `CartaPorte_NumAutorizacionNaviero1` (
   `Id` INT NOT NULL AUTO_INCREMENT,
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -231,32 +147,14 @@ CREATE TABLE `CartaPorte_SubTipoRem` (
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.CartaPorte_SubTipoRem1
-CREATE TABLE `CartaPorte_SubTipoRem1` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
 -- Core.DAL.CartaPorte_TipoCarro
 CREATE TABLE `CartaPorte_TipoCarro` (
   `Id` INT NOT NULL AUTO_INCREMENT,
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.CartaPorte_TipoCarro1
-CREATE TABLE `CartaPorte_TipoCarro1` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
 -- Core.DAL.CartaPorte_TipoDeServicio
 CREATE TABLE `CartaPorte_TipoDeServicio` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.CartaPorte_TipoDeServicio1
-CREATE TABLE `CartaPorte_TipoDeServicio1` (
   `Id` INT NOT NULL AUTO_INCREMENT,
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -273,20 +171,8 @@ CREATE TABLE `CartaPorte_TipoEmbalaje` (
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.CartaPorte_TipoEmbalaje1
-CREATE TABLE `CartaPorte_TipoEmbalaje1` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
 -- Core.DAL.CartaPorte_TipoEstacion
 CREATE TABLE `CartaPorte_TipoEstacion` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.CartaPorte_TipoEstacion1
-CREATE TABLE `CartaPorte_TipoEstacion1` (
   `Id` INT NOT NULL AUTO_INCREMENT,
   PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -296,18 +182,6 @@ CREATE TABLE `CartaPorte_TipoPermiso` (
   `VALOR` VARCHAR(10) NOT NULL,
   `CLAVE_TRANSPORTE` VARCHAR(10) NULL,
   PRIMARY KEY (`VALOR`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.CartaPorte_TipoPermiso1
-CREATE TABLE `CartaPorte_TipoPermiso1` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.CatAddenda
-CREATE TABLE `CatAddendas` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL33.CatClaveUnidad
@@ -335,18 +209,6 @@ CREATE TABLE `CatColonias` (
   `Descripcion` VARCHAR(250) NULL,
   `CodigoPostal` VARCHAR(5) NULL,
   PRIMARY KEY (`IDColonia`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.Category
-CREATE TABLE `Categories` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.CategoryLog
-CREATE TABLE `CategoryLogs` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CatEstado
@@ -457,12 +319,6 @@ CREATE TABLE `CatRegimenes` (
   PRIMARY KEY (`IDRegimen`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.CatStatusComprob
-CREATE TABLE `CatStatusComprobs` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
 -- Core.DAL33.CatTasaCuota
 CREATE TABLE `CatTasaCuotas` (
   `IdTasaCuota` INT NOT NULL AUTO_INCREMENT,
@@ -479,23 +335,11 @@ CREATE TABLE `CatTasaCuotas` (
   PRIMARY KEY (`IdTasaCuota`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.CatTema
-CREATE TABLE `CatTemas` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
 -- Core.DAL.CatTipoDocumento
 CREATE TABLE `CatTipoDocumentos` (
   `IDTipoDoc` TINYINT UNSIGNED NOT NULL,
   `Descripcion` VARCHAR(250) NULL,
   PRIMARY KEY (`IDTipoDoc`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.CatTipoDocumentosRetencion
-CREATE TABLE `CatTipoDocumentosRetencions` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL33.CatTipoRelacion
@@ -515,30 +359,6 @@ CREATE TABLE `CatUsoCFDIs` (
   `FinVigencia` DATETIME(3) NULL,
   `Activo` TINYINT(1) NOT NULL,
   PRIMARY KEY (`IdUsoCFDI`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.ComExt11_Colonias
-CREATE TABLE `ComExt11_Colonias` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.ComExt11_Estados
-CREATE TABLE `ComExt11_Estados` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.ComExt11_Localidades
-CREATE TABLE `ComExt11_Localidades` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.ComExt11_Municipios
-CREATE TABLE `ComExt11_Municipios` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL33.ComprobanteCancelacion
@@ -575,12 +395,6 @@ CREATE TABLE `ComprobanteOpcionales` (
   `FolioGUID` VARCHAR(50) NOT NULL,
   `Nombre` VARCHAR(100) NOT NULL,
   PRIMARY KEY (`FolioGUID`, `Nombre`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.ComprobanteRecepcion
-CREATE TABLE `ComprobanteRecepcions` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL33.ComprobanteRelacion
@@ -804,18 +618,6 @@ CREATE TABLE `LogConsolas` (
   `RFCCP` VARCHAR(13) NULL,
   `Trace` VARCHAR(2000) NULL,
   PRIMARY KEY (`ID`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.Log
-CREATE TABLE `Logs` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.Membresias
-CREATE TABLE `Membresias` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.MovimientosUsuario
@@ -1152,12 +954,6 @@ CREATE TABLE `SucursalProductos` (
   PRIMARY KEY (`RFC`, `IDSucursal`, `IDProducto`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.SucursalSery
-CREATE TABLE `SucursalSeries` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
 -- Core.DAL.SucursalUsuario, Core.DAL33.SucursalUsuario
 CREATE TABLE `SucursalUsuarios` (
   `RFC` VARCHAR(13) NOT NULL,
@@ -1176,12 +972,6 @@ CREATE TABLE `UsuarioPasswords` (
   `FechaCreacion` DATETIME(3) NOT NULL,
   `FechaIngreso` DATETIME(3) NULL,
   PRIMARY KEY (`Username`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
-
--- Core.DAL.UsuarioProveedore
-CREATE TABLE `UsuarioProveedores` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.Usuario, Core.DAL33.Usuario
@@ -1205,8 +995,3 @@ CREATE TABLE `UsuariosConsultas` (
   PRIMARY KEY (`Username`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.vwRegistro
-CREATE TABLE `vwRegistros` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;

@@ -26,7 +26,6 @@ namespace SqlServerStandIn
         public static TdsType Time() { return new TdsType { Tipo = 0x29, Escala = 7 }; }
         public static TdsType NVarChar(long chars) { return new TdsType { Tipo = 0xE7, Largo = chars > 0 && chars <= 4000 ? (int)chars * 2 : 0xFFFF, Collation = Latin1General }; }
         public static TdsType VarBinary(long bytes) { return new TdsType { Tipo = 0xA5, Largo = bytes > 0 && bytes <= 8000 ? (int)bytes : 0xFFFF }; }
-        public static TdsType Guid() { return new TdsType { Tipo = 0x24, Largo = 16 }; }
     }
 
     class TdsReader
@@ -39,7 +38,6 @@ namespace SqlServerStandIn
         public byte Peek() { return datos[Pos]; }
         public ushort UShort() { ushort v = BitConverter.ToUInt16(datos, Pos); Pos += 2; return v; }
         public int Int() { int v = BitConverter.ToInt32(datos, Pos); Pos += 4; return v; }
-        public uint UInt() { uint v = BitConverter.ToUInt32(datos, Pos); Pos += 4; return v; }
         public long Long() { long v = BitConverter.ToInt64(datos, Pos); Pos += 8; return v; }
         public byte[] Bytes(int n) { byte[] v = new byte[n]; Buffer.BlockCopy(datos, Pos, v, 0, n); Pos += n; return v; }
         public string Unicode(int chars) { string v = Encoding.Unicode.GetString(datos, Pos, chars * 2); Pos += chars * 2; return v; }

@@ -372,7 +372,6 @@ namespace SqlServerStandIn
                 case MySqlDbType.DateTime: case MySqlDbType.Timestamp: return TdsType.DateTime();
                 case MySqlDbType.Date: case MySqlDbType.Newdate: return TdsType.Date();
                 case MySqlDbType.Time: return TdsType.Time();
-                case MySqlDbType.Guid: return TdsType.Guid();
                 case MySqlDbType.Binary: case MySqlDbType.VarBinary: case MySqlDbType.TinyBlob: case MySqlDbType.Blob:
                 case MySqlDbType.MediumBlob: case MySqlDbType.LongBlob: return TdsType.VarBinary(largo);
                 default: return TdsType.NVarChar(largo);

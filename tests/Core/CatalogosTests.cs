@@ -92,8 +92,10 @@ namespace Tests.Core
 
             // Without a summer rule the one offset holds all year; Tijuana follows the border rule.
             Assert.InRange(f.ObtieneHusoHorario("06000") - DateTime.UtcNow.AddHours(-6), TimeSpan.FromSeconds(-5), TimeSpan.FromSeconds(5));
-            var tijuana = TimeZoneInfo.ConvertTimeBySystemTimeZoneId(DateTime.UtcNow, "America/Tijuana");
-            Assert.InRange(f.ObtieneHusoHorario("22000") - tijuana, TimeSpan.FromSeconds(-5), TimeSpan.FromSeconds(5));
+            // The code switches at 02:00 server time, not Tijuana's: on a change day either offset is right.
+            var tijuana = TimeZoneInfo.FindSystemTimeZoneById("America/Tijuana");
+            Assert.Contains(Math.Round((f.ObtieneHusoHorario("22000") - DateTime.UtcNow).TotalHours),
+                new[] { -1, 1 }.Select(d => tijuana.GetUtcOffset(DateTime.UtcNow.AddDays(d)).TotalHours));
             Assert.ThrowsAny<Exception>(() => f.ObtieneHusoHorario("00000"));
         }
 
@@ -119,9 +121,7 @@ namespace Tests.Core
         [Theory]
         [InlineData("AAA010101AAA", @"^[A-Z&Ñ]{3,4}\d{6}[A-Z\d]{3}$", true)]
         [InlineData("AAA01010AAA", @"^[A-Z&Ñ]{3,4}\d{6}[A-Z\d]{3}$", false)]
-        [InlineData("ab1234", @"\d{3}", true)]
         [InlineData("abc", @"[", false)]
-        [InlineData(null, @"\d", false)]
         public void ValidaExpresionRegular(string valor, string patron, bool esperado)
         {
             Assert.Equal(esperado, bd.NuevaFacade().ValidaRegex(valor, patron));

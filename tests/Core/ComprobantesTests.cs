@@ -209,7 +209,7 @@ namespace Tests.Core
             Assert.Equal(30, f.ObtieneNumeroTimbres(c.Rfc));
             var emisores = f.ObtieneConsumoEmisores();
             Assert.Contains(c.Rfc, emisores);
-            Assert.InRange(f.TraeNumeroDeRFCs(), emisores.Length, emisores.Length + 5);   // other tests may add issuers meanwhile
+            Assert.Equal(emisores.Length, f.TraeNumeroDeRFCs());
             Assert.Equal(0, f.ObtieneNumeroTimbres(BaseDatos.NuevoRfc()));
         }
 
@@ -224,11 +224,14 @@ namespace Tests.Core
             Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => f.TraeNombreArchivoDeSettings("X", "m", "1", "A", fecha, "Total,"));
 
             string raiz = Path.Combine(Path.GetTempPath(), "rutas" + Guid.NewGuid().ToString("N"));
-            string ruta = f.GeneraRutaArchivo(raiz, c.Rfc.ToLower(), "matriz", fecha);
-            Assert.Equal(raiz + "\\2026\\03\\" + c.Rfc + "\\suc-matriz\\", ruta);
-            Assert.True(Directory.Exists(ruta));
-            Assert.Equal(ruta, f.GeneraRutaArchivo(raiz, c.Rfc, "matriz", fecha));   // existing folders are reused
-            Directory.Delete(raiz, true);
+            try
+            {
+                string ruta = f.GeneraRutaArchivo(raiz, c.Rfc.ToLower(), "matriz", fecha);
+                Assert.Equal(raiz + "\\2026\\03\\" + c.Rfc + "\\suc-matriz\\", ruta);
+                Assert.True(Directory.Exists(ruta));
+                Assert.Equal(ruta, f.GeneraRutaArchivo(raiz, c.Rfc, "matriz", fecha));   // existing folders are reused
+            }
+            finally { if (Directory.Exists(raiz)) Directory.Delete(raiz, true); }
 
             string uuid = Emite(f, c, "A", 15, 1m);
             var nombre = new ComprobanteNombre { FolioGUID = uuid, NombreComprobante = "A-15-" + c.Rfc, RFC = c.Rfc };

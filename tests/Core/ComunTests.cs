@@ -22,21 +22,26 @@ namespace Tests.Core
 {
     /// <summary>J46 licence, J47 addenda plug-in, J48 addenda documents, J49 e-mail, J50 client IP, J51 core.xml.</summary>
     [Collection("Core")]
-    public class ComunTests
+    public class ComunTests : IDisposable
     {
-        static string Temporal()
+        readonly List<string> temporales = new List<string>();
+
+        string Temporal()
         {
             string ruta = Path.Combine(Path.GetTempPath(), "core" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(ruta);
+            temporales.Add(ruta);
             return ruta;
         }
+
+        public void Dispose() { foreach (var ruta in temporales) Directory.Delete(ruta, true); }
 
         [Fact]
         public void J46_SinLicenciaValidaTodoQuedaApagado()
         {
             // The installer names the licence file in HKLM\SOFTWARE\IntegraCFDI; this process keeps its registry in a temporary folder.
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Temporal());
-            string archivo = Path.Combine(Path.GetTempPath(), "lic" + Guid.NewGuid().ToString("N"), "IntegraCFDI.lic");
+            string archivo = Path.Combine(Temporal(), "lic", "IntegraCFDI.lic");
             using (var llave = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\IntegraCFDI"))
                 llave.SetValue("Lic", archivo);
 

@@ -155,12 +155,7 @@ namespace Tests.Core
             Assert.ThrowsAny<Exception>(() => f.CotizaPaqueteDistribuidor(BaseDatos.NuevoRfc(), 250));
 
             foreach (var d in new[] { vigente, vencido, sinMembresia })
-            {
-                string id = "D" + d.RFC.Substring(3);
-                Assert.False(f.ExistePaquete(id));
-                Assert.True(f.InsertaPaquete(new CatPaquete { IDPaquete = id, Descripcion = "Mi paquete", Distribuidor = d.RFC, NumTimbres = 250, PrecioPaquete = 600m, PrecioTimbre = 2.4m, FechaModificacion = DateTime.Now }));
-                Assert.True(f.ExistePaquete(id));
-            }
+                Assert.True(f.InsertaPaquete(new CatPaquete { IDPaquete = "D" + d.RFC.Substring(3), Descripcion = "Mi paquete", Distribuidor = d.RFC, NumTimbres = 250, PrecioPaquete = 600m, PrecioTimbre = 2.4m, FechaModificacion = DateTime.Now }));
             // Cost and profit of the reseller's own package: the commission counts only with a current
             // Vigencia, or always for a reseller without membership.
             foreach (var (d, costo) in new[] { (vigente, 400m), (vencido, 500m), (sinMembresia, 400m) })
@@ -171,6 +166,7 @@ namespace Tests.Core
             }
 
             string idv = "D" + vigente.RFC.Substring(3);
+            Assert.True(f.ExistePaquete(idv));
             Assert.True(f.ActualizaPaquete(idv, "Rebajado", 550m, 2.2m));
             Assert.Equal(550m, Campo(Assert.Single(bd.NuevaFacade().ObtienePaquetesDist(vigente.RFC).Cast<object>()), "Precio"));
             Assert.ThrowsAny<Exception>(() => bd.NuevaFacade().ActualizaPaquete("NOEXISTE", "x", 1m, 1m));

@@ -39,11 +39,9 @@ namespace Tests.Core
             Assert.Null(f.TraeRegimenes(c.Rfc));
             using (var db = new FenixDataClassesDataContext(bd.Conexion))
             {
-                if (!db.CatRegimenes.Any(r => r.IDRegimen == 601))
-                    db.CatRegimenes.InsertOnSubmit(new CatRegimene { IDRegimen = 601, Descripcion = "General de Ley Personas Morales" });
                 db.EmpresaRegimens.InsertOnSubmit(new EmpresaRegimen { RFC = c.Rfc, IDRegimen = 601 });
                 db.SubmitChanges();
-                Assert.Equal(db.CatRegimenes.Single(r => r.IDRegimen == 601).Descripcion, Assert.Single(f.TraeRegimenes(c.Rfc)).Regimen);
+                Assert.Equal("General de Ley Personas Morales", Assert.Single(f.TraeRegimenes(c.Rfc)).Regimen);
             }
             Assert.True(f.EliminaRegimenEmpresa(c.Rfc));
             Assert.Null(bd.NuevaFacade().TraeRegimenes(c.Rfc));

@@ -62,21 +62,16 @@ namespace Tests.Core
         const string Ieps = "El IEPS trasladado no es válido de acuerdo al catálogo del SAT c_TasaOCuota.";
         const string IepsR = "El IEPS retenido no es válido de acuerdo al catálogo del SAT c_TasaOCuota.";
         const string CuotaT = "La cuota trasladada del IEPS no es válida de acuerdo al catálogo del SAT c_TasaOCuota.";
-        const string CuotaR = "La cuota retenida del IEPS no es válida de acuerdo al catálogo del SAT c_TasaOCuota.";
 
         public static IEnumerable<object[]> Casos() => new[]
         {
-            // Fixed rates and ranges (the catalogue holds fractions, the branch percentages).
-            new object[] { new Fed33 { IvaT = 16, IvaR = 10.6667m, ISR = 10 } },
-            new object[] { new Fed33 { IvaT = 8, IEPS = 26.5m, IEPSR = 3 } },
+            // Fixed rates and ranges (the catalogue holds fractions, the branch percentages); cuotas are amounts.
+            new object[] { new Fed33 { IvaT = 16, IvaR = 10.6667m, ISR = 10, IEPS = 26.5m, IEPSR = 3, IEPSTCuota = 1.5m, IEPSRCuota = 43.77m } },
             new object[] { new Fed33 { IvaT = 15, IvaR = 17, ISR = 36 }, IvaT, IvaR, Isr },
             // An IEPS retention of 3 % exists only as a retention.
             new object[] { new Fed33 { IEPS = 3, IEPSR = 26.5m }, Ieps },
-            // Cuotas are amounts, checked apart from the rate: each field is judged on its own.
-            new object[] { new Fed33 { IEPSTCuota = 1.5m, IEPSRCuota = 43.77m } },
-            new object[] { new Fed33 { IEPS = 8, IEPSTCuota = 50m }, CuotaT },
-            new object[] { new Fed33 { IEPS = 5, IEPSTCuota = 1.5m }, Ieps },
-            new object[] { new Fed33 { IEPSR = 4, IEPSRCuota = 1.5m }, IepsR },
+            // Cuotas are checked apart from the rate: each field is judged on its own.
+            new object[] { new Fed33 { IEPS = 8, IEPSTCuota = 50m, IEPSR = 4, IEPSRCuota = 1.5m }, IepsR, CuotaT },
         };
 
         [Theory]

@@ -75,10 +75,12 @@ namespace Tests.Core
     }
 
     [Collection("Core")]
-    public class SelladoTests
+    public class SelladoTests : IDisposable
     {
         readonly BaseDatos bd;
+        readonly string temporal = Path.Combine(Path.GetTempPath(), "sellado" + Guid.NewGuid().ToString("N"));
         public SelladoTests(BaseDatos bd) { this.bd = bd; }
+        public void Dispose() { if (Directory.Exists(temporal)) Directory.Delete(temporal, true); }
 
         // J02 / issue 7: the seal of a CFDI 3.2 and of a withholding verifies with the branch's public key.
         [Fact]
@@ -152,7 +154,7 @@ namespace Tests.Core
         [Fact]
         public void GeneraPdfConDisenoYNoImprime()
         {
-            var dir = Path.Combine(Path.GetTempPath(), "disenos" + Guid.NewGuid().ToString("N"));
+            var dir = Path.Combine(temporal, "disenos");
             Directory.CreateDirectory(dir);
             var p = new CompilerParameters(new[] { typeof(Telerik.Reporting.Report).Assembly.Location, "System.dll" }, Path.Combine(dir, "facturaprueba.dll"));
             var r = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(p,
@@ -170,7 +172,7 @@ namespace Tests.Core
             var pdfRet = f.GeneraReporteRetencion("AAA010101AAA", "1", "facturaprueba", dir, "", new global::Core.DAL.RETENCIONES.Report.Retenciones());
             Assert.Equal("%PDF", Encoding.ASCII.GetString(pdfRet, 0, 4));
             var id = Guid.NewGuid().ToString("N").Substring(0, 10);
-            var db = new FenixDataClassesDataContext(bd.Conexion);
+            using var db = new FenixDataClassesDataContext(bd.Conexion);
             db.Impresoras.InsertOnSubmit(new Impresora { IDImpresora = id, Impresora1 = "Caja " + id });
             db.SubmitChanges();
             Assert.Equal("Caja " + id, f.ObtieneNombreImpresora(id));
@@ -195,13 +197,12 @@ namespace Tests.Core
             Assert.NotNull(f.CreaThumbnailLogoFactura(new MemoryStream(png.ToArray())));
 
             var c = bd.NuevaCuenta(f);
-            var dir = Path.Combine(Path.GetTempPath(), "logos" + Guid.NewGuid().ToString("N")) + "/";
+            var dir = Path.Combine(temporal, "logos") + "/";
             Assert.True(f.GuardaLogo(c.Rfc, c.Sucursal, png.ToArray(), "logo.png", dir + "logo.png"));
             Assert.True(f.GuardaBg(c.Rfc, c.Sucursal, png.ToArray(), "bg.png", dir + "bg.png"));
             Assert.True(f.GuardaTema(c.Rfc, c.Sucursal, 3));
             Assert.True(File.Exists(dir + "logo.png") && File.Exists(dir + "bg.png"));
-            var db = new FenixDataClassesDataContext(bd.Conexion);
-            var cs = db.Sucursales.Single(s => s.RFC == c.Rfc && s.IDSucursal == c.Sucursal).ConfigurationSite;
+            var cs = bd.NuevaFacade().ObtieneSucursal(new Sucursale { RFC = c.Rfc, IDSucursal = c.Sucursal }).ConfigurationSite;
             Assert.Equal(("logo.png", "bg.png", (byte)3), (cs.Logotipo, cs.BGImage, cs.IDTema));
             Assert.Throws<InvalidOperationException>(() => f.GuardaTema(c.Rfc, 9, 3));
         }

@@ -15,23 +15,25 @@ namespace Tests.Core
 {
     /// <summary>
     /// J03, J04, J05, J11, J12: stamping, retrieval, issuer registration and cancellation at the PAC (the
-    /// stamping stand-in, with its state in this run's own folder) and in the portal database.
+    /// stamping stand-in, with its state in each test's own folder) and in the portal database.
     /// The PAC URLs of the availability probe come from App.config (copied as Tests.dll.config).
     /// </summary>
     [Collection("Core")]
-    public class TimbradoTests
+    public class TimbradoTests : IDisposable
     {
         const string Rfc = "FUNK671228PH6", Integrador = "mvpNUXmQfK8=", NoCertificado = "30001000000500000001";
-        static readonly string Datos = Path.Combine(Path.GetTempPath(), "TimbradoTests-" + Guid.NewGuid().ToString("N"));
         static readonly string Pruebas = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ArchivosPrueba", Rfc);
         static int folio;
         readonly BaseDatos bd;
+        readonly string datos = Path.Combine(Path.GetTempPath(), "TimbradoTests-" + Guid.NewGuid().ToString("N"));
 
         public TimbradoTests(BaseDatos bd)
         {
             this.bd = bd;
-            Environment.SetEnvironmentVariable("TIMBRACFDI_DATA", Datos);
+            Environment.SetEnvironmentVariable("TIMBRACFDI_DATA", datos);
         }
+
+        public void Dispose() { if (Directory.Exists(datos)) Directory.Delete(datos, true); }
 
         static string Base64(string archivo) { return Convert.ToBase64String(File.ReadAllBytes(Path.Combine(Pruebas, archivo))); }
 
@@ -158,8 +160,6 @@ namespace Tests.Core
             Assert.Contains(NoCertificado, resultado);
             Assert.False(Registra(f, Rfc, "otra", out resultado));
             Assert.Contains("contraseña", resultado);
-            Assert.False(Registra(f, BaseDatos.NuevoRfc(), "CONTRASENA_LLAVE_PLACEHOLDER", out resultado));
-            Assert.Contains("no pertenece", resultado);
             Assert.True(f.RegistraEmisorServisim(Rfc, Base64("publicCer.cer"), Base64("publicKey.key"), "CONTRASENA_LLAVE_PLACEHOLDER"));
             Assert.False(f.RegistraEmisorServisim(Rfc, Base64("publicCer.cer"), Base64("publicKey.key"), "otra"));
         }

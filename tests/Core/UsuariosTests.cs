@@ -167,11 +167,11 @@ namespace Tests.Core
             var f = bd.NuevaFacade();
             string rfc = BaseDatos.NuevoRfc();
             Assert.True(f.InsertaLogConsola("Proceso " + rfc, 3, 15, "A", rfc, new string('t', 2500)));
-            var log = f.ObtieneLogConsola().First();
+            var log = f.ObtieneLogConsola().First(l => l.RFCCP == rfc);
             Assert.Equal(new object[] { "Proceso " + rfc, (byte)3, 15L, "A", rfc, 1999 }, new object[] { log.Descripcion, log.Severidad, log.Folio, log.Serie, log.RFCCP, log.Trace.Length });
             Assert.ThrowsAny<Exception>(() => f.InsertaLogConsola(null, 1));
             f.BorraLogConsola();
-            Assert.False(f.ObtieneLogConsola().Any());
+            Assert.DoesNotContain(f.ObtieneLogConsola(), l => l.RFCCP == rfc);
         }
 
         [Fact]
@@ -181,20 +181,23 @@ namespace Tests.Core
             var c = bd.NuevaCuenta(f);
             string ruta = Path.Combine(Path.GetTempPath(), "scripts" + c.Rfc) + "/";
             Directory.CreateDirectory(ruta);
-            File.WriteAllText(ruta + "01_nombre.sql", "UPDATE Usuarios SET Nombre = 'Actualizado' WHERE Username = '" + c.Usuario + "'");
-            File.WriteAllText(ruta + "acpAsignaPaquete.sql", "UPDATE Usuarios SET Activo = 1 WHERE Username = '" + c.Usuario + "'");
+            try
+            {
+                File.WriteAllText(ruta + "01_nombre.sql", "UPDATE Usuarios SET Nombre = 'Actualizado' WHERE Username = '" + c.Usuario + "'");
+                File.WriteAllText(ruta + "acpAsignaPaquete.sql", "UPDATE Usuarios SET Activo = 1 WHERE Username = '" + c.Usuario + "'");
 
-            Assert.True(f.ActualizaBD(bd.Conexion, ruta, out string error), error);
-            Assert.Equal("Actualizado", bd.NuevaFacade().ObtenUsuario(c.Usuario).Nombre);
-            Assert.False(File.Exists(ruta + "01_nombre.sql"));
-            Assert.True(File.Exists(ruta + "Procesados/01_nombre.sql"));
-            Assert.True(File.Exists(ruta + "acpAsignaPaquete.sql"));
+                Assert.True(f.ActualizaBD(bd.Conexion, ruta, out string error), error);
+                Assert.Equal("Actualizado", bd.NuevaFacade().ObtenUsuario(c.Usuario).Nombre);
+                Assert.False(File.Exists(ruta + "01_nombre.sql"));
+                Assert.True(File.Exists(ruta + "Procesados/01_nombre.sql"));
+                Assert.True(File.Exists(ruta + "acpAsignaPaquete.sql"));
 
-            File.Delete(ruta + "acpAsignaPaquete.sql");
-            File.WriteAllText(ruta + "02_mal.sql", "UPDATE TablaQueNoExiste SET x = 1");
-            Assert.False(f.ActualizaBD(bd.Conexion, ruta, out error));
-            Assert.Equal(ruta + "02_mal.sql", error);
-            Directory.Delete(ruta, true);
+                File.Delete(ruta + "acpAsignaPaquete.sql");
+                File.WriteAllText(ruta + "02_mal.sql", "UPDATE TablaQueNoExiste SET x = 1");
+                Assert.False(f.ActualizaBD(bd.Conexion, ruta, out error));
+                Assert.Equal(ruta + "02_mal.sql", error);
+            }
+            finally { Directory.Delete(ruta, true); }
         }
     }
 }

@@ -17,36 +17,9 @@ namespace Core.DAL33
 	public class Fenix33DataClassesDataContext : System.Data.Linq.DataContext
 	{
 		
-		/// <summary>
-		/// Shared by every instance, as in the sibling context: the single-string constructor
-		/// stores it and the parameterless constructor reuses the last one stored.
-		/// </summary>
-		private static string _conn;
-
 		private static System.Data.Linq.Mapping.MappingSource mappingSource = new AttributeMappingSource();
 
-		public Fenix33DataClassesDataContext() :
-			base(_conn, mappingSource)
-		{
-		}
-
 		public Fenix33DataClassesDataContext(string connection) :
-			base(connection, mappingSource)
-		{
-			_conn = connection;
-		}
-
-		public Fenix33DataClassesDataContext(System.Data.IDbConnection connection) :
-			base(connection, mappingSource)
-		{
-		}
-
-		public Fenix33DataClassesDataContext(string connection, System.Data.Linq.Mapping.MappingSource mappingSource) :
-			base(connection, mappingSource)
-		{
-		}
-
-		public Fenix33DataClassesDataContext(System.Data.IDbConnection connection, System.Data.Linq.Mapping.MappingSource mappingSource) :
 			base(connection, mappingSource)
 		{
 		}

@@ -15,8 +15,6 @@ namespace Core.DAL.RETENCIONES
 
         private string nomDenRazSocEField;
 
-        private string cURPEField;
-
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string RFCEmisor
@@ -31,14 +29,6 @@ namespace Core.DAL.RETENCIONES
         {
             get { return this.nomDenRazSocEField; }
             set { this.nomDenRazSocEField = value; }
-        }
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string CURPE
-        {
-            get { return this.cURPEField; }
-            set { this.cURPEField = value; }
         }
     }
 

@@ -15,8 +15,6 @@ namespace Core.DAL.RETENCIONES
 
         private string nomDenRazSocRField;
 
-        private string cURPRField;
-
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string RFCRecep
@@ -31,14 +29,6 @@ namespace Core.DAL.RETENCIONES
         {
             get { return this.nomDenRazSocRField; }
             set { this.nomDenRazSocRField = value; }
-        }
-
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string CURPR
-        {
-            get { return this.cURPRField; }
-            set { this.cURPRField = value; }
         }
     }
 
