@@ -1,4 +1,6 @@
 using System;
+using System.CodeDom.Compiler;
+using System.Linq;
 using System.Threading;
 using Core.BL;
 using Core.DAL;
@@ -21,6 +23,16 @@ namespace Tests.Core
         {
             Assert.False(string.IsNullOrEmpty(Conexion), "CORE_CONNECTION is not set: run the tests through scripts/test.sh");
             return new Facade(Conexion);
+        }
+
+        /// <summary>A property of a row that the library returns as an anonymous or non-generic object.</summary>
+        public static object Campo(object fila, string nombre) => fila.GetType().GetProperty(nombre).GetValue(fila);
+
+        /// <summary>Compiles a small DLL that a caller hands to the library (report designs, addenda plug-ins).</summary>
+        public static void Compila(string dll, string fuente, params string[] referencias)
+        {
+            var r = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(new CompilerParameters(referencias, dll), fuente);
+            Assert.False(r.Errors.HasErrors, string.Join("\n", r.Errors.Cast<CompilerError>()));
         }
 
         /// <summary>A fresh RFC of a company (12 characters) so that tests never share rows.</summary>

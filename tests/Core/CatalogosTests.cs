@@ -3,6 +3,7 @@ using System.Linq;
 using Core.BL;
 using Core.DAL;
 using Xunit;
+using static Tests.Core.BaseDatos;
 
 namespace Tests.Core
 {
@@ -17,7 +18,6 @@ namespace Tests.Core
         public CatalogosTests(BaseDatos bd) { this.bd = bd; }
 
         /// <summary>A field of a row of an anonymous projection (the library's rows are internal types).</summary>
-        internal static object Campo(object fila, string nombre) => fila.GetType().GetProperty(nombre).GetValue(fila);
 
         [Fact]
         public void LeeCatalogosDelComprobante()

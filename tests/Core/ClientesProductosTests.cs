@@ -5,6 +5,7 @@ using Core.BL;
 using Core.DAL;
 using Xunit;
 using D33 = global::Core.DAL33;
+using static Tests.Core.BaseDatos;
 
 namespace Tests.Core
 {
@@ -16,7 +17,6 @@ namespace Tests.Core
         readonly BaseDatos bd;
         public ClientesProductosTests(BaseDatos bd) { this.bd = bd; }
 
-        static object P(object fila, string nombre) => SucursalTests.P(fila, nombre);
 
         static SucursalProducto Producto(string rfc, string clave, string descripcion, params int[] locales)
         {
@@ -50,7 +50,7 @@ namespace Tests.Core
             Assert.Equal(2, g.ObtieneProductosCount(rfc, 1, 0, 0, "P9", ""));
             Assert.Equal(1, g.ObtieneProductosCount(rfc, 1, 0, 10, "", "Tornillo"));
             Assert.Equal(0, g.ObtieneProductosCount(rfc, 1, 0, 10, "P1", "Tornillo"));
-            Assert.Equal("P2", P(g.ObtieneProductos(rfc, 1, 1, 1, "", "").Cast<object>().Single(), "CLAVE"));
+            Assert.Equal("P2", Campo(g.ObtieneProductos(rfc, 1, 1, 1, "", "").Cast<object>().Single(), "CLAVE"));
             Assert.Equal(2, g.ObtenProductos(rfc, 1).Count());
 
             Assert.True(g.ActualizaProducto(Producto(rfc, "P1", "Clavo largo", 3)));
@@ -83,8 +83,8 @@ namespace Tests.Core
             Assert.Equal(2, g.TraeDatosSucursalClienteProveedorCount(rfc, 1, 0, 0, "", ""));   // suppliers are not listed
             Assert.Equal(1, g.TraeDatosSucursalClienteProveedorCount(rfc, 1, 0, 10, "", "Beta"));
             var fila = g.TraeDatosSucursalClienteProveedor(rfc, 1, 0, 10, "AAA010101AAA", "").Cast<object>().Single();
-            Assert.Equal("Alfa", P(fila, "RAZON_SOCIAL"));
-            Assert.Equal("ana@example.com", P(fila, "EMAIL"));
+            Assert.Equal("Alfa", Campo(fila, "RAZON_SOCIAL"));
+            Assert.Equal("ana@example.com", Campo(fila, "EMAIL"));
             Assert.Single(g.TraeDatosSucursalClienteProveedor33(rfc, 1, 1, 5, "", "").Cast<object>());
             Assert.Equal(2, g.ObtieneClientes(rfc, 1).Count());
 
@@ -107,9 +107,9 @@ namespace Tests.Core
             Assert.Equal("b@example.com", leida.Correo);
             Assert.Equal("Patio", leida.Direccione.Calle);
             Assert.Equal("Alfa SA", k.ObtenCliente(rfc, 1, "AAA010101AAA").RazonSocial);
-            Assert.Equal("Patio", P(k.ObtieneDireccionesClientes(rfc, 1, "Alfa patio", "").Cast<object>().Single(), "CALLE"));
+            Assert.Equal("Patio", Campo(k.ObtieneDireccionesClientes(rfc, 1, "Alfa patio", "").Cast<object>().Single(), "CALLE"));
             Assert.Equal("Patio", k.ObtieneDireccionesClientesEnt(rfc, 1, "", "AAA010101AAA").Single().Calle);
-            Assert.Equal("b@example.com", P(k.ObtieneDireccionesClientes33(rfc, 1, "", "AAA010101AAA").Cast<object>().Single(), "EMAIL"));
+            Assert.Equal("b@example.com", Campo(k.ObtieneDireccionesClientes33(rfc, 1, "", "AAA010101AAA").Cast<object>().Single(), "EMAIL"));
             Assert.Empty(k.ObtieneDireccionesClientes(rfc, 1, "", "BBB010101BBB").Cast<object>());
             Assert.True(k.EliminaDireccionesClientes(rfc, 1, id));
             Assert.Throws<InvalidOperationException>(() => bd.NuevaFacade().ObtieneDireccionAdicionalCliente(rfc, 1, "AAA010101AAA", id));
@@ -133,7 +133,7 @@ namespace Tests.Core
             Assert.True(f.ActualizaProducto33(producto("Caja chica", "43211500", 5)));
             var g = bd.NuevaFacade();
             var fila = g.ObtieneProductos33(rfc, 1, 0, 10, "Q1", "").Cast<object>().Single();
-            Assert.Equal("43211500", P(fila, "CLAVE_PRODSERV"));
+            Assert.Equal("43211500", Campo(fila, "CLAVE_PRODSERV"));
             Assert.Equal("Caja chica", g.ObtenProducto(rfc, 1, "Q1").Descripcion);
             Assert.Equal(new[] { 5 }, g.ObtieneImpuestosLocalesProducto(rfc, 1, "Q1").Select(i => i.IDImpuestoLocal).ToArray());
 
@@ -205,7 +205,7 @@ namespace Tests.Core
             Assert.True(g.ExisteEmpleado(rfc, 1, "EEEE800101AAA"));
             Assert.Equal("Eva Ruiz", g.ObtieneEmpleado(rfc, 1, "EEEE800101AAA").NombreEmpleado);
             Assert.Equal(2, g.ObtieneEmpleadosEnt(rfc, 1).Count());
-            Assert.Equal("Fer", g.ObtieneEmpleados(rfc, 1).Cast<object>().Select(e => P(e, "NOMBRE_EMPLEADO")).Single(n => (string)n != "Eva Ruiz"));
+            Assert.Equal("Fer", g.ObtieneEmpleados(rfc, 1).Cast<object>().Select(e => Campo(e, "NOMBRE_EMPLEADO")).Single(n => (string)n != "Eva Ruiz"));
 
             Assert.True(g.EliminaEmpleado(rfc, 1, "EEEE800101AAA"));
             var h = bd.NuevaFacade();

@@ -1,5 +1,4 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
@@ -57,9 +56,7 @@ namespace Tests.Core
         public void J47_NodoDesdeUnaAddendaDelCliente()
         {
             string ruta = Temporal();
-            var opciones = new CompilerParameters(new[] { "System.dll", "System.Xml.dll", typeof(Addendas).Assembly.Location })
-            { OutputAssembly = Path.Combine(ruta, "AddendaPrueba.dll") };
-            var resultado = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(opciones,
+            BaseDatos.Compila(Path.Combine(ruta, "AddendaPrueba.dll"),
                 "using System.Collections.Generic; using System.Xml;\n" +
                 "[assembly: Core.Addendas.NombreBinario(\"Prueba.Pedido\")]\n" +
                 "[assembly: Core.Addendas.XmlNsAddenda(\"ped\", \"http://example.com/pedido\")]\n" +
@@ -68,8 +65,8 @@ namespace Tests.Core
                 "  XmlElement Nodo(string version, List<string> t) { var e = new XmlDocument().CreateElement(\"ped\", \"Pedido\", \"http://example.com/pedido\");\n" +
                 "    e.SetAttribute(\"Numero\", t[0]); e.SetAttribute(\"Version\", version); return e; }\n" +
                 "  public XmlElement ObtenAddenda(List<string> t, object c) { return Nodo(\"3.2\", t); }\n" +
-                "  public XmlElement ObtenAddenda33(List<string> t, object c) { return Nodo(c.GetType().Namespace, t); } } }");
-            Assert.False(resultado.Errors.HasErrors, string.Join("\n", resultado.Errors.Cast<CompilerError>()));
+                "  public XmlElement ObtenAddenda33(List<string> t, object c) { return Nodo(c.GetType().Namespace, t); } } }",
+                "System.dll", "System.Xml.dll", typeof(Addendas).Assembly.Location);
 
             var a = new Addendas(ruta, "AddendaPrueba", new List<string> { "PO-77" }, new Zalrolor.TimbraCFDI40.Comprobante());
             Assert.Equal("<ped:Pedido Numero=\"PO-77\" Version=\"Zalrolor.TimbraCFDI40\" xmlns:ped=\"http://example.com/pedido\" />", a.NodoAddenda.OuterXml);

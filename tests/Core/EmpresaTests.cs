@@ -3,6 +3,7 @@ using System.Linq;
 using Core.BL;
 using Core.DAL;
 using Xunit;
+using static Tests.Core.BaseDatos;
 
 namespace Tests.Core
 {
@@ -13,7 +14,6 @@ namespace Tests.Core
         readonly BaseDatos bd;
         public EmpresaTests(BaseDatos bd) { this.bd = bd; }
 
-        static object Campo(object o, string nombre) => o.GetType().GetProperty(nombre).GetValue(o);
 
         [Fact]
         public void PerfilContactoYRegimenes()

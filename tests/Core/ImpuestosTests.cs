@@ -6,6 +6,7 @@ using Xunit;
 using Fed = Core.DAL.SucursalImpuestosFederale;
 using Fed33 = Core.DAL33.SucursalImpuestosFederale;
 using Loc = Core.DAL.SucursalImpuestosLocale;
+using static Tests.Core.BaseDatos;
 
 namespace Tests.Core
 {
@@ -33,8 +34,8 @@ namespace Tests.Core
             Assert.Equal(3m, g.ObtenImpuestoLocal(c.Rfc, c.Sucursal, loc.IDImpuestoLocal).TasaTraslado);
             Assert.Equal(3, g.ObtieneImpuestos(c.Rfc, c.Sucursal).Cast<object>().Count());
             var todos = g.ObtieneImpuestos33(c.Rfc, c.Sucursal).Cast<object>().ToList();
-            Assert.Equal(new[] { "Federal", "Federal", "Local" }, todos.Select(i => (string)CatalogosTests.Campo(i, "TIPO")).OrderBy(t => t));
-            Assert.Equal(8m, (decimal?)CatalogosTests.Campo(todos.Single(i => (int)CatalogosTests.Campo(i, "ID") == fed33.IDImpuesto && (string)CatalogosTests.Campo(i, "TIPO") == "Federal"), "IEPST"));
+            Assert.Equal(new[] { "Federal", "Federal", "Local" }, todos.Select(i => (string)Campo(i, "TIPO")).OrderBy(t => t));
+            Assert.Equal(8m, (decimal?)Campo(todos.Single(i => (int)Campo(i, "ID") == fed33.IDImpuesto && (string)Campo(i, "TIPO") == "Federal"), "IEPST"));
 
             Assert.True(g.ActualizaImpuestoFederal(new Fed { Descripcion = "IVA 8", IvaT = 8, FechaModificacion = DateTime.Now }, fed.IDImpuesto, c.Rfc, c.Sucursal));
             Assert.True(g.ActualizaImpuestoLocal(new Loc { Descripcion = "ISH 2", TasaTraslado = 2, FechaModificacion = DateTime.Now }, loc.IDImpuestoLocal, c.Rfc, c.Sucursal));

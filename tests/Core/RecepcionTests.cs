@@ -12,6 +12,7 @@ using Core.DAL;
 using Core.DAL.CFDI;
 using Core.DAL.RETENCIONES;
 using Xunit;
+using static Tests.Core.BaseDatos;
 
 namespace Tests.Core
 {
@@ -30,7 +31,6 @@ namespace Tests.Core
 
         static string Archivo(string nombre, string texto) { var p = Path.Combine(Dir, nombre); File.WriteAllText(p, texto); return p; }
 
-        static object V(object o, string p) => o.GetType().GetProperty(p).GetValue(o);
 
         static void Sat(string sql, params object[] v)
         {
@@ -125,13 +125,13 @@ namespace Tests.Core
 
             var lista = f.ObtieneComprobantesRecepcion(c.Rfc, c.Sucursal).Cast<object>().ToList();
             Assert.Single(lista);
-            Assert.Equal("VALIDO", V(lista[0], "Estatus"));
-            long id = (long)V(lista[0], "IdRecepcion");
+            Assert.Equal("VALIDO", Campo(lista[0], "Estatus"));
+            long id = (long)Campo(lista[0], "IdRecepcion");
             Assert.Equal(bytes, f.ObtieneArchivoRecepcion(c.Rfc, c.Sucursal, msg, id));
             Assert.Equal("116", (string)f.ObtieneXmlRecepcion(c.Rfc, c.Sucursal, msg, id).Attribute("total"));
             Assert.Null(f.ObtienePdfRecepcion(c.Rfc, c.Sucursal, msg, id));
             Assert.True(f.RegistraPagoRecepcion(c.Rfc, c.Sucursal, msg, id));
-            Assert.True((bool)V(bd.NuevaFacade().ObtieneComprobantesRecepcion(c.Rfc, c.Sucursal).Cast<object>().Single(), "Pagado"));
+            Assert.True((bool)Campo(bd.NuevaFacade().ObtieneComprobantesRecepcion(c.Rfc, c.Sucursal).Cast<object>().Single(), "Pagado"));
             Assert.True(f.EliminaRecepcion(c.Rfc, c.Sucursal, msg, id));
             Assert.Empty(bd.NuevaFacade().ObtieneComprobantesRecepcion(c.Rfc, c.Sucursal).Cast<object>());
         }
@@ -170,14 +170,14 @@ namespace Tests.Core
             IList Busca(int skip, int take, string rfcReg = "", string monto = "", string tipo = "", string estatus = "", string u = "") =>
                 f.ObtieneRetenciones(c.Rfc, c.Sucursal, skip, take, rfcReg, "", monto, tipo, estatus, u).Cast<object>().ToList();
             Assert.Equal(2, f.ObtieneRetencionesCount(c.Rfc, c.Sucursal, 0, 10, "", "", "", "", "", ""));
-            Assert.Equal(uuid[1], V(Busca(0, 10, rfcReg: "123456789").Cast<object>().Single(), "UUID"));
-            Assert.Equal(uuid[0], V(Busca(0, 10, monto: "1000", tipo: "14").Cast<object>().Single(), "UUID"));
+            Assert.Equal(uuid[1], Campo(Busca(0, 10, rfcReg: "123456789").Cast<object>().Single(), "UUID"));
+            Assert.Equal(uuid[0], Campo(Busca(0, 10, monto: "1000", tipo: "14").Cast<object>().Single(), "UUID"));
             Assert.Single(Busca(1, 1));
             Assert.Empty(Busca(0, 10, tipo: "14", u: uuid[1]));
             Assert.Empty(f.ObtieneRetenciones(c.Rfc, 2, 0, 10, "", "", "", "", "", "").Cast<object>());
 
             Assert.True(f.CancelaRetencion(uuid[1]));
-            Assert.Equal(uuid[1], V(Busca(0, 10, estatus: "1").Cast<object>().Single(), "UUID"));
+            Assert.Equal(uuid[1], Campo(Busca(0, 10, estatus: "1").Cast<object>().Single(), "UUID"));
             Assert.Equal(1, f.ObtieneRetencionesCount(c.Rfc, c.Sucursal, 0, 10, "", "", "", "", "0", ""));
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -156,11 +155,10 @@ namespace Tests.Core
         {
             var dir = Path.Combine(temporal, "disenos");
             Directory.CreateDirectory(dir);
-            var p = new CompilerParameters(new[] { typeof(Telerik.Reporting.Report).Assembly.Location, "System.dll" }, Path.Combine(dir, "facturaprueba.dll"));
-            var r = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(p,
+            BaseDatos.Compila(Path.Combine(dir, "facturaprueba.dll"),
                 "namespace facturaprueba { public class facturaprueba : Telerik.Reporting.Report { public facturaprueba() { " +
-                "foreach (var n in new[] {\"RFC\",\"IDSUCURSAL\",\"RUTALOGO\",\"CANCELACION\"}) ReportParameters.Add(new Telerik.Reporting.ReportParameter { Name = n }); } } }");
-            Assert.False(r.Errors.HasErrors, string.Join("\n", r.Errors.Cast<CompilerError>()));
+                "foreach (var n in new[] {\"RFC\",\"IDSUCURSAL\",\"RUTALOGO\",\"CANCELACION\"}) ReportParameters.Add(new Telerik.Reporting.ReportParameter { Name = n }); } } }",
+                typeof(Telerik.Reporting.Report).Assembly.Location, "System.dll");
 
             var f = bd.NuevaFacade();
             var comp = new global::Core.DAL.CFDI.Report.Comprobante();

@@ -3,6 +3,7 @@ using System.Linq;
 using Core.DAL;
 using Xunit;
 using D33 = global::Core.DAL33;
+using static Tests.Core.BaseDatos;
 
 namespace Tests.Core
 {
@@ -14,7 +15,6 @@ namespace Tests.Core
         public SucursalTests(BaseDatos bd) { this.bd = bd; }
 
         /// <summary>A column of a row that a search returns as an anonymous object.</summary>
-        internal static object P(object fila, string nombre) => fila.GetType().GetProperty(nombre).GetValue(fila);
 
         static Sucursale NuevaSucursal(string rfc, string prefijo) => new Sucursale
         {
@@ -42,7 +42,7 @@ namespace Tests.Core
             Assert.Equal(2, f.ObtenIDSucursalDePrefijo(c.Rfc, "norte"));
             Assert.Equal(1, f.ObtenIDSucursalDePrefijo(c.Rfc, "matriz"));
             Assert.Equal(0, f.ObtenIDSucursalDePrefijo(c.Rfc, "sur"));
-            Assert.Equal(new short[] { 1, 2 }, f.ObtieneSucursales(c.Rfc).Cast<object>().Select(s => (short)P(s, "IDSucursal")).ToArray());
+            Assert.Equal(new short[] { 1, 2 }, f.ObtieneSucursales(c.Rfc).Cast<object>().Select(s => (short)Campo(s, "IDSucursal")).ToArray());
 
             // the update reaches branch 2 only, address included
             var cambio = NuevaSucursal(c.Rfc, "centro");
@@ -107,7 +107,7 @@ namespace Tests.Core
 
             var g = bd.NuevaFacade();
             Assert.Equal(2, g.ObtieneOpcionalesCount(c.Rfc, 1));
-            Assert.Equal(new[] { "Almacen", "Pedido" }, g.ObtieneOpcionales(c.Rfc, 1).Cast<object>().Select(o => (string)P(o, "Opcional")).ToArray());
+            Assert.Equal(new[] { "Almacen", "Pedido" }, g.ObtieneOpcionales(c.Rfc, 1).Cast<object>().Select(o => (string)Campo(o, "Opcional")).ToArray());
 
             string nombre = "Op" + c.Rfc;
             f.InsertaComprobanteOpcional(new ComprobanteOpcionale { FolioGUID = Guid.NewGuid().ToString(), Nombre = nombre });
@@ -143,8 +143,8 @@ namespace Tests.Core
             Assert.Equal("nomina1", g.ObtieneNombreDisenoNomina12(c.Rfc, 1));
             Assert.Equal("nomina1", g.ObtieneNombreDisenoNomina(c.Rfc, 1));
             Assert.Equal("pagosdis20", g.ObtieneNombreDisenoPagos20(c.Rfc, 2));
-            var factura = g.ObtieneDisenosSucursal(c.Rfc, 1).Cast<object>().Single(d => (byte)P(d, "IdTipoDocumento") == 1);
-            Assert.Equal("Factura", P(factura, "TipoDocumento"));
+            var factura = g.ObtieneDisenosSucursal(c.Rfc, 1).Cast<object>().Single(d => (byte)Campo(d, "IdTipoDocumento") == 1);
+            Assert.Equal("Factura", Campo(factura, "TipoDocumento"));
 
             Assert.True(g.EliminaDisenoSucursal(c.Rfc, 1, 8, "pagos1"));
             Assert.Throws<InvalidOperationException>(() => g.EliminaDisenoSucursal(c.Rfc, 1, 8, "pagos1"));
