@@ -3,7 +3,11 @@
 # mariadb-server, not the system service) on 127.0.0.1 with a fresh data folder under
 # .work/database, the schema of 002_Core/db loaded (the numbered files into FenixDemo in order,
 # sat.sql into SAT), and the SQL Server stand-in (stubs/SqlServerStandIn) in front of it.
-#   scripts/database.sh start   -> writes .work/connection.env (CORE_CONNECTION, CORE_SAT_CONNECTION)
+# Beside them, the printer: a private CUPS scheduler (Debian's cups-daemon, not the system service)
+# with its folders under .work/database/cups, listening only on the socket cups.sock there, with one
+# queue "Caja" that keeps its jobs and their documents (PreserveJobFiles) in the spool folder.
+#   scripts/database.sh start   -> writes .work/connection.env (CORE_CONNECTION, CORE_SAT_CONNECTION,
+#                                  CUPS_SERVER)
 #   scripts/database.sh stop
 # Settings (environment): CFDI_MARIADB_PORT (13306), CFDI_SQL_PORT (14330),
 # CFDI_DB_USER (sa), CFDI_DB_PASSWORD (Cfdi.Demo.2026), CFDI_DB_WORK (.work/database).
@@ -20,6 +24,8 @@ PROJECT=stubs/SqlServerStandIn/SqlServerStandIn.csproj
 EXE=stubs/SqlServerStandIn/bin/Debug/net48/SqlServerStandIn.exe
 SOCK=$W/mariadb.sock
 MARIADBD=$(command -v mariadbd || echo /usr/sbin/mariadbd)
+CUPS=$(realpath -m "$W/cups")
+export CUPS_SERVER=$CUPS/cups.sock
 
 alive() { [ -f "$1" ] && kill -0 "$(cat "$1")" 2>/dev/null; }
 port_open() { timeout 2 bash -c "exec 3<>/dev/tcp/127.0.0.1/$1" 2>/dev/null; }
@@ -41,6 +47,7 @@ stop_pid() {
 stop() {
     stop_pid "$W/standin.pid"
     stop_pid "$W/mariadb.pid"
+    stop_pid "$W/cupsd.pid"
 }
 
 load() {
@@ -86,14 +93,29 @@ start_standin() {
     wait_for "port_open $CFDI_SQL_PORT" 60 "$W/standin.log"
 }
 
+start_cups() {
+    rm -rf "$CUPS"; mkdir -p "$CUPS/spool" "$CUPS/cache" "$CUPS/state" "$CUPS/tmp"
+    printf '%s\n' "Listen $CUPS_SERVER" "Browsing No" "WebInterface No" "PreserveJobFiles Yes" \
+        "DefaultAuthType None" "<Policy default>" "<Limit All>" "Order deny,allow" "</Limit>" "</Policy>" >"$CUPS/cupsd.conf"
+    printf '%s\n' "ServerRoot $CUPS" "RequestRoot $CUPS/spool" "CacheDir $CUPS/cache" "StateDir $CUPS/state" \
+        "TempDir $CUPS/tmp" "ErrorLog $CUPS/error_log" "AccessLog $CUPS/access_log" "PageLog $CUPS/page_log" \
+        "Printcap $CUPS/printcap" "SystemGroup root" >"$CUPS/cups-files.conf"
+    setsid /usr/sbin/cupsd -f -c "$CUPS/cupsd.conf" -s "$CUPS/cups-files.conf" </dev/null >"$CUPS/cupsd.out" 2>&1 &
+    echo $! >"$W/cupsd.pid"
+    wait_for "lpstat -r 2>/dev/null | grep -qx 'scheduler is running'" 30 "$CUPS/error_log"
+    lpadmin -p Caja -E -v file:///dev/null || { stop; exit 1; }
+}
+
 start() {
     mkdir -p "$W" "$ROOT/.work"
     alive "$W/mariadb.pid" || { stop_pid "$W/standin.pid"; start_mariadb; }
     alive "$W/standin.pid" || start_standin
+    alive "$W/cupsd.pid" || start_cups
     local server="Data Source=127.0.0.1,$CFDI_SQL_PORT;User ID=$DB_USER;Password=$DB_PASSWORD;Encrypt=False"
     {
         echo "export CORE_CONNECTION='$server;Initial Catalog=$PORTAL_DB;'"
         echo "export CORE_SAT_CONNECTION='$server;Initial Catalog=$SAT_DB;'"
+        echo "export CUPS_SERVER='$CUPS_SERVER'"
     } >"$ROOT/.work/connection.env"
     cat "$ROOT/.work/connection.env"
 }

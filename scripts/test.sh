@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# The README's test command: builds everything, starts MariaDB and the SQL Server stand-in,
+# The README's test command: builds everything, starts MariaDB, the SQL Server stand-in and the print queue,
 # runs Core's example against them, runs the tests (the demo's under Xvfb) and stops the servers.
 # Writes the closing line "N passed, N failed" to .work/summary.txt and prints it.
 set -uo pipefail

@@ -1,10 +1,12 @@
 // Stand-in for Telerik Reporting's processing engine (commercial, not available here). Its
 // renderer writes a one-page PDF with the report's parameters and the public properties of its
-// data source as text lines; printing needs a printer that this stand-in can never reach, so it
-// fails as printing to a missing printer does.
+// data source as text lines; printing draws the same lines through System.Drawing's PrintDocument
+// on the printer named in the PrinterSettings (here a queue of the private CUPS that
+// scripts/database.sh starts) and fails as printing to a missing printer does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
@@ -37,7 +39,67 @@ namespace Telerik.Reporting.Processing
                 throw new NotSupportedException("Formato de reporte no disponible: " + format);
             }
 
+            return new RenderingResult { DocumentBytes = EscribePdf(Lineas(((InstanceReportSource)reportSource).ReportDocument)), MimeType = "application/pdf" };
+        }
+
+        /// <summary>
+        /// Imprime en la impresora de printerSettings las líneas que RenderReport escribe en el PDF,
+        /// con el nombre del reporte como nombre del documento; falla si la impresora no existe.
+        /// </summary>
+        public void PrintReport(ReportSource reportSource, PrinterSettings printerSettings)
+        {
+            if (!printerSettings.IsValid)
+            {
+                throw new InvalidPrinterException(printerSettings);
+            }
             Report reporte = ((InstanceReportSource)reportSource).ReportDocument;
+            List<string> lineas = Lineas(reporte);
+            using (PrintDocument documento = new PrintDocument())
+            using (Font letra = new Font("Helvetica", 9))
+            {
+                documento.PrinterSettings = printerSettings;
+                documento.DocumentName = reporte.GetType().Name;
+                documento.PrintPage += (sender, e) =>
+                {
+                    PonTitulo(printerSettings, documento.DocumentName);
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
+                    for (int i = 0; i < lineas.Count && i < LineasPorPagina; i++)
+                    {
+                        e.Graphics.DrawString(lineas[i], letra, Brushes.Black, 40, 31 + 11 * i);
+                    }
+                };
+                documento.Print();
+            }
+        }
+
+        /// <summary>
+        /// La impresión de Mono en Unix guarda DocumentName en una copia de su registro del trabajo
+        /// y CUPS lo recibe como "Untitled"; esto lo pone en el registro mismo (en .NET no hay tal
+        /// registro y no hace nada).
+        /// </summary>
+        private static void PonTitulo(PrinterSettings impresora, string titulo)
+        {
+            Type servicios = typeof(PrintDocument).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix");
+            FieldInfo campo = servicios == null ? null : servicios.GetField("doc_info", BindingFlags.NonPublic | BindingFlags.Static);
+            Hashtable trabajos = campo == null ? null : campo.GetValue(null) as Hashtable;
+            if (trabajos == null)
+            {
+                return;
+            }
+            foreach (object trabajo in trabajos.Values)
+            {
+                if (trabajo.GetType().GetField("settings").GetValue(trabajo) == impresora)
+                {
+                    trabajo.GetType().GetField("title").SetValue(trabajo, titulo);
+                }
+            }
+        }
+
+        /// <summary>
+        /// El nombre del reporte, sus parámetros y los datos, una línea cada uno.
+        /// </summary>
+        private static List<string> Lineas(Report reporte)
+        {
             List<string> lineas = new List<string>();
             lineas.Add(reporte.GetType().Name);
             foreach (ReportParameter parametro in reporte.ReportParameters)
@@ -48,17 +110,7 @@ namespace Telerik.Reporting.Processing
             {
                 AgregaDatos(lineas, reporte.DataSource, reporte.DataSource.GetType().Assembly, "", 0);
             }
-
-            return new RenderingResult { DocumentBytes = EscribePdf(lineas), MimeType = "application/pdf" };
-        }
-
-        /// <summary>
-        /// No hay impresora alcanzable desde el sustituto: falla como la impresión a una impresora
-        /// inexistente.
-        /// </summary>
-        public void PrintReport(ReportSource reportSource, PrinterSettings printerSettings)
-        {
-            throw new InvalidPrinterException(printerSettings);
+            return lineas;
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml;
@@ -149,9 +150,22 @@ namespace Tests.Core
             Assert.Null(f2.ObtenCertificado(c.Rfc, 2));
         }
 
-        // J30: render a PDF through a design DLL handed in a folder; printing has no printer.
+        [DllImport("libcups.so.2")] static extern int cupsGetJobs(out IntPtr trabajos, string cola, int mios, int cuales);
+        [DllImport("libcups.so.2")] static extern void cupsFreeJobs(int n, IntPtr trabajos);
+        struct Trabajo { public int Id; public IntPtr Cola, Titulo, Usuario, Formato; public int Estado, Tamano, Prioridad; public long Fin, Creado, Proceso; }
+
+        /// <summary>Jobs in any state on that queue of the CUPS that CUPS_SERVER names, with that document name.</summary>
+        static int Trabajos(string cola, string documento)
+        {
+            int n = cupsGetJobs(out var p, cola, 0, -1);
+            int iguales = Enumerable.Range(0, n).Count(i => Marshal.PtrToStringAnsi(Marshal.PtrToStructure<Trabajo>(p + i * Marshal.SizeOf<Trabajo>()).Titulo) == documento);
+            cupsFreeJobs(n, p);
+            return iguales;
+        }
+
+        // J30: render a PDF through a design DLL handed in a folder, and print it on a queue of the private CUPS.
         [Fact]
-        public void GeneraPdfConDisenoYNoImprime()
+        public void GeneraEImprimePdfConDiseno()
         {
             var dir = Path.Combine(temporal, "disenos");
             Directory.CreateDirectory(dir);
@@ -171,13 +185,19 @@ namespace Tests.Core
             Assert.Equal("%PDF", Encoding.ASCII.GetString(pdfRet, 0, 4));
             var id = Guid.NewGuid().ToString("N").Substring(0, 10);
             using var db = new FenixDataClassesDataContext(bd.Conexion);
-            db.Impresoras.InsertOnSubmit(new Impresora { IDImpresora = id, Impresora1 = "Caja " + id });
+            db.Impresoras.InsertOnSubmit(new Impresora { IDImpresora = id, Impresora1 = "Caja" });
             db.SubmitChanges();
-            Assert.Equal("Caja " + id, f.ObtieneNombreImpresora(id));
-            Assert.Contains("Caja " + id, f.ObtieneImpresoras().Cast<string>());
+            Assert.Equal("Caja", f.ObtieneNombreImpresora(id));
             Assert.Null(f.ObtieneNombreImpresora("x" + id));
-            // No printer on this machine (Mono without CUPS fails inside PrinterSettings; the stand-in throws InvalidPrinterException).
+            var impresora = f.ObtieneImpresoras().Cast<string>().First(i => i == "Caja");
+            int antes = Trabajos(impresora, "facturaprueba");
+            f.ImprimeReporte("AAA010101AAA", "1", "facturaprueba", dir, "", comp, impresora);
+            Assert.Equal(antes + 1, Trabajos(impresora, "facturaprueba"));
+            Assert.Equal("%PDF", Encoding.ASCII.GetString(f.GeneraImprimeReporte("AAA010101AAA", "1", "facturaprueba", dir, "", comp, impresora), 0, 4));
+            Assert.Equal(antes + 2, Trabajos(impresora, "facturaprueba"));
+            // No queue has that name: Mono fails inside PrinterSettings, before anything is printed.
             Assert.ThrowsAny<Exception>(() => f.GeneraImprimeReporte("AAA010101AAA", "1", "facturaprueba", dir, "", comp, "Ninguna"));
+            Assert.Equal(antes + 2, Trabajos(impresora, "facturaprueba"));
             Assert.Throws<FileNotFoundException>(() => f.GeneraReporte("AAA010101AAA", "1", "otro", dir, "", comp));
         }
 
