@@ -11,6 +11,7 @@
 -- Core.DAL33.c_Exportacion
 CREATE TABLE `c_Exportacion` (
   `CLAVE` VARCHAR(2) NOT NULL,
+  `VALOR` VARCHAR(250) NULL,
   `INICIO_VIGENCIA` DATETIME(3) NULL,
   `FIN_VIGENCIA` DATETIME(3) NULL,
   `ACTIVO` TINYINT(1) NOT NULL,
@@ -20,6 +21,7 @@ CREATE TABLE `c_Exportacion` (
 -- Core.DAL33.c_Meses
 CREATE TABLE `c_Meses` (
   `CLAVE` VARCHAR(2) NOT NULL,
+  `VALOR` VARCHAR(250) NULL,
   `INICIO_VIGENCIA` DATETIME(3) NULL,
   `FIN_VIGENCIA` DATETIME(3) NULL,
   `ACTIVO` TINYINT(1) NOT NULL,
@@ -39,6 +41,7 @@ CREATE TABLE `c_ObjetoImp` (
 -- Core.DAL33.c_Periodicidad
 CREATE TABLE `c_Periodicidad` (
   `CLAVE` VARCHAR(2) NOT NULL,
+  `VALOR` VARCHAR(250) NULL,
   `INICIO_VIGENCIA` DATETIME(3) NULL,
   `FIN_VIGENCIA` DATETIME(3) NULL,
   `ACTIVO` TINYINT(1) NOT NULL,
@@ -47,134 +50,156 @@ CREATE TABLE `c_Periodicidad` (
 
 -- Core.DAL.CartaPorte_ClaveProdServCP
 CREATE TABLE `CartaPorte_ClaveProdServCP` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_ClaveProdSTCC
 CREATE TABLE `CartaPorte_ClaveProdSTCC` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_ClaveTipoCarga
 CREATE TABLE `CartaPorte_ClaveTipoCarga` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_ClaveUnidadPeso
 CREATE TABLE `CartaPorte_ClaveUnidadPeso` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_CodigoTransporteAereo
 CREATE TABLE `CartaPorte_CodigoTransporteAereo` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_ConfigAutotransporte
 CREATE TABLE `CartaPorte_ConfigAutotransporte` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_ConfigMaritima
 CREATE TABLE `CartaPorte_ConfigMaritima` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_Contenedor
 CREATE TABLE `CartaPorte_Contenedor` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_ContenedorMaritimo
 CREATE TABLE `CartaPorte_ContenedorMaritimo` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_CveTransporte
 CREATE TABLE `CartaPorte_CveTransporte` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_DerechosDePaso
 CREATE TABLE `CartaPorte_DerechosDePaso` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_Estaciones
 CREATE TABLE `CartaPorte_Estaciones` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_FiguraTransporte
 CREATE TABLE `CartaPorte_FiguraTransporte` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_MaterialPeligroso
 CREATE TABLE `CartaPorte_MaterialPeligroso` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_NumAutorizacionNaviero
 CREATE TABLE `CartaPorte_NumAutorizacionNaviero` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(20) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_ParteTransporte
 CREATE TABLE `CartaPorte_ParteTransporte` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_SubTipoRem
 CREATE TABLE `CartaPorte_SubTipoRem` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_TipoCarro
 CREATE TABLE `CartaPorte_TipoCarro` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_TipoDeServicio
 CREATE TABLE `CartaPorte_TipoDeServicio` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_TipoDeTrafico
 CREATE TABLE `CartaPorte_TipoDeTrafico` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_TipoEmbalaje
 CREATE TABLE `CartaPorte_TipoEmbalaje` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_TipoEstacion
 CREATE TABLE `CartaPorte_TipoEstacion` (
-  `Id` INT NOT NULL AUTO_INCREMENT,
-  PRIMARY KEY (`Id`)
+  `VALOR` VARCHAR(10) NOT NULL,
+  `DESCRIPCION` VARCHAR(500) NULL,
+  PRIMARY KEY (`VALOR`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL.CartaPorte_TipoPermiso
@@ -228,6 +253,7 @@ CREATE TABLE `CatEstatusVerificacions` (
 -- Core.DAL33.CatFormaPago
 CREATE TABLE `CatFormaPagos` (
   `IdFormaPago` VARCHAR(2) NOT NULL,
+  `Descripcion` VARCHAR(250) NULL,
   `InicioVigencia` DATETIME(3) NULL,
   `FinVigencia` DATETIME(3) NULL,
   `Activo` TINYINT(1) NOT NULL,
@@ -251,6 +277,7 @@ CREATE TABLE `CatImpuestos` (
 -- Core.DAL33.CatMetodoPago
 CREATE TABLE `CatMetodoPagos` (
   `IdMetodoPago` VARCHAR(3) NOT NULL,
+  `Descripcion` VARCHAR(250) NULL,
   `InicioVigencia` DATETIME(3) NULL,
   `FinVigencia` DATETIME(3) NULL,
   `Activo` TINYINT(1) NOT NULL,
@@ -259,7 +286,10 @@ CREATE TABLE `CatMetodoPagos` (
 
 -- Core.DAL.CatMoneda
 CREATE TABLE `CatMonedas` (
-  `MostrarEnPantalla` TINYINT(1) NOT NULL
+  `IDMoneda` VARCHAR(3) NOT NULL,
+  `Descripcion` VARCHAR(250) NULL,
+  `MostrarEnPantalla` TINYINT(1) NOT NULL,
+  PRIMARY KEY (`IDMoneda`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Core.DAL33.CatMonedasSAT
@@ -290,6 +320,7 @@ CREATE TABLE `CatPaises` (
 -- Core.DAL33.CatPaisesSAT
 CREATE TABLE `CatPaisesSATs` (
   `IdPais` VARCHAR(3) NOT NULL,
+  `Descripcion` VARCHAR(250) NULL,
   `InicioVigencia` DATETIME(3) NULL,
   `FinVigencia` DATETIME(3) NULL,
   `Activo` TINYINT(1) NOT NULL,
@@ -345,6 +376,7 @@ CREATE TABLE `CatTipoDocumentos` (
 -- Core.DAL33.CatTipoRelacion
 CREATE TABLE `CatTipoRelacions` (
   `IdTipoRelacion` INT NOT NULL,
+  `Descripcion` VARCHAR(250) NULL,
   `InicioVigencia` DATETIME(3) NULL,
   `FinVigencia` DATETIME(3) NULL,
   `Activo` TINYINT(1) NOT NULL,
@@ -354,6 +386,7 @@ CREATE TABLE `CatTipoRelacions` (
 -- Core.DAL33.CatUsoCFDI
 CREATE TABLE `CatUsoCFDIs` (
   `IdUsoCFDI` VARCHAR(4) NOT NULL,
+  `Descripcion` VARCHAR(250) NULL,
   `IdPersona` TINYINT UNSIGNED NOT NULL,
   `InicioVigencia` DATETIME(3) NULL,
   `FinVigencia` DATETIME(3) NULL,

@@ -35,16 +35,19 @@ INSERT INTO CatEstatusVerificacions (IdEstatusVerificacion, Descripcion) VALUES
 -- 2 companies, 3 both, P01 turned off; c_MetodoPago, c_RegimenFiscal, 609 no longer in force).
 INSERT INTO CatMonedasSATs (IdMoneda, Descripcion, InicioVigencia, FinVigencia, Activo) VALUES
     ('MXN', 'Peso Mexicano', '2017-01-01', NULL, 1), ('USD', 'Dolar americano', '2017-01-01', NULL, 1);
-INSERT INTO CatUsoCFDIs (IdUsoCFDI, IdPersona, InicioVigencia, FinVigencia, Activo) VALUES
-    ('G03', 3, '2017-01-01', NULL, 1), ('D01', 1, '2017-01-01', NULL, 1), ('P01', 3, '2017-01-01', NULL, 0);
-INSERT INTO CatMetodoPagos (IdMetodoPago, InicioVigencia, FinVigencia, Activo) VALUES
-    ('PUE', '2017-01-01', NULL, 1), ('PPD', '2017-01-01', NULL, 1);
+INSERT INTO CatUsoCFDIs (IdUsoCFDI, Descripcion, IdPersona, InicioVigencia, FinVigencia, Activo) VALUES
+    ('G03', 'Gastos en general', 3, '2017-01-01', NULL, 1),
+    ('D01', 'Honorarios médicos, dentales y gastos hospitalarios', 1, '2017-01-01', NULL, 1),
+    ('P01', 'Por definir', 3, '2017-01-01', NULL, 0);
+INSERT INTO CatMetodoPagos (IdMetodoPago, Descripcion, InicioVigencia, FinVigencia, Activo) VALUES
+    ('PUE', 'Pago en una sola exhibición', '2017-01-01', NULL, 1), ('PPD', 'Pago en parcialidades o diferido', '2017-01-01', NULL, 1);
 INSERT INTO CatRegimenes (IDRegimen, Descripcion, InicioVigencia, FinVigencia, Activo) VALUES
     (601, 'General de Ley Personas Morales', '2016-11-12', NULL, 1),
     (609, 'Consolidación', '2016-11-12', '2019-12-31', 1);
 
--- The portal's own catalogues: document types and business lines.
-INSERT INTO CatTipoDocumentos (IDTipoDoc, Descripcion) VALUES (1, 'Factura');
+-- The portal's own catalogues: document types (8 payments and 11 payroll, as DAL/DE/Comprobantes.cs
+-- uses them) and business lines.
+INSERT INTO CatTipoDocumentos (IDTipoDoc, Descripcion) VALUES (1, 'Factura'), (8, 'Pagos'), (11, 'Nómina');
 INSERT INTO CatGiros (IDGiro, Descripcion) VALUES (1, 'Comercio');
 
 -- Geography by postal code, and the time zones of two postal codes (06000 without summer time,

@@ -3,6 +3,7 @@ using System.Linq;
 using Core.BL;
 using Core.DAL;
 using Xunit;
+using D33 = global::Core.DAL33;
 using static Tests.Core.BaseDatos;
 
 namespace Tests.Core
@@ -22,26 +23,50 @@ namespace Tests.Core
         [Fact]
         public void LeeCatalogosDelComprobante()
         {
+            // SAT catalogue rows put in their tables come back with their key and description
+            // (the currencies, uses, payment methods and regimes are shipped with the schema).
+            using (var db = new D33.Fenix33DataClassesDataContext(bd.Conexion))
+            {
+                db.CatFormaPagos.InsertOnSubmit(new D33.CatFormaPago { IdFormaPago = "01", Descripcion = "Efectivo", Activo = true });
+                db.CatPaisesSATs.InsertOnSubmit(new D33.CatPaisesSAT { IdPais = "MEX", Descripcion = "México", Activo = true });
+                db.CatTipoRelacions.InsertOnSubmit(new D33.CatTipoRelacion { IdTipoRelacion = 4, Descripcion = "Sustitución de los CFDI previos", Activo = true });
+                db.GetTable<D33.c_ObjetoImp>().InsertOnSubmit(new D33.c_ObjetoImp { CLAVE = "02", VALOR = "Sí objeto de impuesto", ACTIVO = true });
+                db.GetTable<D33.c_Exportacion>().InsertOnSubmit(new D33.c_Exportacion { CLAVE = "01", VALOR = "No aplica", ACTIVO = true });
+                db.GetTable<D33.c_Periodicidad>().InsertOnSubmit(new D33.c_Periodicidad { CLAVE = "04", VALOR = "Mensual", ACTIVO = true });
+                db.GetTable<D33.c_Meses>().InsertOnSubmit(new D33.c_Meses { CLAVE = "01", VALOR = "Enero", ACTIVO = true });
+                db.SubmitChanges();
+            }
+            using (var db = new FenixDataClassesDataContext(bd.Conexion))
+            {
+                db.CatMonedas.InsertOnSubmit(new CatMoneda { IDMoneda = "MXN", Descripcion = "Peso Mexicano", MostrarEnPantalla = true });
+                db.CatMonedas.InsertOnSubmit(new CatMoneda { IDMoneda = "XXX", Descripcion = "Sin moneda", MostrarEnPantalla = false });
+                db.SubmitChanges();
+            }
             var f = bd.NuevaFacade();
             // The SAT catalogues give only the rows in force and active.
             Assert.Contains(f.ObtieneCatTasaOCuota(), t => t.IdImpuesto == "002" && t.ValorMaximo == 0.16m && t.Traslado);
-            Assert.Equal("MXN", f.ObtieneMonedaSAT("MXN").IdMoneda);
-            Assert.Contains(f.ObtieneMonedasSAT(), m => m.IdMoneda == "USD");
-            Assert.Equal(new[] { "PPD", "PUE" }, f.ObtieneMetodosDePago().Select(m => m.IdMetodoPago).OrderBy(m => m));
+            Assert.Equal("Peso Mexicano", f.ObtieneMonedaSAT("MXN").Descripcion);
+            Assert.Contains(f.ObtieneMonedasSAT(), m => m.IdMoneda == "USD" && m.Descripcion == "Dolar americano");
+            Assert.Equal(new[] { "PPD Pago en parcialidades o diferido", "PUE Pago en una sola exhibición" }, f.ObtieneMetodosDePago().Select(m => m.IdMetodoPago + " " + m.Descripcion).OrderBy(m => m));
             // A regime whose validity has ended is left out.
-            Assert.Contains(f.ObtieneRegimenes(), r => r.IDRegimen == 601);
+            Assert.Contains(f.ObtieneRegimenes(), r => r.IDRegimen == 601 && r.Descripcion == "General de Ley Personas Morales");
             Assert.DoesNotContain(f.ObtieneRegimenes(), r => r.IDRegimen == 609);
-            foreach (var lee in new Func<System.Collections.IEnumerable>[] { f.ObtieneFormasDePago, f.ObtienePaisesSAT,
-                f.ObtieneTiposRelacionCFDI, f.ObtieneTipoObjetoImp, f.ObtieneTipoExportacion, f.ObtieneTipoPeriodicidad, f.ObtieneTipoMeses, f.ObtieneMonedas })
-                Assert.NotNull(lee().Cast<object>().ToList());
+            Assert.Contains(f.ObtieneFormasDePago(), p => p.IdFormaPago == "01" && p.Descripcion == "Efectivo");
+            Assert.Contains(f.ObtienePaisesSAT(), p => p.IdPais == "MEX" && p.Descripcion == "México");
+            Assert.Contains(f.ObtieneTiposRelacionCFDI(), t => t.IdTipoRelacion == 4 && t.Descripcion == "Sustitución de los CFDI previos");
+            Assert.Contains(f.ObtieneTipoObjetoImp(), o => o.CLAVE == "02" && o.VALOR == "Sí objeto de impuesto");
+            Assert.Contains(f.ObtieneTipoExportacion(), e => e.CLAVE == "01" && e.VALOR == "No aplica");
+            Assert.Contains(f.ObtieneTipoPeriodicidad(), p => p.CLAVE == "04" && p.VALOR == "Mensual");
+            Assert.Contains(f.ObtieneTipoMeses(), m => m.CLAVE == "01" && m.VALOR == "Enero");
             // A use for natural persons only is left out for a company; a use for both is kept
             // unless it is turned off.
-            Assert.Contains(f.ObtieneUsosCFDI(1), u => u.IdUsoCFDI == "D01");
+            Assert.Contains(f.ObtieneUsosCFDI(1), u => u.IdUsoCFDI == "D01" && u.Descripcion == "Honorarios médicos, dentales y gastos hospitalarios");
             Assert.DoesNotContain(f.ObtieneUsosCFDI(1), u => u.IdUsoCFDI == "P01");
             Assert.DoesNotContain(f.ObtieneUsosCFDI(2), u => u.IdUsoCFDI == "D01");
-            Assert.Contains(f.ObtieneUsosCFDI(2), u => u.IdUsoCFDI == "G03");
-            // The portal's own catalogues.
-            Assert.Contains(f.ObtieneTiposComprobante(), t => t.IDTipoDoc == 1);
+            Assert.Contains(f.ObtieneUsosCFDI(2), u => u.IdUsoCFDI == "G03" && u.Descripcion == "Gastos en general");
+            // The portal's own catalogues; only the currencies marked to show on screen.
+            Assert.Equal(new[] { "MXN Peso Mexicano" }, f.ObtieneMonedas().Select(m => m.IDMoneda + " " + m.Descripcion));
+            Assert.Contains(f.ObtieneTiposComprobante(), t => t.IDTipoDoc == 1 && t.Descripcion == "Factura");
             Assert.NotEmpty(f.ObtieneGiros());
             Assert.Equal(f.ObtieneGiros().Count(), f.ObtieneGiros2().Cast<object>().Count());
         }
@@ -51,7 +76,8 @@ namespace Tests.Core
         {
             var f = bd.NuevaFacade();
             var c = bd.NuevaCuenta(f);
-            // Every catalogue read runs; permit types are only road ones (transport key 01) and TPXX00.
+            // A row put in each catalogue's table comes back with its key and description;
+            // permit types are only road ones (transport key 01) and TPXX00.
             var lecturas = new Func<System.Collections.IEnumerable>[] {
                 f.ObtieneClaveProdServCP, f.ObtieneClaveProdSTCC, f.ObtieneClaveTipoCarga, f.ObtieneClaveUnidadPeso,
                 f.ObtieneCodigoTransporteAereo, f.ObtieneCartaPorte_ConfigAutotransporte, f.ObtieneCartaPorte_ConfigMaritima,
@@ -61,7 +87,23 @@ namespace Tests.Core
                 f.ObtieneCartaPorte_SubTipoRem, f.ObtieneCartaPorte_TipoCarro, f.ObtieneCartaPorte_TipoDeServicio,
                 f.ObtieneCartaPorte_TipoDeTrafico, f.ObtieneCartaPorte_TipoEmbalaje, f.ObtieneCartaPorte_TipoEstacion,
                 f.ObtieneCartaPorte_TipoFigurasTransporte };
-            foreach (var lee in lecturas) Assert.NotNull(lee().Cast<object>().ToList());
+            var tipos = lecturas.Select(lee => lee.Method.ReturnType.GetGenericArguments()[0]).Distinct().ToList();
+            using (var db = new FenixDataClassesDataContext(bd.Conexion))
+            {
+                foreach (var tipo in tipos)
+                {
+                    object fila = Activator.CreateInstance(tipo);
+                    tipo.GetProperty("VALOR").SetValue(fila, "01");
+                    tipo.GetProperty("DESCRIPCION").SetValue(fila, tipo.Name);
+                    db.GetTable(tipo).InsertOnSubmit(fila);
+                }
+                db.SubmitChanges();
+            }
+            foreach (var lee in lecturas)
+            {
+                var fila = Assert.Single(lee().Cast<object>());
+                Assert.Equal(new object[] { "01", fila.GetType().Name }, new[] { Campo(fila, "VALOR"), Campo(fila, "DESCRIPCION") });
+            }
             Assert.Equal(new[] { "TPAF01", "TPXX00" }, f.ObtieneCartaPorte_TipoPermiso().Select(p => p.VALOR).OrderBy(v => v));
 
             // A location is inserted, then the same key updates it instead of adding a row.

@@ -143,8 +143,9 @@ namespace Tests.Core
             Assert.Equal("nomina1", g.ObtieneNombreDisenoNomina12(c.Rfc, 1));
             Assert.Equal("nomina1", g.ObtieneNombreDisenoNomina(c.Rfc, 1));
             Assert.Equal("pagosdis20", g.ObtieneNombreDisenoPagos20(c.Rfc, 2));
-            var factura = g.ObtieneDisenosSucursal(c.Rfc, 1).Cast<object>().Single(d => (byte)Campo(d, "IdTipoDocumento") == 1);
-            Assert.Equal("Factura", Campo(factura, "TipoDocumento"));
+            // one design of each type, each with its document type's name
+            Assert.Equal(new[] { "1 Factura factura1", "8 Pagos pagos1", "11 Nómina nomina1" },
+                g.ObtieneDisenosSucursal(c.Rfc, 1).Cast<object>().OrderBy(d => (byte)Campo(d, "IdTipoDocumento")).Select(d => Campo(d, "IdTipoDocumento") + " " + Campo(d, "TipoDocumento") + " " + Campo(d, "Diseño")));
 
             Assert.True(g.EliminaDisenoSucursal(c.Rfc, 1, 8, "pagos1"));
             Assert.Throws<InvalidOperationException>(() => g.EliminaDisenoSucursal(c.Rfc, 1, 8, "pagos1"));

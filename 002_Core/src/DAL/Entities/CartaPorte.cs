@@ -14,6 +14,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_ClaveProdServCP")]
 	public partial class CartaPorte_ClaveProdServCP
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_ClaveProdServCP1")]
@@ -24,6 +31,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_ClaveProdSTCC")]
 	public partial class CartaPorte_ClaveProdSTCC
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_ClaveProdSTCC1")]
@@ -34,6 +48,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_ClaveTipoCarga")]
 	public partial class CartaPorte_ClaveTipoCarga
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_ClaveTipoCarga1")]
@@ -44,6 +65,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_ClaveUnidadPeso")]
 	public partial class CartaPorte_ClaveUnidadPeso
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_ClaveUnidadPeso1")]
@@ -54,6 +82,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_CodigoTransporteAereo")]
 	public partial class CartaPorte_CodigoTransporteAereo
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_CodigoTransporteAereo1")]
@@ -64,6 +99,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_ConfigAutotransporte")]
 	public partial class CartaPorte_ConfigAutotransporte
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_ConfigAutotransporte1")]
@@ -74,6 +116,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_ConfigMaritima")]
 	public partial class CartaPorte_ConfigMaritima
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_ConfigMaritima1")]
@@ -84,6 +133,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_Contenedor")]
 	public partial class CartaPorte_Contenedor
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_Contenedor1")]
@@ -94,6 +150,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_ContenedorMaritimo")]
 	public partial class CartaPorte_ContenedorMaritimo
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_ContenedorMaritimo1")]
@@ -104,6 +167,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_CveTransporte")]
 	public partial class CartaPorte_CveTransporte
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_CveTransporte1")]
@@ -114,6 +184,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_DerechosDePaso")]
 	public partial class CartaPorte_DerechosDePaso
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_DerechosDePaso1")]
@@ -124,6 +201,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_Estaciones")]
 	public partial class CartaPorte_Estaciones
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_Estaciones1")]
@@ -134,11 +218,25 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_FiguraTransporte")]
 	public partial class CartaPorte_FiguraTransporte
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_MaterialPeligroso")]
 	public partial class CartaPorte_MaterialPeligroso
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_MaterialPeligroso1")]
@@ -149,6 +247,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_NumAutorizacionNaviero")]
 	public partial class CartaPorte_NumAutorizacionNaviero
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(20) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_NumAutorizacionNaviero1")]
@@ -159,11 +264,25 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_ParteTransporte")]
 	public partial class CartaPorte_ParteTransporte
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_SubTipoRem")]
 	public partial class CartaPorte_SubTipoRem
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_SubTipoRem1")]
@@ -174,6 +293,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_TipoCarro")]
 	public partial class CartaPorte_TipoCarro
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_TipoCarro1")]
@@ -184,6 +310,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_TipoDeServicio")]
 	public partial class CartaPorte_TipoDeServicio
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_TipoDeServicio1")]
@@ -194,11 +327,25 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_TipoDeTrafico")]
 	public partial class CartaPorte_TipoDeTrafico
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_TipoEmbalaje")]
 	public partial class CartaPorte_TipoEmbalaje
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_TipoEmbalaje1")]
@@ -209,6 +356,13 @@ namespace Core.DAL
 	[Table(Name="dbo.CartaPorte_TipoEstacion")]
 	public partial class CartaPorte_TipoEstacion
 	{
+		private string _VALOR;
+		private string _DESCRIPCION;
+
+		[Column(Storage="_VALOR", DbType="NVarChar(10) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
+		[Column(Storage="_DESCRIPCION", DbType="NVarChar(500)", UpdateCheck=UpdateCheck.Never)]
+		public string DESCRIPCION { get { return this._DESCRIPCION; } set { this._DESCRIPCION = value; } }
 	}
 
 	[Table(Name="dbo.CartaPorte_TipoEstacion1")]

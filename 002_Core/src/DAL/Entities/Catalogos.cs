@@ -83,8 +83,14 @@ namespace Core.DAL
 	[Table(Name="dbo.CatMonedas")]
 	public partial class CatMoneda
 	{
+		private string _IDMoneda;
+		private string _Descripcion;
 		private bool _MostrarEnPantalla;
 
+		[Column(Storage="_IDMoneda", DbType="NVarChar(3) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string IDMoneda { get { return this._IDMoneda; } set { this._IDMoneda = value; } }
+		[Column(Storage="_Descripcion", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string Descripcion { get { return this._Descripcion; } set { this._Descripcion = value; } }
 		[Column(Storage="_MostrarEnPantalla", DbType="Bit NOT NULL", UpdateCheck=UpdateCheck.Never)]
 		public bool MostrarEnPantalla { get { return this._MostrarEnPantalla; } set { this._MostrarEnPantalla = value; } }
 	}

@@ -37,12 +37,15 @@ namespace Core.DAL33
 	public partial class CatFormaPago
 	{
 		private string _IdFormaPago;
+		private string _Descripcion;
 		private DateTime? _InicioVigencia;
 		private DateTime? _FinVigencia;
 		private bool _Activo;
 
 		[Column(Storage="_IdFormaPago", DbType="NVarChar(2) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
 		public string IdFormaPago { get { return this._IdFormaPago; } set { this._IdFormaPago = value; } }
+		[Column(Storage="_Descripcion", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string Descripcion { get { return this._Descripcion; } set { this._Descripcion = value; } }
 		[Column(Storage="_InicioVigencia", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
 		public DateTime? InicioVigencia { get { return this._InicioVigencia; } set { this._InicioVigencia = value; } }
 		[Column(Storage="_FinVigencia", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
@@ -67,12 +70,15 @@ namespace Core.DAL33
 	public partial class CatMetodoPago
 	{
 		private string _IdMetodoPago;
+		private string _Descripcion;
 		private DateTime? _InicioVigencia;
 		private DateTime? _FinVigencia;
 		private bool _Activo;
 
 		[Column(Storage="_IdMetodoPago", DbType="NVarChar(3) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
 		public string IdMetodoPago { get { return this._IdMetodoPago; } set { this._IdMetodoPago = value; } }
+		[Column(Storage="_Descripcion", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string Descripcion { get { return this._Descripcion; } set { this._Descripcion = value; } }
 		[Column(Storage="_InicioVigencia", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
 		public DateTime? InicioVigencia { get { return this._InicioVigencia; } set { this._InicioVigencia = value; } }
 		[Column(Storage="_FinVigencia", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
@@ -106,12 +112,15 @@ namespace Core.DAL33
 	public partial class CatPaisesSAT
 	{
 		private string _IdPais;
+		private string _Descripcion;
 		private DateTime? _InicioVigencia;
 		private DateTime? _FinVigencia;
 		private bool _Activo;
 
 		[Column(Storage="_IdPais", DbType="NVarChar(3) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
 		public string IdPais { get { return this._IdPais; } set { this._IdPais = value; } }
+		[Column(Storage="_Descripcion", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string Descripcion { get { return this._Descripcion; } set { this._Descripcion = value; } }
 		[Column(Storage="_InicioVigencia", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
 		public DateTime? InicioVigencia { get { return this._InicioVigencia; } set { this._InicioVigencia = value; } }
 		[Column(Storage="_FinVigencia", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
@@ -124,12 +133,15 @@ namespace Core.DAL33
 	public partial class CatRegimene
 	{
 		private short _IDRegimen;
+		private string _Descripcion;
 		private DateTime? _InicioVigencia;
 		private DateTime? _FinVigencia;
 		private bool _Activo;
 
 		[Column(Storage="_IDRegimen", DbType="SmallInt NOT NULL", IsPrimaryKey=true)]
 		public short IDRegimen { get { return this._IDRegimen; } set { this._IDRegimen = value; } }
+		[Column(Storage="_Descripcion", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string Descripcion { get { return this._Descripcion; } set { this._Descripcion = value; } }
 		[Column(Storage="_InicioVigencia", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
 		public DateTime? InicioVigencia { get { return this._InicioVigencia; } set { this._InicioVigencia = value; } }
 		[Column(Storage="_FinVigencia", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
@@ -187,12 +199,15 @@ namespace Core.DAL33
 	public partial class CatTipoRelacion
 	{
 		private int _IdTipoRelacion;
+		private string _Descripcion;
 		private DateTime? _InicioVigencia;
 		private DateTime? _FinVigencia;
 		private bool _Activo;
 
 		[Column(Storage="_IdTipoRelacion", DbType="Int NOT NULL", IsPrimaryKey=true)]
 		public int IdTipoRelacion { get { return this._IdTipoRelacion; } set { this._IdTipoRelacion = value; } }
+		[Column(Storage="_Descripcion", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string Descripcion { get { return this._Descripcion; } set { this._Descripcion = value; } }
 		[Column(Storage="_InicioVigencia", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
 		public DateTime? InicioVigencia { get { return this._InicioVigencia; } set { this._InicioVigencia = value; } }
 		[Column(Storage="_FinVigencia", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
@@ -205,6 +220,7 @@ namespace Core.DAL33
 	public partial class CatUsoCFDI
 	{
 		private string _IdUsoCFDI;
+		private string _Descripcion;
 		private byte _IdPersona;
 		private DateTime? _InicioVigencia;
 		private DateTime? _FinVigencia;
@@ -212,6 +228,8 @@ namespace Core.DAL33
 
 		[Column(Storage="_IdUsoCFDI", DbType="NVarChar(4) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
 		public string IdUsoCFDI { get { return this._IdUsoCFDI; } set { this._IdUsoCFDI = value; } }
+		[Column(Storage="_Descripcion", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string Descripcion { get { return this._Descripcion; } set { this._Descripcion = value; } }
 		[Column(Storage="_IdPersona", DbType="TinyInt NOT NULL", UpdateCheck=UpdateCheck.Never)]
 		public byte IdPersona { get { return this._IdPersona; } set { this._IdPersona = value; } }
 		[Column(Storage="_InicioVigencia", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
@@ -226,12 +244,15 @@ namespace Core.DAL33
 	public partial class c_Exportacion
 	{
 		private string _CLAVE;
+		private string _VALOR;
 		private DateTime? _INICIO_VIGENCIA;
 		private DateTime? _FIN_VIGENCIA;
 		private bool _ACTIVO;
 
 		[Column(Storage="_CLAVE", DbType="NVarChar(2) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
 		public string CLAVE { get { return this._CLAVE; } set { this._CLAVE = value; } }
+		[Column(Storage="_VALOR", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
 		[Column(Storage="_INICIO_VIGENCIA", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
 		public DateTime? INICIO_VIGENCIA { get { return this._INICIO_VIGENCIA; } set { this._INICIO_VIGENCIA = value; } }
 		[Column(Storage="_FIN_VIGENCIA", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
@@ -244,12 +265,15 @@ namespace Core.DAL33
 	public partial class c_Meses
 	{
 		private string _CLAVE;
+		private string _VALOR;
 		private DateTime? _INICIO_VIGENCIA;
 		private DateTime? _FIN_VIGENCIA;
 		private bool _ACTIVO;
 
 		[Column(Storage="_CLAVE", DbType="NVarChar(2) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
 		public string CLAVE { get { return this._CLAVE; } set { this._CLAVE = value; } }
+		[Column(Storage="_VALOR", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
 		[Column(Storage="_INICIO_VIGENCIA", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
 		public DateTime? INICIO_VIGENCIA { get { return this._INICIO_VIGENCIA; } set { this._INICIO_VIGENCIA = value; } }
 		[Column(Storage="_FIN_VIGENCIA", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
@@ -283,12 +307,15 @@ namespace Core.DAL33
 	public partial class c_Periodicidad
 	{
 		private string _CLAVE;
+		private string _VALOR;
 		private DateTime? _INICIO_VIGENCIA;
 		private DateTime? _FIN_VIGENCIA;
 		private bool _ACTIVO;
 
 		[Column(Storage="_CLAVE", DbType="NVarChar(2) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
 		public string CLAVE { get { return this._CLAVE; } set { this._CLAVE = value; } }
+		[Column(Storage="_VALOR", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string VALOR { get { return this._VALOR; } set { this._VALOR = value; } }
 		[Column(Storage="_INICIO_VIGENCIA", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
 		public DateTime? INICIO_VIGENCIA { get { return this._INICIO_VIGENCIA; } set { this._INICIO_VIGENCIA = value; } }
 		[Column(Storage="_FIN_VIGENCIA", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
