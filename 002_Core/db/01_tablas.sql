@@ -427,6 +427,7 @@ CREATE TABLE `ComprobanteNombres` (
 CREATE TABLE `ComprobanteOpcionales` (
   `FolioGUID` VARCHAR(50) NOT NULL,
   `Nombre` VARCHAR(100) NOT NULL,
+  `Valor` VARCHAR(250) NULL,
   PRIMARY KEY (`FolioGUID`, `Nombre`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -624,6 +625,10 @@ CREATE TABLE `HistoricoEcodexes` (
 -- Core.DAL.HistoricoPago
 CREATE TABLE `HistoricoPagos` (
   `ID` INT NOT NULL AUTO_INCREMENT,
+  `RFC` VARCHAR(13) NULL,
+  `Concepto` VARCHAR(250) NULL,
+  `Monto` DECIMAL(18,6) NOT NULL,
+  `FechaModificacion` DATETIME(3) NOT NULL,
   PRIMARY KEY (`ID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -637,6 +642,9 @@ CREATE TABLE `Impresoras` (
 -- Core.DAL33.InfoCancelacion
 CREATE TABLE `InfoCancelacion` (
   `FolioGuid` VARCHAR(50) NOT NULL,
+  `MotivoCancelacion` VARCHAR(2) NULL,
+  `FolioSustitucion` VARCHAR(50) NULL,
+  `FechaModificacion` DATETIME(3) NOT NULL,
   PRIMARY KEY (`FolioGuid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -656,6 +664,9 @@ CREATE TABLE `LogConsolas` (
 -- Core.DAL.MovimientosUsuario
 CREATE TABLE `MovimientosUsuarios` (
   `ID` INT NOT NULL AUTO_INCREMENT,
+  `Username` VARCHAR(50) NULL,
+  `Descripcion` VARCHAR(250) NULL,
+  `Fecha` DATETIME(3) NOT NULL,
   PRIMARY KEY (`ID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -997,7 +1008,7 @@ CREATE TABLE `SucursalUsuarios` (
   PRIMARY KEY (`RFC`, `IDSucursal`, `Username`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- Core.DAL.UsuarioPassword
+-- Core.DAL.UsuarioPassword, Core.DAL33.UsuarioPassword
 CREATE TABLE `UsuarioPasswords` (
   `Username` VARCHAR(50) NOT NULL,
   `Password` VARCHAR(250) NULL,

@@ -59,8 +59,9 @@ namespace Tests.Core
             Assert.False(f.ExisteRFC(rfc));   // not a user account
 
             string rfc33 = BaseDatos.NuevoRfc();
-            Assert.True(f.InsertaEmpresa33(new global::Core.DAL33.Empresa { RFC = rfc33, EsUsuario = true }));
+            Assert.True(f.InsertaEmpresa33(new global::Core.DAL33.Empresa { RFC = rfc33, RazonSocial = "Nueva 3.3 " + rfc33, EsUsuario = true, FechaModificacion = DateTime.Now }));
             Assert.True(bd.NuevaFacade().ExisteRFC(rfc33));
+            Assert.Equal("Nueva 3.3 " + rfc33, bd.NuevaFacade().CargaDatosEmpresa(rfc33).RazonSocial);
         }
 
         [Fact]
@@ -143,8 +144,15 @@ namespace Tests.Core
             Assert.ThrowsAny<Exception>(() => bd.NuevaFacade().ObtenTimbresDisponibles(otro));
             Assert.ThrowsAny<Exception>(() => bd.NuevaFacade().AsignaTimbres(otro, 10));
 
-            Assert.True(f.InsertaHistoricoPagos(new HistoricoPago()));
+            // A purchase's payment and its stamp movement are stored as given.
+            Assert.True(f.InsertaHistoricoPagos(new HistoricoPago { RFC = c.Rfc, Concepto = "Paquete 10", Monto = 20m, FechaModificacion = DateTime.Now }));
             Assert.True(f.InsertaMovimiento(c.Rfc, "Empresa " + c.Rfc, c.Usuario + "@example.com", 10, true, true));
+            using (var db = new FenixDataClassesDataContext(bd.Conexion))
+            {
+                var pago = db.HistoricoPagos.Single(p => p.RFC == c.Rfc);
+                Assert.Equal(new object[] { "Paquete 10", 20m }, new object[] { pago.Concepto, pago.Monto });
+                Assert.Equal(10, db.HistoricoEcodexes.Single(h => h.RFC == c.Rfc).NumTimbres);
+            }
         }
 
         [Fact]

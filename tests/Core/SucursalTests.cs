@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Core.BL;
 using Core.DAL;
 using Xunit;
 using D33 = global::Core.DAL33;
@@ -64,8 +65,10 @@ namespace Tests.Core
             Assert.True(g.InsertaSucursal(NuevaSucursal(c.Rfc, "este"), NuevoUsuario(c.Rfc, "n" + c.Usuario)));
             Assert.True(bd.NuevaFacade().ValidaPrefijo(c.Rfc, "este"));
 
-            // the same through the 3.3 model, which also keeps the CFDI version
-            var u33 = new D33.Usuario { Username = "s" + c.Usuario };
+            // the same through the 3.3 model, which also keeps the CFDI version and stores the
+            // user with its name, active flag and password
+            var u33 = new D33.Usuario { Username = "s" + c.Usuario, Nombre = "Sur", Activo = true, FechaModificacion = DateTime.Now };
+            u33.UsuarioPassword = new D33.UsuarioPassword { Password = "Clave.4", Activo = true, FechaCreacion = DateTime.Now };
             u33.SucursalUsuarios.Add(new D33.SucursalUsuario { RFC = c.Rfc, IDRol = "SPRADMIN", FechaModificacion = DateTime.Now });
             Func<string, D33.Sucursale> s33 = prefijo => new D33.Sucursale
             {
@@ -78,6 +81,9 @@ namespace Tests.Core
             Assert.True(bd.NuevaFacade().ActualizaSucursal33(cambio33));
             Assert.Equal(3, bd.NuevaFacade().ObtenIDSucursalDePrefijo(c.Rfc, "sur2"));
             Assert.Equal("4.0", bd.NuevaFacade().ObtieneSucursal33(new D33.Sucursale { RFC = c.Rfc, IDSucursal = 3 }).VersionCFDI);
+            var h = bd.NuevaFacade();
+            Assert.Equal(new object[] { "Sur", true }, new object[] { h.ObtenUsuario(u33.Username).Nombre, h.ObtenUsuario(u33.Username).Activo });
+            Assert.Equal(statusLogin.AccesoCorrecto, h.AutentificaLogin(u33.Username, "Clave.4"));
         }
 
         [Fact]
@@ -109,10 +115,12 @@ namespace Tests.Core
             Assert.Equal(2, g.ObtieneOpcionalesCount(c.Rfc, 1));
             Assert.Equal(new[] { "Almacen", "Pedido" }, g.ObtieneOpcionales(c.Rfc, 1).Cast<object>().Select(o => (string)Campo(o, "Opcional")).ToArray());
 
-            string nombre = "Op" + c.Rfc;
-            f.InsertaComprobanteOpcional(new ComprobanteOpcionale { FolioGUID = Guid.NewGuid().ToString(), Nombre = nombre });
-            f.InsertaComprobanteOpcional(new ComprobanteOpcionale { FolioGUID = Guid.NewGuid().ToString(), Nombre = nombre });
+            string nombre = "Op" + c.Rfc, uuid = Guid.NewGuid().ToString();
+            f.InsertaComprobanteOpcional(new ComprobanteOpcionale { FolioGUID = uuid, Nombre = nombre, Valor = "PO-1" });
+            f.InsertaComprobanteOpcional(new ComprobanteOpcionale { FolioGUID = Guid.NewGuid().ToString(), Nombre = nombre, Valor = "PO-2" });
             Assert.Single(bd.NuevaFacade().ObtieneOpcionales(), nombre);
+            using (var db = new FenixDataClassesDataContext(bd.Conexion))
+                Assert.Equal("PO-1", db.ComprobanteOpcionales.Single(o => o.FolioGUID == uuid && o.Nombre == nombre).Valor);
         }
 
         [Fact]

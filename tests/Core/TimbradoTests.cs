@@ -252,9 +252,12 @@ namespace Tests.Core
             Assert.False(f.ExisteCancelacion(uuid));
 
             Assert.Null(f.ObtieneInfoCancelacion(uuid));
-            f.InsertaInfoCancelacion(new global::Core.DAL33.InfoCancelacion { FolioGuid = uuid });
-            f.InsertaInfoCancelacion(new global::Core.DAL33.InfoCancelacion { FolioGuid = uuid });
-            Assert.Equal(uuid, f.ObtieneInfoCancelacion(uuid).FolioGuid);
+            // The first record of a cancellation's motive and substitute stays.
+            string sustituto = Guid.NewGuid().ToString().ToUpper();
+            f.InsertaInfoCancelacion(new global::Core.DAL33.InfoCancelacion { FolioGuid = uuid, MotivoCancelacion = "01", FolioSustitucion = sustituto, FechaModificacion = DateTime.Now });
+            f.InsertaInfoCancelacion(new global::Core.DAL33.InfoCancelacion { FolioGuid = uuid, MotivoCancelacion = "02", FechaModificacion = DateTime.Now });
+            var info = bd.NuevaFacade().ObtieneInfoCancelacion(uuid);
+            Assert.Equal(new[] { uuid, "01", sustituto }, new[] { info.FolioGuid, info.MotivoCancelacion, info.FolioSustitucion });
         }
 
         [Fact]

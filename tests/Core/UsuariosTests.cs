@@ -69,7 +69,9 @@ namespace Tests.Core
 
             var su = f.CargaDatosSucursalUsuario(c.Rfc, c.Usuario);
             Assert.Equal(new object[] { (short)1, "SPRADMIN" }, new object[] { su.IDSucursal, su.IDRol });
-            f.RegistraMovimiento(new MovimientosUsuario());
+            f.RegistraMovimiento(new MovimientosUsuario { Username = c.Usuario, Descripcion = "Ingreso", Fecha = DateTime.Now });
+            using (var db = new FenixDataClassesDataContext(bd.Conexion))
+                Assert.Equal("Ingreso", db.MovimientosUsuarios.Single(m => m.Username == c.Usuario).Descripcion);
         }
 
         [Fact]

@@ -181,11 +181,14 @@ namespace Core.DAL
 	{
 		private string _FolioGUID;
 		private string _Nombre;
+		private string _Valor;
 
 		[Column(Storage="_FolioGUID", DbType="NVarChar(50) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
 		public string FolioGUID { get { return this._FolioGUID; } set { this._FolioGUID = value; } }
 		[Column(Storage="_Nombre", DbType="NVarChar(100) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
 		public string Nombre { get { return this._Nombre; } set { this._Nombre = value; } }
+		[Column(Storage="_Valor", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string Valor { get { return this._Valor; } set { this._Valor = value; } }
 	}
 
 	[Table(Name="dbo.ComprobanteRecepcions")]

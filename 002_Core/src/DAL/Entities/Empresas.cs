@@ -328,9 +328,21 @@ namespace Core.DAL
 	public partial class HistoricoPago
 	{
 		private int _ID;
+		private string _RFC;
+		private string _Concepto;
+		private decimal _Monto;
+		private DateTime _FechaModificacion;
 
 		[Column(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ID { get { return this._ID; } set { this._ID = value; } }
+		[Column(Storage="_RFC", DbType="NVarChar(13)", UpdateCheck=UpdateCheck.Never)]
+		public string RFC { get { return this._RFC; } set { this._RFC = value; } }
+		[Column(Storage="_Concepto", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string Concepto { get { return this._Concepto; } set { this._Concepto = value; } }
+		[Column(Storage="_Monto", DbType="Decimal(18,6) NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public decimal Monto { get { return this._Monto; } set { this._Monto = value; } }
+		[Column(Storage="_FechaModificacion", DbType="DateTime NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public DateTime FechaModificacion { get { return this._FechaModificacion; } set { this._FechaModificacion = value; } }
 	}
 
 	[Table(Name="dbo.Registros")]

@@ -148,9 +148,18 @@ namespace Core.DAL
 	public partial class MovimientosUsuario
 	{
 		private int _ID;
+		private string _Username;
+		private string _Descripcion;
+		private DateTime _Fecha;
 
 		[Column(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ID { get { return this._ID; } set { this._ID = value; } }
+		[Column(Storage="_Username", DbType="NVarChar(50)", UpdateCheck=UpdateCheck.Never)]
+		public string Username { get { return this._Username; } set { this._Username = value; } }
+		[Column(Storage="_Descripcion", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string Descripcion { get { return this._Descripcion; } set { this._Descripcion = value; } }
+		[Column(Storage="_Fecha", DbType="DateTime NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public DateTime Fecha { get { return this._Fecha; } set { this._Fecha = value; } }
 	}
 
 	[Table(Name="dbo.SucursalUsuarios")]

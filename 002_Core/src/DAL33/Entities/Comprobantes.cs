@@ -168,9 +168,18 @@ namespace Core.DAL33
 	public partial class InfoCancelacion
 	{
 		private string _FolioGuid;
+		private string _MotivoCancelacion;
+		private string _FolioSustitucion;
+		private DateTime _FechaModificacion;
 
 		[Column(Storage="_FolioGuid", DbType="NVarChar(50) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
 		public string FolioGuid { get { return this._FolioGuid; } set { this._FolioGuid = value; } }
+		[Column(Storage="_MotivoCancelacion", DbType="NVarChar(2)", UpdateCheck=UpdateCheck.Never)]
+		public string MotivoCancelacion { get { return this._MotivoCancelacion; } set { this._MotivoCancelacion = value; } }
+		[Column(Storage="_FolioSustitucion", DbType="NVarChar(50)", UpdateCheck=UpdateCheck.Never)]
+		public string FolioSustitucion { get { return this._FolioSustitucion; } set { this._FolioSustitucion = value; } }
+		[Column(Storage="_FechaModificacion", DbType="DateTime NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public DateTime FechaModificacion { get { return this._FechaModificacion; } set { this._FechaModificacion = value; } }
 	}
 
 	[Table(Name="dbo.EmpresaSolicitudesCancelacions")]

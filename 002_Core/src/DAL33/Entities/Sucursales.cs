@@ -2,7 +2,8 @@
 
 // Entity classes of Fenix33DataClassesDataContext (LINQ to SQL attribute mapping): companies, branches, users and certificates.
 // Tables shared with Core.DAL keep that side's names, keys and column types; each class
-// carries the columns the DAL33 code reads or writes. Non-key columns use UpdateCheck.Never.
+// carries the columns the DAL33 code reads or writes, and Empresa, Usuario and UsuarioPassword
+// map what their Core.DAL twins map. Non-key columns use UpdateCheck.Never.
 namespace Core.DAL33
 {
 	using System;
@@ -14,12 +15,27 @@ namespace Core.DAL33
 	public partial class Empresa
 	{
 		private string _RFC;
+		private string _RazonSocial;
 		private bool _EsUsuario;
+		private string _PAC;
+		private XElement _Contacto;
+		private int? _IDDireccion;
+		private DateTime _FechaModificacion;
 
 		[Column(Storage="_RFC", DbType="NVarChar(13) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
 		public string RFC { get { return this._RFC; } set { this._RFC = value; } }
+		[Column(Storage="_RazonSocial", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string RazonSocial { get { return this._RazonSocial; } set { this._RazonSocial = value; } }
 		[Column(Storage="_EsUsuario", DbType="Bit NOT NULL", UpdateCheck=UpdateCheck.Never)]
 		public bool EsUsuario { get { return this._EsUsuario; } set { this._EsUsuario = value; } }
+		[Column(Storage="_PAC", DbType="NVarChar(50)", UpdateCheck=UpdateCheck.Never)]
+		public string PAC { get { return this._PAC; } set { this._PAC = value; } }
+		[Column(Storage="_Contacto", DbType="Xml", UpdateCheck=UpdateCheck.Never)]
+		public XElement Contacto { get { return this._Contacto; } set { this._Contacto = value; } }
+		[Column(Storage="_IDDireccion", DbType="Int", UpdateCheck=UpdateCheck.Never)]
+		public int? IDDireccion { get { return this._IDDireccion; } set { this._IDDireccion = value; } }
+		[Column(Storage="_FechaModificacion", DbType="DateTime NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public DateTime FechaModificacion { get { return this._FechaModificacion; } set { this._FechaModificacion = value; } }
 	}
 
 	[Table(Name="dbo.Sucursales")]
@@ -133,6 +149,11 @@ namespace Core.DAL33
 	public partial class Usuario
 	{
 		private string _Username;
+		private string _Nombre;
+		private bool _Activo;
+		private XElement _Contacto;
+		private DateTime _FechaModificacion;
+		private EntityRef<UsuarioPassword> _UsuarioPassword;
 		private EntitySet<SucursalUsuario> _SucursalUsuarios;
 
 		public Usuario()
@@ -142,8 +163,47 @@ namespace Core.DAL33
 
 		[Column(Storage="_Username", DbType="NVarChar(50) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
 		public string Username { get { return this._Username; } set { this._Username = value; } }
+		[Column(Storage="_Nombre", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string Nombre { get { return this._Nombre; } set { this._Nombre = value; } }
+		[Column(Storage="_Activo", DbType="Bit NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public bool Activo { get { return this._Activo; } set { this._Activo = value; } }
+		[Column(Storage="_Contacto", DbType="Xml", UpdateCheck=UpdateCheck.Never)]
+		public XElement Contacto { get { return this._Contacto; } set { this._Contacto = value; } }
+		[Column(Storage="_FechaModificacion", DbType="DateTime NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public DateTime FechaModificacion { get { return this._FechaModificacion; } set { this._FechaModificacion = value; } }
+		[Association(Name="Usuario_UsuarioPassword", Storage="_UsuarioPassword", ThisKey="Username", OtherKey="Username", IsUnique=true, IsForeignKey=false)]
+		public UsuarioPassword UsuarioPassword
+		{
+			get { return this._UsuarioPassword.Entity; }
+			set
+			{
+				this._UsuarioPassword.Entity = value;
+				if (value != null) value.Username = this._Username;
+			}
+		}
 		[Association(Name="Usuario_SucursalUsuario", Storage="_SucursalUsuarios", ThisKey="Username", OtherKey="Username")]
 		public EntitySet<SucursalUsuario> SucursalUsuarios { get { return this._SucursalUsuarios; } set { this._SucursalUsuarios.Assign(value); } }
+	}
+
+	[Table(Name="dbo.UsuarioPasswords")]
+	public partial class UsuarioPassword
+	{
+		private string _Username;
+		private string _Password;
+		private bool _Activo;
+		private DateTime _FechaCreacion;
+		private DateTime? _FechaIngreso;
+
+		[Column(Storage="_Username", DbType="NVarChar(50) NOT NULL", CanBeNull=false, IsPrimaryKey=true)]
+		public string Username { get { return this._Username; } set { this._Username = value; } }
+		[Column(Storage="_Password", DbType="NVarChar(250)", UpdateCheck=UpdateCheck.Never)]
+		public string Password { get { return this._Password; } set { this._Password = value; } }
+		[Column(Storage="_Activo", DbType="Bit NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public bool Activo { get { return this._Activo; } set { this._Activo = value; } }
+		[Column(Storage="_FechaCreacion", DbType="DateTime NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public DateTime FechaCreacion { get { return this._FechaCreacion; } set { this._FechaCreacion = value; } }
+		[Column(Storage="_FechaIngreso", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
+		public DateTime? FechaIngreso { get { return this._FechaIngreso; } set { this._FechaIngreso = value; } }
 	}
 
 	[Table(Name="dbo.SucursalUsuarios")]
