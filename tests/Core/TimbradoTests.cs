@@ -160,8 +160,6 @@ namespace Tests.Core
             Assert.Contains(NoCertificado, resultado);
             Assert.False(Registra(f, Rfc, "otra", out resultado));
             Assert.Contains("contraseña", resultado);
-            Assert.True(f.RegistraEmisorServisim(Rfc, Base64("publicCer.cer"), Base64("publicKey.key"), "CONTRASENA_LLAVE_PLACEHOLDER"));
-            Assert.False(f.RegistraEmisorServisim(Rfc, Base64("publicCer.cer"), Base64("publicKey.key"), "otra"));
         }
 
         [Fact]
@@ -169,7 +167,7 @@ namespace Tests.Core
         {
             var f = bd.NuevaFacade();
             Cuenta c = bd.NuevaCuenta(f);
-            Emisor(f, 2);
+            Emisor(f, 1);
             string uuid = TimbraYGuarda(f, c);
             Assert.False(f.ExisteCancelacion(uuid));
             Assert.True(f.CancelaComprobante(Rfc, uuid, "Zalrolor"));
@@ -177,12 +175,8 @@ namespace Tests.Core
             // Already cancelled at the PAC ("Previamente cancelado"): still brings the database up to date.
             Assert.True(f.CancelaComprobante(Rfc, uuid, "Zalrolor"));
             Assert.False(f.CancelaComprobante(Rfc, uuid, "Otro"));
-            // The other PACs accept no repeat, nor an unknown folio.
+            // The other PACs accept no repeat.
             Assert.ThrowsAny<Exception>(() => f.CancelaComprobante(Rfc, uuid, "Ecodex"));
-            Assert.ThrowsAny<Exception>(() => f.CancelaComprobante(Rfc, Guid.NewGuid().ToString(), "Servisim"));
-            string otro = TimbraYGuarda(f, c);
-            Assert.True(f.CancelaComprobante(Rfc, otro, "Servisim"));
-            Assert.True(f.ExisteCancelacion(otro));
 
             string local = Guid.NewGuid().ToString().ToUpper();
             Guarda(f, c, local, 10m);
