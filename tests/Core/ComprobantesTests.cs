@@ -84,6 +84,8 @@ namespace Tests.Core
             Assert.True(f.InsertaComprobante40(c.Usuario, c.Sucursal, c.Rfc, "XAXX010101000", u40, "Publico", 3, "@", 1, Xml("@", 3, 50m), null, null, 50m, 50m,
                 DateTime.Now, DateTime.Now, "4.0", 1m, "MXN", null, 0m, idTipoRel: grupos));
             Assert.Equal("4.0", f.ObtieneComprobante33(u40).Version);
+            // Each records the PAC of the company that signed up with "Zalrolor".
+            Assert.Equal(new[] { "Zalrolor", "Zalrolor", "Zalrolor" }, new[] { u32, u33, u40 }.Select(u => f.ObtienePacComprobante(c.Rfc, u)));
             Assert.Equal("3.3", f.RecuperaComprobanteConUUID33(u33).Version);
             Assert.Equal(u33, f.ExisteRelacionSustitucion(u32));
             Assert.Equal("", f.ExisteRelacionSustitucion(u33));   // related by type 1, not replaced

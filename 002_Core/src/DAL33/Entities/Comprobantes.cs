@@ -31,6 +31,7 @@ namespace Core.DAL33
 		private string _Version;
 		private string _ClaveConfirmacion;
 		private byte _Status;
+		private string _PAC;
 		private DateTime _FechaEmision;
 		private DateTime _FechaModificacion;
 		private EntitySet<ComprobanteRelacion> _ComprobanteRelacions;
@@ -78,6 +79,8 @@ namespace Core.DAL33
 		public string ClaveConfirmacion { get { return this._ClaveConfirmacion; } set { this._ClaveConfirmacion = value; } }
 		[Column(Storage="_Status", DbType="TinyInt NOT NULL", UpdateCheck=UpdateCheck.Never)]
 		public byte Status { get { return this._Status; } set { this._Status = value; } }
+		[Column(Storage="_PAC", DbType="NVarChar(50)", UpdateCheck=UpdateCheck.Never)]
+		public string PAC { get { return this._PAC; } set { this._PAC = value; } }
 		[Column(Storage="_FechaEmision", DbType="DateTime NOT NULL", UpdateCheck=UpdateCheck.Never)]
 		public DateTime FechaEmision { get { return this._FechaEmision; } set { this._FechaEmision = value; } }
 		[Column(Storage="_FechaModificacion", DbType="DateTime NOT NULL", UpdateCheck=UpdateCheck.Never)]
