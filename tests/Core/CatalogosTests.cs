@@ -81,11 +81,13 @@ namespace Tests.Core
         public void GeografiaPorCodigoPostalYHoraLocal()
         {
             var f = bd.NuevaFacade();
-            Assert.Equal("Jalisco", f.ObtieneEstado(44100).Descripcion);
+            // A Mexico City code given as a number loses its leading zero: 6000 is "06000".
+            Assert.Equal("Ciudad de México", f.ObtieneEstado(6000).Descripcion);
             Assert.Null(f.ObtieneEstado(99999));
             Assert.Contains(f.ObtieneEstados(), e => e.IDEstado == 14);
-            Assert.Equal("Guadalajara", Assert.Single(f.ObtieneMunicipios(44100)).Descripcion);
-            Assert.Equal(2, f.ObtieneColonias(44100).Count());
+            Assert.Equal("Cuauhtémoc", Assert.Single(f.ObtieneMunicipios(6000)).Descripcion);
+            Assert.Equal("Centro", Assert.Single(f.ObtieneColonias(6000)).Descripcion);
+            Assert.Equal("Guadalajara", Assert.Single(f.ObtieneMunicipios(44100)).Descripcion);   // two colonias, one municipio
             var colonia = f.ObtieneColonias("06000").Cast<object>().Single();
             Assert.Equal(new object[] { "Centro", "Cuauhtémoc", "Ciudad de México" }, new[] { "COLONIAS", "MUNICIPIOS", "Descripcion" }.Select(n => Campo(colonia, n)));
             Assert.Contains(f.ObtienePaises().Cast<object>(), p => (string)Campo(p, "Descripcion") == "México");

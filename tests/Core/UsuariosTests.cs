@@ -127,6 +127,12 @@ namespace Tests.Core
             var otra = bd.NuevaFacade();
             Assert.Equal(new object[] { "Cajero", false }, new object[] { otra.ObtenUsuario(nuevo).Nombre, otra.ObtenUsuario(nuevo).Activo });
             Assert.Equal("Administrador", otra.ObtenUsuario(c.Usuario).Nombre);
+
+            // Deactivated before it ever logged in; changing the password does not make it active again.
+            Assert.True(f.DesactivaUsuario(nuevo));
+            Assert.Equal(statusLogin.Deshabilitado, f.AutentificaLogin(nuevo, "Fact.1"));
+            Assert.True(f.CambiaContrasena(nuevo, "Fact.2"));
+            Assert.Equal(statusLogin.Deshabilitado, bd.NuevaFacade().AutentificaLogin(nuevo, "Fact.2"));
         }
 
         [Fact]

@@ -100,8 +100,7 @@ namespace Core.BL.BE
         }
 
         /// <summary>
-        /// Looks up the state by numeric postal code. Leading zeros in the code are lost in the int
-        /// form.
+        /// Looks up the state by numeric postal code.
         /// </summary>
         internal static CatEstado ObtieneEstado(int codigoPostal, FenixDataClassesDataContext db)
         {

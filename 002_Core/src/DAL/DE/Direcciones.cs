@@ -271,11 +271,10 @@ namespace Core.DAL.DE
         {
             try
             {
-                // Postal codes are stored as text, so the int is converted to a string. Leading
-                // zeros are lost, and for example 1000 will not match a stored "01000". Returns
-                // null when no neighborhood matches.
+                // Postal codes are stored as five-digit text, so the int is written with its
+                // leading zeros (6600 finds "06600"). Returns null when no neighborhood matches.
                 var oEstado = (from colonias in db.CatColonias
-                           where colonias.CodigoPostal == codigoPostal.ToString()
+                           where colonias.CodigoPostal == codigoPostal.ToString("D5")
                            select colonias.CatMunicipio.CatEstado).FirstOrDefault();
 
                 return oEstado;
@@ -300,7 +299,7 @@ namespace Core.DAL.DE
                 // Several neighborhoods share a postal code, and Distinct collapses their repeated
                 // municipalities.
                 var oMunicipios = from colonias in db.CatColonias
-                                  where colonias.CodigoPostal == codigoPostal.ToString()
+                                  where colonias.CodigoPostal == codigoPostal.ToString("D5")
                                   select colonias.CatMunicipio;
 
                 // The query is deferred. It runs only when the caller enumerates the result, so
@@ -419,7 +418,7 @@ namespace Core.DAL.DE
             try
             {
                 var oColonia = from colonias in db.CatColonias
-                                 where colonias.CodigoPostal == codigoPostal.ToString()
+                                 where colonias.CodigoPostal == codigoPostal.ToString("D5")
                                  select colonias;
                 // The rows are whole entities with distinct keys, so Distinct rarely removes any.
                 // Like the other queries, it runs only on enumeration.

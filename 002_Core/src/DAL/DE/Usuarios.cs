@@ -54,8 +54,8 @@ namespace Core.DAL.DE
         }
 
         /// <summary>
-        /// El usuario cambia su contraseña: queda activa y los 30 dias de vigencia cuentan desde ahora.
-        /// Regresa false si la nueva es igual a la actual.
+        /// El usuario cambia su contraseña: queda activa (salvo si fue deshabilitada) y los 30 dias de vigencia
+        /// cuentan desde ahora. Regresa false si la nueva es igual a la actual.
         /// </summary>
         public static bool CambiaContrasena(string username, string nvaContrasena, FenixDataClassesDataContext db)
         {
@@ -65,7 +65,8 @@ namespace Core.DAL.DE
                 if (usuarioPassword.Password.Equals(nvaContrasena))
                     return false;
                 usuarioPassword.Password = nvaContrasena;
-                usuarioPassword.Activo = true;
+                // Sin FechaIngreso es un primer ingreso; con ella e inactiva, la contraseña fue deshabilitada.
+                usuarioPassword.Activo = usuarioPassword.Activo || usuarioPassword.FechaIngreso == null;
                 usuarioPassword.FechaIngreso = DateTime.Now;
                 db.Refresh(RefreshMode.KeepCurrentValues, usuarioPassword);
                 db.SubmitChanges();
@@ -327,7 +328,8 @@ namespace Core.DAL.DE
         }
 
         /// <summary>
-        /// provisional: bloquea al usuario MinutosBloqueo minutos (FechaIngreso futura); si no, deshabilita su contraseña.
+        /// provisional: bloquea al usuario MinutosBloqueo minutos (FechaIngreso futura); si no, deshabilita su contraseña
+        /// y le da FechaIngreso si nunca ingresó, para que su ingreso sea Deshabilitado y no PrimerIngreso.
         /// </summary>
         public static bool DesactivaPasswordUsuario(string username, bool provisional, FenixDataClassesDataContext db)
         {
@@ -337,7 +339,10 @@ namespace Core.DAL.DE
                 if (provisional)
                     usuarioPassword.FechaIngreso = DateTime.Now.AddMinutes(MinutosBloqueo);
                 else
+                {
                     usuarioPassword.Activo = false;
+                    usuarioPassword.FechaIngreso = usuarioPassword.FechaIngreso ?? DateTime.Now;
+                }
                 db.Refresh(RefreshMode.KeepCurrentValues, usuarioPassword);
                 db.SubmitChanges();
                 return true;

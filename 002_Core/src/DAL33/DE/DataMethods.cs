@@ -366,8 +366,8 @@ namespace Core.DAL33.DE
                 if (comprobante.Status != 1)
                 {
                     // An empty integrator user means the cancellation is recorded locally only and
-                    // the timbrado service is never called. ActualizaEstatusCancelacion relies on
-                    // this by passing empty strings.
+                    // the timbrado service is never called. ActualizaEstatusCancelacion passes empty
+                    // strings only for statuses 3 and 6, which the platform has already cancelled.
                     if (!string.IsNullOrEmpty(usuarioIntegrador))
                     {
                         Zalrolor.TimbraCFDI40.Conector conector = new Zalrolor.TimbraCFDI40.Conector(!usuarioIntegrador.Equals("mvpNUXmQfK8="), false, false, false);
