@@ -226,13 +226,27 @@ namespace Tests.Core
             };
             Assert.True(f.InsertaBorrador(borrador("B1", "Alfa", "1")));
             Assert.True(f.InsertaBorrador(borrador("B2", "Beta", "2")));
-            Assert.True(bd.NuevaFacade().InsertaBorrador(borrador("B1", "Alfa", "3")));   // same id: replaces the content
+            // Same id: replaces the content, now a 3.2 invoice in dollars with a retained IVA and both parties' addresses.
+            var b1 = borrador("B1", "Alfa", "3");
+            b1.XMLDGMC = XElement.Parse("<Comprobante xmlns='http://www.sat.gob.mx/cfd/3' version='3.2' serie='A' folio='3' condicionesDePago='30 días' " +
+                "subTotal='100' TipoCambio='17.50' Moneda='USD' total='105.33'><Emisor rfc='" + rfc + "'><DomicilioFiscal calle='Juárez' municipio='Guadalajara' " +
+                "estado='Jalisco' pais='México' codigoPostal='44100'/><ExpedidoEn pais='México' codigoPostal='06600'/></Emisor><Receptor rfc='AAA010101AAA'>" +
+                "<Domicilio pais='México' codigoPostal='64000'/></Receptor><Conceptos><Concepto cantidad='1' unidad='pieza' noIdentificacion='P-1' " +
+                "descripcion='Servicio' valorUnitario='100' importe='100'/></Conceptos><Impuestos totalImpuestosRetenidos='10.67' totalImpuestosTrasladados='16'>" +
+                "<Retenciones><Retencion impuesto='IVA' importe='10.67'/></Retenciones><Traslados><Traslado impuesto='IVA' tasa='16' importe='16'/></Traslados></Impuestos></Comprobante>");
+            Assert.True(bd.NuevaFacade().InsertaBorrador(b1));
 
             var g = bd.NuevaFacade();
             Assert.True(g.ExisteBorrador(rfc, 1, "B2"));
             Assert.False(g.ExisteBorrador(rfc, 2, "B2"));
             Assert.Equal("3", g.ObtieneBorrador(rfc, 1, "B1"));
-            Assert.Equal("3", g.ObtienePreFacturaBorrador(rfc, 1, "B1").folio);
+            var pre = g.ObtienePreFacturaBorrador(rfc, 1, "B1");
+            Assert.Equal(("3", "USD", "17.50", "30 días"), (pre.folio, pre.Moneda, pre.TipoCambio, pre.condicionesDePago));
+            var retencion = Assert.Single(pre.Impuestos.Retenciones);
+            Assert.Equal((global::Core.DAL.CFDI.ComprobanteImpuestosRetencionImpuesto.IVA, 10.67m), (retencion.impuesto, retencion.importe));
+            Assert.Equal(pre.total, pre.subTotal + pre.Impuestos.totalImpuestosTrasladados - pre.Impuestos.totalImpuestosRetenidos);
+            Assert.Equal(new[] { "44100", "06600", "64000", "P-1" },
+                new[] { pre.Emisor.DomicilioFiscal.codigoPostal, pre.Emisor.ExpedidoEn.codigoPostal, pre.Receptor.Domicilio.codigoPostal, pre.Conceptos[0].noIdentificacion });
             Assert.Equal(2, g.ObtieneBorradoresCount(rfc, 1, 0, 0, "", "", ""));
             Assert.Equal(1, g.ObtieneBorradoresCount(rfc, 1, 0, 10, "", "Beta", ""));
             Assert.Equal(2, g.ObtieneBorradoresCount(rfc, 1, 0, 10, "", "", "AAA010101AAA"));

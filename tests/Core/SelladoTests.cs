@@ -89,14 +89,23 @@ namespace Tests.Core
             var c = bd.NuevaCuenta(f);
             Assert.True(f.InsertaCertificado(Csd.Certificado(c.Rfc, c.Sucursal, "30001000000100000800", false)));
 
+            // In dollars, with a retained IVA, both parties' addresses and an item number.
             var comp = Csd.Factura(c.Rfc);
+            comp.condicionesDePago = "30 días"; comp.TipoCambio = "17.50"; comp.Moneda = "USD"; comp.total = 105.33m;
+            comp.Emisor.DomicilioFiscal = new t_UbicacionFiscal { calle = "Juárez", noExterior = "5", municipio = "Guadalajara", estado = "Jalisco", pais = "México", codigoPostal = "44100" };
+            comp.Emisor.ExpedidoEn = new t_Ubicacion { pais = "México", codigoPostal = "06600" };
+            comp.Receptor.Domicilio = new t_Ubicacion { pais = "México" };
+            comp.Conceptos[0].noIdentificacion = "P-1";
+            comp.Impuestos.Retenciones = new[] { new ComprobanteImpuestosRetencion { impuesto = ComprobanteImpuestosRetencionImpuesto.IVA, importe = 10.67m } };
+            comp.Impuestos.totalImpuestosRetenidos = 10.67m; comp.Impuestos.totalImpuestosRetenidosSpecified = true;
             f.SellaCFDI(ref comp, c.Rfc, c.Sucursal);
-            var xml = f.SerializaComprobanteString(comp);
-            var cadena = Csd.Cadena("cadenaoriginal_3_2", xml);
-            Assert.Equal("||3.2|A|7|2026-01-02T10:30:00|ingreso|PAGO EN UNA SOLA EXHIBICION|100|116|Efectivo|Monterrey, N.L.|" + c.Rfc +
-                "|Empresa de prueba|General|XAXX010101000|Público en general|1|pieza|Servicio|100|100|IVA|16|16|16||", cadena);
+            // The original string written out from the invoice above, in the order of Anexo 20.
+            string cadena = "||3.2|A|7|2026-01-02T10:30:00|ingreso|PAGO EN UNA SOLA EXHIBICION|30 días|100|17.50|USD|105.33|Efectivo|Monterrey, N.L.|" + c.Rfc +
+                "|Empresa de prueba|Juárez|5|Guadalajara|Jalisco|México|44100|México|06600|General|XAXX010101000|Público en general|México" +
+                "|1|pieza|P-1|Servicio|100|100|IVA|10.67|10.67|IVA|16|16|16||";
             Assert.True(Csd.Verifica(cadena, comp.sello));
             Assert.Equal(comp.sello, (string)f.SerializaComprobanteXElement(comp).Attribute("sello"));
+            Assert.Contains("<Retencion impuesto=\"IVA\" importe=\"10.67\" />", f.SerializaComprobanteString(comp));
 
             var ret = new Retenciones
             {

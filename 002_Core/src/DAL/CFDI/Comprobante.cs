@@ -38,7 +38,13 @@ namespace Core.DAL.CFDI
 
         private string certificadoField;
 
+        private string condicionesDePagoField;
+
         private decimal subTotalField;
+
+        private string tipoCambioField;
+
+        private string monedaField;
 
         private decimal totalField;
 
@@ -155,10 +161,34 @@ namespace Core.DAL.CFDI
 
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string condicionesDePago
+        {
+            get { return this.condicionesDePagoField; }
+            set { this.condicionesDePagoField = value; }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
         public decimal subTotal
         {
             get { return this.subTotalField; }
             set { this.subTotalField = value; }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string TipoCambio
+        {
+            get { return this.tipoCambioField; }
+            set { this.tipoCambioField = value; }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Moneda
+        {
+            get { return this.monedaField; }
+            set { this.monedaField = value; }
         }
 
         /// <remarks/>

@@ -15,6 +15,8 @@ namespace Core.DAL.CFDI
 
         private string unidadField;
 
+        private string noIdentificacionField;
+
         private string descripcionField;
 
         private decimal valorUnitarioField;
@@ -35,6 +37,14 @@ namespace Core.DAL.CFDI
         {
             get { return this.unidadField; }
             set { this.unidadField = value; }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string noIdentificacion
+        {
+            get { return this.noIdentificacionField; }
+            set { this.noIdentificacionField = value; }
         }
 
         /// <remarks/>

@@ -11,11 +11,29 @@ namespace Core.DAL.CFDI
     [System.Runtime.InteropServices.ComVisibleAttribute(true)]
     public class ComprobanteEmisor
     {
+        private t_UbicacionFiscal domicilioFiscalField;
+
+        private t_Ubicacion expedidoEnField;
+
         private ComprobanteEmisorRegimenFiscal[] regimenFiscalField;
 
         private string rfcField;
 
         private string nombreField;
+
+        /// <remarks/>
+        public t_UbicacionFiscal DomicilioFiscal
+        {
+            get { return this.domicilioFiscalField; }
+            set { this.domicilioFiscalField = value; }
+        }
+
+        /// <remarks/>
+        public t_Ubicacion ExpedidoEn
+        {
+            get { return this.expedidoEnField; }
+            set { this.expedidoEnField = value; }
+        }
 
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("RegimenFiscal")]

@@ -11,11 +11,25 @@ namespace Core.DAL.CFDI
     [System.Runtime.InteropServices.ComVisibleAttribute(true)]
     public class ComprobanteImpuestos
     {
+        private ComprobanteImpuestosRetencion[] retencionesField;
+
         private ComprobanteImpuestosTraslado[] trasladosField;
+
+        private decimal totalImpuestosRetenidosField;
+
+        private bool totalImpuestosRetenidosFieldSpecified;
 
         private decimal totalImpuestosTrasladadosField;
 
         private bool totalImpuestosTrasladadosFieldSpecified;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayItemAttribute("Retencion", IsNullable = false)]
+        public ComprobanteImpuestosRetencion[] Retenciones
+        {
+            get { return this.retencionesField; }
+            set { this.retencionesField = value; }
+        }
 
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute("Traslado", IsNullable = false)]
@@ -23,6 +37,22 @@ namespace Core.DAL.CFDI
         {
             get { return this.trasladosField; }
             set { this.trasladosField = value; }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public decimal totalImpuestosRetenidos
+        {
+            get { return this.totalImpuestosRetenidosField; }
+            set { this.totalImpuestosRetenidosField = value; }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool totalImpuestosRetenidosSpecified
+        {
+            get { return this.totalImpuestosRetenidosFieldSpecified; }
+            set { this.totalImpuestosRetenidosFieldSpecified = value; }
         }
 
         /// <remarks/>

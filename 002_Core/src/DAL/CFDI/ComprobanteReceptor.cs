@@ -11,9 +11,18 @@ namespace Core.DAL.CFDI
     [System.Runtime.InteropServices.ComVisibleAttribute(true)]
     public class ComprobanteReceptor
     {
+        private t_Ubicacion domicilioField;
+
         private string rfcField;
 
         private string nombreField;
+
+        /// <remarks/>
+        public t_Ubicacion Domicilio
+        {
+            get { return this.domicilioField; }
+            set { this.domicilioField = value; }
+        }
 
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
