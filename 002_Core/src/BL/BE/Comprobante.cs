@@ -1288,7 +1288,7 @@ namespace Core.BL.BE
             entComprobante.ClaveConfirmacion = claveConfirmacion;
             entComprobante.Descuento = descuento;
             // The PAC that stamps for the company when the CFDI is stored (read back by ObtienePacComprobante).
-            entComprobante.PAC = db.ExecuteQuery<string>("SELECT PAC FROM Empresas WHERE RFC = {0}", rfc).SingleOrDefault();
+            entComprobante.PAC = db.Empresas.Where(e => e.RFC == rfc).Select(e => e.PAC).SingleOrDefault();
 
             //ComprobanteEmision
             entComprobanteEmision.RFC = rfc;
@@ -1345,7 +1345,7 @@ namespace Core.BL.BE
             entComprobante.Moneda = moneda;
             entComprobante.ClaveConfirmacion = claveConfirmacion;
             entComprobante.Descuento = descuento;
-            entComprobante.PAC = db.ExecuteQuery<string>("SELECT PAC FROM Empresas WHERE RFC = {0}", rfc).SingleOrDefault();
+            entComprobante.PAC = db.Empresas.Where(e => e.RFC == rfc).Select(e => e.PAC).SingleOrDefault();
 
             //ComprobanteEmision
             entComprobanteEmision.RFC = rfc;
