@@ -94,18 +94,17 @@ namespace DemoTimbraCFDI {
             object cfdipadre = "";
             object cfdihijo = "";
             if (objCfdiRelacionados.Exitoso) {
-                if (objCfdiRelacionados.Padres.Capacity > 0) {
-                    foreach (object cfdiPadre in objCfdiRelacionados.Padres) {
-                        // The children are appended once for every parent. For example, 2 parents
-                        // and 3 children give 6 child lines.
-                        foreach (object uUIDHijo in objCfdiRelacionados.Hijos) {
-                            // The properties are resolved by name at run time, so renaming Uuid on
-                            // the result type fails at run time rather than at compile time.
-                            // AddObject concatenates as strings because the accumulator starts as
-                            // "".
-                            cfdihijo = Operators.AddObject(Operators.AddObject(Operators.AddObject(Operators.AddObject(Operators.AddObject(cfdihijo, "Folios Relacionados: "), "\r"), "UUID: "), NewLateBinding.LateGet(uUIDHijo, null, "Uuid", new object[0], null, null, null)), "\r");
-                        }
+                if (objCfdiRelacionados.Padres.Count > 0 || objCfdiRelacionados.Hijos.Count > 0) {
+                    // Each child is appended once, whether or not there are parents.
+                    foreach (object uUIDHijo in objCfdiRelacionados.Hijos) {
+                        // The properties are resolved by name at run time, so renaming Uuid on
+                        // the result type fails at run time rather than at compile time.
+                        // AddObject concatenates as strings because the accumulator starts as
+                        // "".
+                        cfdihijo = Operators.AddObject(Operators.AddObject(Operators.AddObject(Operators.AddObject(Operators.AddObject(cfdihijo, "Folios Relacionados: "), "\r"), "UUID: "), NewLateBinding.LateGet(uUIDHijo, null, "Uuid", new object[0], null, null, null)), "\r");
+                    }
 
+                    foreach (object cfdiPadre in objCfdiRelacionados.Padres) {
                         // RfcEmisor and Uuid are also read by name through late binding.
                         cfdipadre = Operators.AddObject(Operators.AddObject(Operators.AddObject(Operators.AddObject(Operators.AddObject(cfdipadre, "RFC Emisor: "), NewLateBinding.LateGet(cfdiPadre, null, "RfcEmisor", new object[0], null, null, null)), "UUID "), NewLateBinding.LateGet(cfdiPadre, null, "Uuid", new object[0], null, null, null)), "\r");
                     }

@@ -291,8 +291,10 @@ namespace DemoTimbraCFDI
             //
             this.TabControl1.Dock = DockStyle.Fill;
             this.TabControl1.Multiline = true;
-            this.TabControl1.SizeMode = TabSizeMode.Fixed;
-            this.TabControl1.ItemSize = new Size(138, 20);
+            // Every label shows at the form's size: Mono keeps the tab that overflows the first row in
+            // that row and narrows it to the edge, which this padding leaves room for.
+            this.TabControl1.SizeMode = TabSizeMode.FillToRight;
+            this.TabControl1.Padding = new Point(24, 3);
             this.TabControl1.TabPages.AddRange(new TabPage[] {
                 this.TabPage1, this.TabPage3, this.TabPage5, this.TabPage6, this.TabPage7, this.TabPage8, this.TabPage9,
                 this.TabPage10, this.TabPage11, this.TabPage14, this.TabPage16, this.TabPage17, this.TabPage18, this.TabPage19});
@@ -382,14 +384,13 @@ namespace DemoTimbraCFDI
             // Cancelar retención
             //
             Pestana(this.TabPage11, this.groupBox12, this.textBox9, "Cancelar retención",
-                "Cancela una retención. El motivo y el folio que sustituye se toman de la pestaña Cancelar CFDI 4.0.");
+                "Cancela una retención con el motivo y el folio fiscal que la sustituye indicados aquí.");
             Fila(this.groupBox12, 0, this.Label21, "RFC Emisor:", this.txtrfcEmisorCancelaRetencion);
             Fila(this.groupBox12, 1, this.Label22, "Folio fiscal:", this.txtfolioUUIDCancelaRetencion);
             this.cmbMotivoRetencion.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbMotivoRetencion.Items.AddRange(new object[] { "01", "02", "03", "04" });
-            this.cmbMotivoRetencion.Enabled = false;
+            this.cmbMotivoRetencion.SelectedIndex = 1;
             Fila(this.groupBox12, 2, this.Label16, "Motivo:", this.cmbMotivoRetencion);
-            this.txtUUIDSustitucionRetencion.Enabled = false;
             Fila(this.groupBox12, 3, this.Label15, "Folio fiscal que sustituye:", this.txtUUIDSustitucionRetencion);
             Boton(this.groupBox12, 4, this.btnCancelaRetencion, "Cancelar retención");
             //

@@ -695,8 +695,7 @@ namespace DemoTimbraCFDI
         }
 
         /// <summary>
-        /// Cancels a retention receipt with the motive and substitution folio shared with the
-        /// invoice cancellation.
+        /// Cancels a retention receipt with the motive and substitution folio of its own tab.
         /// </summary>
         private void btnCancelaRetencion_Click(object sender, EventArgs e)
         {
@@ -705,10 +704,8 @@ namespace DemoTimbraCFDI
 
             string rfcEmisor = this.txtrfcEmisorCancelaRetencion.Text.Trim();
             string folioFiscal = this.txtfolioUUIDCancelaRetencion.Text.Trim();
-            // This reads the same motive combo and substitution box as the invoice cancellation.
-            // An invoice cancellation run just before this leaves both empty here.
-            string motivo = cmbMotivo.SelectedItem.ToString();
-            string uuidSustitucion = this.txtUUIDSustitucion.Text.Trim();
+            string motivo = cmbMotivoRetencion.SelectedItem.ToString();
+            string uuidSustitucion = this.txtUUIDSustitucionRetencion.Text.Trim();
 
             if (motivo == "01")
             {

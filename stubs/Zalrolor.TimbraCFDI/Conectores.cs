@@ -9,10 +9,10 @@ namespace Zalrolor.TimbraCFDI33
     {
         public enum AceptaRechazaCFDIType { Aceptar, Rechazar }
 
-        readonly Servicio servicio = new Servicio();
+        readonly Servicio servicio;
 
-        /// <summary>Every environment shares the stand-in's one folder.</summary>
-        public Conector(bool ambienteProductivo, bool opcion2, bool opcion3, bool opcion4) { }
+        /// <summary>Every environment shares the stand-in's one folder; the test one also knows the SAT test issuer.</summary>
+        public Conector(bool ambienteProductivo, bool opcion2, bool opcion3, bool opcion4) { servicio = new Servicio(ambienteProductivo); }
 
         public void EstableceCredenciales(string usuarioIntegrador) { servicio.EstableceCredenciales(usuarioIntegrador); }
 
@@ -59,10 +59,10 @@ namespace Zalrolor.TimbraCFDI40
 {
     public class Conector
     {
-        readonly Servicio servicio = new Servicio();
+        readonly Servicio servicio;
 
-        /// <summary>Every environment shares the stand-in's one folder.</summary>
-        public Conector(bool ambienteProductivo, bool opcion2, bool opcion3, bool opcion4) { }
+        /// <summary>Every environment shares the stand-in's one folder; the test one also knows the SAT test issuer.</summary>
+        public Conector(bool ambienteProductivo, bool opcion2, bool opcion3, bool opcion4) { servicio = new Servicio(ambienteProductivo); }
 
         public void EstableceCredenciales(string usuarioIntegrador) { servicio.EstableceCredenciales(usuarioIntegrador); }
 

@@ -46,9 +46,10 @@ namespace Zalrolor.TimbraCFDI
             try
             {
                 if (contenido == null || string.IsNullOrWhiteSpace(nombreArchivo)) return false;
-                Directory.CreateDirectory(carpeta);
                 if (Path.GetExtension(nombreArchivo) == "") nombreArchivo += extension;
-                File.WriteAllBytes(Path.Combine(carpeta, nombreArchivo), contenido);
+                string archivo = Path.Combine(carpeta, nombreArchivo);
+                Directory.CreateDirectory(Path.GetDirectoryName(archivo));
+                File.WriteAllBytes(archivo, contenido);
                 return true;
             }
             catch (System.Exception)

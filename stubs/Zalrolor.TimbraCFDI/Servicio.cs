@@ -2,6 +2,8 @@
 // which can't be had here: this class does the service's work locally. Its state (issuers' certificates
 // and keys, stamp balances, stamped documents and their SAT status) lives in the folder named by the
 // TIMBRACFDI_DATA environment variable, by default TimbraCFDI under the user's local application data.
+// Its test environment also knows the SAT test issuer IIA040805DZ4, whose test certificate and key
+// (made with openssl, key password 12345678a) are kept under Pruebas and built into the assembly.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -30,9 +32,13 @@ namespace Zalrolor.TimbraCFDI
             NsRetenciones = "http://www.sat.gob.mx/esquemas/retencionpago/2", NsTfd = "http://www.sat.gob.mx/TimbreFiscalDigital",
             NsXsi = "http://www.w3.org/2001/XMLSchema-instance";
         const string RfcProveedor = "AAA010101AAA", Vigente = "Vigente", Cancelado = "Cancelado", EnProceso = "En proceso";
+        const string EmisorPruebas = "IIA040805DZ4", ContrasenaPruebas = "12345678a";
         static readonly object candado = new object();
         static readonly CultureInfo inv = CultureInfo.InvariantCulture;
+        readonly bool pruebas;
         string usuario;
+
+        internal Servicio(bool ambienteProductivo) { pruebas = !ambienteProductivo; }
 
         internal void EstableceCredenciales(string usuarioIntegrador) { usuario = usuarioIntegrador; }
 
@@ -171,7 +177,7 @@ namespace Zalrolor.TimbraCFDI
             });
         }
 
-        /// <summary>Seals (with the issuer's registered certificate) and stamps a CFDI or a retention receipt.</summary>
+        /// <summary>Seals an unsealed CFDI or retention receipt with its issuer's certificate, and stamps it.</summary>
         internal ResultadoTimbre Timbra(Func<XmlDocument> documento, bool retencion)
         {
             return Ejecuta(() =>
@@ -188,14 +194,15 @@ namespace Zalrolor.TimbraCFDI
                 int[] saldo = Saldo(rfc);
                 if (saldo[0] - saldo[1] <= 0) return Falla<ResultadoTimbre>("El emisor " + rfc + " no tiene timbres disponibles");
 
-                string carpeta = Carpeta("emisores", rfc);
-                if (File.Exists(Path.Combine(carpeta, "certificado.cer")))
+                // A document that arrives sealed keeps its issuer's seal.
+                if (raiz.GetAttribute(N(raiz, "Sello")) == "")
                 {
-                    var cer = new X509CertificateParser().ReadCertificate(File.ReadAllBytes(Path.Combine(carpeta, "certificado.cer")));
+                    var csd = Csd(rfc);
+                    if (csd == null) return Falla<ResultadoTimbre>("El comprobante no está sellado y el emisor " + rfc + " no tiene un certificado registrado para sellarlo");
                     raiz.RemoveAttribute(N(raiz, "Sello"));
-                    raiz.SetAttribute(N(raiz, "NoCertificado"), NoCertificado(cer));
-                    raiz.SetAttribute(N(raiz, "Certificado"), Convert.ToBase64String(cer.GetEncoded()));
-                    raiz.SetAttribute(N(raiz, "Sello"), Firma(PrivateKeyFactory.CreateKey(File.ReadAllBytes(Path.Combine(carpeta, "llave.key"))), CadenaOriginal(raiz)));
+                    raiz.SetAttribute(N(raiz, "NoCertificado"), NoCertificado(csd.Item1));
+                    raiz.SetAttribute(N(raiz, "Certificado"), Convert.ToBase64String(csd.Item1.GetEncoded()));
+                    raiz.SetAttribute(N(raiz, "Sello"), Firma(csd.Item2, CadenaOriginal(raiz)));
                 }
 
                 var pac = Proveedor();
@@ -230,6 +237,20 @@ namespace Zalrolor.TimbraCFDI
                 Llena(r, xml);
                 return r;
             });
+        }
+
+        /// <summary>The issuer's registered certificate and key; in the test environment, the SAT test issuer's kept here; else null.</summary>
+        Tuple<X509Certificate, AsymmetricKeyParameter> Csd(string rfc)
+        {
+            string carpeta = Carpeta("emisores", rfc);
+            if (File.Exists(Path.Combine(carpeta, "certificado.cer")))
+                return Tuple.Create(new X509CertificateParser().ReadCertificate(File.ReadAllBytes(Path.Combine(carpeta, "certificado.cer"))),
+                    PrivateKeyFactory.CreateKey(File.ReadAllBytes(Path.Combine(carpeta, "llave.key"))));
+            if (!pruebas || rfc != EmisorPruebas) return null;
+            var ensamblado = typeof(Servicio).Assembly;
+            using (Stream cer = ensamblado.GetManifestResourceStream("Zalrolor.TimbraCFDI.Pruebas." + rfc + ".publicCer.cer"))
+            using (Stream llave = ensamblado.GetManifestResourceStream("Zalrolor.TimbraCFDI.Pruebas." + rfc + ".publicKey.key"))
+                return Tuple.Create(new X509CertificateParser().ReadCertificate(cer), PrivateKeyFactory.DecryptKey(ContrasenaPruebas.ToCharArray(), llave));
         }
 
         internal ResultadoConsulta Obtiene(string rfc, string uuid, bool retencion)

@@ -18,7 +18,7 @@ namespace Tests.Demo
         static readonly string Retencion = Path.Combine(@"C:/", "nombre_retencion.xml");
         static readonly string Consulta = Path.Combine(@"C:/", "nombre_xml.xml");
         static readonly string DeArchivo = Path.Combine(@"C:\", "nombre_xml.xml");
-        const string Guardado = "El xml fue guardado correctamente", Qr = "El código bidimensional fue guardado correctamente";
+        const string Guardado = "El xml fue guardado correctamente", Qr = "El código bidimensional fue guardado correctamente", PruebasIIA = "30001000000500000002";
 
         [Fact]
         public void RegistraEmisorConElCertificadoDePrueba()
@@ -49,6 +49,8 @@ namespace Tests.Demo
             string xml = File.ReadAllText(Factura);
             Assert.Contains("cce11:ComercioExterior", xml);
             Assert.Contains("tfd:TimbreFiscalDigital", xml);
+            // Sealed with the SAT test issuer's certificate that the stand-in's test environment keeps.
+            Assert.Equal(PruebasIIA, Ventana.Sello(xml));
         }
 
         [Fact]
@@ -67,7 +69,7 @@ namespace Tests.Demo
             Assert.Equal(new[] { Guardado, Qr, "Timbrado Exitoso" }, mensajes.GetRange(2, 3));
             string xml = File.ReadAllText(DeArchivo);
             // Sealed with the test certificate that the register handler read.
-            Assert.Contains("NoCertificado=\"30001000000500000001\"", xml);
+            Assert.Equal("30001000000500000001", Ventana.Sello(xml));
             Assert.NotEmpty(Ventana.Uuid(xml));
         }
 
@@ -79,6 +81,7 @@ namespace Tests.Demo
             string xml = File.ReadAllText(Retencion);
             Assert.Contains("RfcE=\"IIA040805DZ4\"", xml);
             Assert.Contains("tfd:TimbreFiscalDigital", xml);
+            Assert.Equal(PruebasIIA, Ventana.Sello(xml));
         }
 
         [Theory]
@@ -128,7 +131,10 @@ namespace Tests.Demo
             var mensajes = Ventana.Corre(f =>
             {
                 string uuid = f.Timbra("btnTimbraRetencion", Retencion);
-                f.Escribe("cmbMotivo", "02");
+                // Right after an invoice cancellation, which clears its own tab; the withholding takes its own motive.
+                f.Clic("btnCancelaCFDI40");
+                f.Escribe("cmbMotivoRetencion", "01");
+                f.Escribe("txtUUIDSustitucionRetencion", Guid.NewGuid().ToString());
                 f.Escribe("txtrfcEmisorCancelaRetencion", "IIA040805DZ4");
                 f.Escribe("txtfolioUUIDCancelaRetencion", uuid);
                 f.Clic("btnCancelaRetencion");
@@ -191,10 +197,10 @@ namespace Tests.Demo
         [Fact]
         public void ConsultaLosCfdiRelacionados()
         {
-            string padre = null, archivo = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            string padre = null, hijo = null, archivo = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
             var mensajes = Ventana.Corre(f =>
             {
-                string hijo = f.Timbra("btnTimbraCfdi40Entidad", Factura);
+                hijo = f.Timbra("btnTimbraCfdi40Entidad", Factura);
                 Xml40(archivo, hijo);
                 f.Clic("btnRegistraEmisorWebService");
                 f.AsignaTimbres("FUNK671228PH6", "1");
@@ -204,9 +210,14 @@ namespace Tests.Demo
                 f.Escribe("txtRfcEmisorConsultaCfdiRelacionado", "IIA040805DZ4");
                 f.Escribe("txtFolioFiscalConsultaCfdiRelacionado", hijo);
                 f.Clic("btnConsultaCfdiRelacionado");
+                // The parent names a child but is named by none.
+                f.Escribe("txtRfcEmisorConsultaCfdiRelacionado", "FUNK671228PH6");
+                f.Escribe("txtFolioFiscalConsultaCfdiRelacionado", padre);
+                f.Clic("btnConsultaCfdiRelacionado");
             }, archivo);
             File.Delete(archivo);
-            Assert.Equal("RFC Emisor: FUNK671228PH6UUID " + padre + "\r\r", mensajes[mensajes.Count - 1]);
+            Assert.Equal("RFC Emisor: FUNK671228PH6UUID " + padre + "\r\r", mensajes[mensajes.Count - 2]);
+            Assert.Equal("\rFolios Relacionados: \rUUID: " + hijo + "\r", mensajes[mensajes.Count - 1]);
         }
 
         [Fact]

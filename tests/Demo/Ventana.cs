@@ -4,9 +4,14 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using System.Xml.Linq;
 using DemoTimbraCFDI;
 using Xunit;
 
@@ -18,7 +23,7 @@ namespace Tests.Demo
     /// </summary>
     public sealed class Entorno : IDisposable
     {
-        readonly string datos = Path.Combine(Path.GetTempPath(), "DemoTimbraCFDI-" + Guid.NewGuid().ToString("N")), copia;
+        readonly string datos = Path.Combine(Path.GetTempPath(), "DemoTimbraCFDI-" + Guid.NewGuid().ToString("N")), copia, actual = Environment.CurrentDirectory;
 
         public Entorno()
         {
@@ -37,6 +42,7 @@ namespace Tests.Demo
 
         public void Dispose()
         {
+            Environment.CurrentDirectory = actual;
             if (copia != null)
                 Directory.Delete(copia, true);
             if (Directory.Exists(datos))
@@ -59,6 +65,8 @@ namespace Tests.Demo
         {
             var mensajes = new List<string>();
             Exception error = null;
+            // The handlers' C:\ and C:/ folders are relative here: each run saves into a folder not made yet.
+            Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("TIMBRACFDI_DATA"), Guid.NewGuid().ToString("N"))).FullName;
             var hilo = new Thread(() =>
             {
                 try
@@ -133,16 +141,17 @@ namespace Tests.Demo
             form.Control<CheckBox>(nombre).Checked = marcada;
         }
 
-        /// <summary>Brings the button's tab to front and clicks it, as a user would.</summary>
+        /// <summary>Brings the button's tab to front by its whole label and clicks it, as a user would.</summary>
         public static void Clic(this Form1 form, string boton)
         {
             var control = form.Control<Button>(boton);
             Control pagina = control;
             while (!(pagina is TabPage))
                 pagina = pagina.Parent;
-            form.Control<TabControl>("TabControl1").SelectedTab = (TabPage)pagina;
+            var pestanas = form.Control<TabControl>("TabControl1");
+            pestanas.SelectedTab = (TabPage)pagina;
             Application.DoEvents();
-            if (!control.CanSelect)
+            if (!control.CanSelect || pestanas.GetTabRect(pestanas.SelectedIndex).Width < TextRenderer.MeasureText(pagina.Text, pestanas.Font).Width)
                 throw new InvalidOperationException(boton + " no se puede pulsar");
             control.PerformClick();
         }
@@ -161,6 +170,23 @@ namespace Tests.Demo
             File.Delete(archivoGuardado);
             form.Clic(boton);
             return Uuid(File.ReadAllText(archivoGuardado));
+        }
+
+        /// <summary>
+        /// Checks that the document's Sello verifies with its Certificado over its original string (every
+        /// attribute value in document order, leaving out the seal, the certificate and the tax stamp)
+        /// and returns its NoCertificado.
+        /// </summary>
+        public static string Sello(string xml)
+        {
+            XElement raiz = XElement.Parse(xml);
+            var valores = raiz.DescendantsAndSelf().Where(e => e.Name.LocalName != "TimbreFiscalDigital").SelectMany(e => e.Attributes())
+                .Where(a => !a.IsNamespaceDeclaration && a.Name.Namespace == XNamespace.None && !(a.Parent == raiz && (a.Name == "Sello" || a.Name == "Certificado")))
+                .Select(a => Regex.Replace(a.Value.Trim(), @"\s+", " "));
+            var cer = new X509Certificate2(Convert.FromBase64String((string)raiz.Attribute("Certificado")));
+            Assert.True(cer.GetRSAPublicKey().VerifyData(Encoding.UTF8.GetBytes("||" + string.Join("|", valores) + "||"),
+                Convert.FromBase64String((string)raiz.Attribute("Sello")), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1));
+            return (string)raiz.Attribute("NoCertificado");
         }
 
         public static string Uuid(string xml)
