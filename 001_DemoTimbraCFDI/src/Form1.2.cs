@@ -35,10 +35,15 @@ namespace DemoTimbraCFDI {
                 string folioUUID = txtfolioUUIDConsultaEstatus.Text.Trim();
                 string rfcEmisor = txtrfcEmisorConsultaEstatus.Text.Trim();
                 string rfcReceptor = txtRFCReceptorConsultaExterno.Text.Trim();
-                // An empty or non-numeric total throws FormatException here, before any service
-                // call. Parsing uses the current culture, and so does the round trip back to
+                // An empty or non-numeric total is reported and ends the query here, before any
+                // service call. Parsing uses the current culture, and so does the round trip back to
                 // decimal below.
-                string _Total = Conversions.ToString(Convert.ToDecimal(txtTotalCFDIConsultaExterno.Text.Trim()));
+                decimal _TotalDecimal;
+                if (!decimal.TryParse(txtTotalCFDIConsultaExterno.Text.Trim(), out _TotalDecimal)) {
+                    System.Windows.Forms.MessageBox.Show("Total del CFDI inválido.");
+                    return;
+                }
+                string _Total = Conversions.ToString(_TotalDecimal);
                 Zalrolor.TimbraCFDI.ResultadoConsultaEstatusSATExterno objEstatus;
                 objEstatus = objCliente.ConsultaEstatusSATExterno(folioUUID, rfcEmisor, rfcReceptor, Conversions.ToDecimal(_Total));
                 if (objEstatus.Exitoso) {

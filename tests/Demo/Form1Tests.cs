@@ -188,10 +188,13 @@ namespace Tests.Demo
                 f.Escribe("txtRFCReceptorConsultaExterno", "XEXX010101000");
                 f.Escribe("txtTotalCFDIConsultaExterno", "0.01");
                 f.Clic("btnConsultaEstatusSat");
+                f.Escribe("txtTotalCFDIConsultaExterno", "");
+                f.Clic("btnConsultaEstatusSat");
             });
-            Assert.All(mensajes.GetRange(mensajes.Count - 2, 2), m =>
+            Assert.All(mensajes.GetRange(mensajes.Count - 3, 2), m =>
                 Assert.StartsWith("Consulta Exitosa: Estado: Cancelable sin aceptación \\r\\n <Acuse>", m));
-            Assert.Contains("<Estado>Vigente</Estado>", mensajes[mensajes.Count - 1]);
+            Assert.Contains("<Estado>Vigente</Estado>", mensajes[mensajes.Count - 2]);
+            Assert.Equal("Total del CFDI inválido.", mensajes[mensajes.Count - 1]);
         }
 
         [Fact]
