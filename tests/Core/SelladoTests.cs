@@ -217,7 +217,12 @@ namespace Tests.Core
             var png = new MemoryStream();
             new Bitmap(800, 200).Save(png, System.Drawing.Imaging.ImageFormat.Png);
             var f = bd.NuevaFacade();
-            Size Tam(byte[] b) => Image.FromStream(new MemoryStream(b)).Size;
+            Size Tam(byte[] b)
+            {
+                // the PNG ends with its IEND chunk, no spare bytes after it
+                Assert.Equal(new byte[] { 0x49, 0x45, 0x4E, 0x44, 0xAE, 0x42, 0x60, 0x82 }, b.Skip(b.Length - 8));
+                return Image.FromStream(new MemoryStream(b)).Size;
+            }
             Assert.Equal(new Size(400, 100), Tam(f.CreaThumbnailFondo(new MemoryStream(png.ToArray()))));
             Assert.Equal(new Size(376, 94), Tam(f.CreaThumbnailLogo(new MemoryStream(png.ToArray()))));
             Assert.Equal(new Size(230, 100), Tam(f.CreaImagenWeb(new MemoryStream(png.ToArray()))));

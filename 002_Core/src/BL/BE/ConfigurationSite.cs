@@ -63,7 +63,7 @@ namespace Core.BL.BE
                 newImage.Save(imgStreamDestino, ImageFormat.Png);
 
                 //Convierte la imagen a un arreglo de bytes
-                byte[] buffer = imgStreamDestino.GetBuffer();
+                byte[] buffer = imgStreamDestino.ToArray();
 
                 //Elimina los objetos temporales
                 newImage.Dispose();
@@ -121,7 +121,7 @@ namespace Core.BL.BE
                 newImage.Save(imgStreamDestino, ImageFormat.Png);
 
                 //Convierte la imagen a un arreglo de bytes
-                byte[] buffer = imgStreamDestino.GetBuffer();
+                byte[] buffer = imgStreamDestino.ToArray();
 
                 //Elimina los objetos temporales
                 newImage.Dispose();
@@ -178,7 +178,7 @@ namespace Core.BL.BE
                 newImage.Save(imgStreamDestino, ImageFormat.Png);
 
                 //Convierte la imagen a un arreglo de bytes
-                byte[] buffer = imgStreamDestino.GetBuffer();
+                byte[] buffer = imgStreamDestino.ToArray();
 
                 //Elimina los objetos temporales
                 newImage.Dispose();
@@ -233,7 +233,7 @@ namespace Core.BL.BE
                 newImage.Save(imgStreamDestino, ImageFormat.Png);
 
                 //Convierte la imagen a un arreglo de bytes
-                byte[] buffer = imgStreamDestino.GetBuffer();
+                byte[] buffer = imgStreamDestino.ToArray();
 
                 //Elimina los objetos temporales
                 newImage.Dispose();
