@@ -23,6 +23,7 @@ namespace Core.BL.BE
 {
     class Recepcion
     {
+        [ThreadStatic]
         private static ResultadoValidacion objResultadoValidacion;
 
         #region Métodos de Acceso a Datos
