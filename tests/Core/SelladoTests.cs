@@ -190,6 +190,8 @@ namespace Tests.Core
             Assert.Contains("AAA010101AAA", Encoding.ASCII.GetString(pdf));
             var rep = f.ObtenReporte("AAA010101AAA", "1", "facturaprueba", dir, "", comp, false, false);
             Assert.Equal(false, rep.ReportParameters["CANCELACION"].Value);
+            // the design file is loaded once: the next report comes from the same assembly
+            Assert.Same(rep.GetType().Assembly, f.ObtenReporte("AAA010101AAA", "1", "facturaprueba", dir, "", comp, false, false).GetType().Assembly);
             var pdfRet = f.GeneraReporteRetencion("AAA010101AAA", "1", "facturaprueba", dir, "", new global::Core.DAL.RETENCIONES.Report.Retenciones());
             Assert.Equal("%PDF", Encoding.ASCII.GetString(pdfRet, 0, 4));
             var id = Guid.NewGuid().ToString("N").Substring(0, 10);

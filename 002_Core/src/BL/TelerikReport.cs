@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using Telerik.Reporting;
@@ -17,6 +18,24 @@ namespace Core.BL
     {
         private Telerik.Reporting.Report reporte;
 
+        private static readonly Dictionary<string, Assembly> ensamblados = new Dictionary<string, Assembly>(StringComparer.OrdinalIgnoreCase);
+        private static readonly object bloqueoEnsamblados = new object();
+
+        private static Assembly CargarEnsamblado(string path)
+        {
+            var clave = Path.GetFullPath(path) + "|" + File.GetLastWriteTimeUtc(path).Ticks;
+            lock (bloqueoEnsamblados)
+            {
+                Assembly ensamblado;
+                if (!ensamblados.TryGetValue(clave, out ensamblado))
+                {
+                    ensamblado = Assembly.Load(File.ReadAllBytes(path));
+                    ensamblados[clave] = ensamblado;
+                }
+                return ensamblado;
+            }
+        }
+
         public TelerikReport(string rfc, string idSucursal, string nombreReporte, string rutaDisenos, string rutaLogo, Comprobante comprobante, bool cancelada=false)
         {
             nombreReporte = nombreReporte.Trim();
@@ -24,10 +43,9 @@ namespace Core.BL
             // namespace and class "factura.factura", so plug-in DLLs must follow this naming.
             var testReportQN = nombreReporte.ToLower() + "." + nombreReporte.ToLower();
             var path = Path.Combine(rutaDisenos, nombreReporte.ToLower() + ".dll");
-            // Loading from bytes rather than from the path leaves the DLL file unlocked, but each
-            // call adds another assembly to the AppDomain that is never unloaded.
-            var testReportBinaryFile = File.ReadAllBytes(path);
-            var testReportBinaryFileAssembly = Assembly.Load(testReportBinaryFile);
+            // Loading from bytes rather than from the path leaves the DLL file unlocked; each
+            // version of the file is loaded once and then reused.
+            var testReportBinaryFileAssembly = CargarEnsamblado(path);
             // GetType returns null when the name does not match, and the next line then throws
             // NullReferenceException; the design also needs a public parameterless constructor.
             var testReportType = testReportBinaryFileAssembly.GetType(testReportQN);
@@ -52,8 +70,7 @@ namespace Core.BL
             nombreReporte = nombreReporte.Trim();
             var testReportQN = nombreReporte.ToLower() + "." + nombreReporte.ToLower();
             var path = Path.Combine(rutaDisenos, nombreReporte.ToLower() + ".dll");
-            var testReportBinaryFile = File.ReadAllBytes(path);
-            var testReportBinaryFileAssembly = Assembly.Load(testReportBinaryFile);
+            var testReportBinaryFileAssembly = CargarEnsamblado(path);
             var testReportType = testReportBinaryFileAssembly.GetType(testReportQN);
             var testReportConstructor = testReportType.GetConstructor(System.Type.EmptyTypes);
             reporte = (Telerik.Reporting.Report)testReportConstructor.Invoke(new object[] { });
