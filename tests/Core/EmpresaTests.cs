@@ -139,10 +139,11 @@ namespace Tests.Core
             Assert.Equal(20, bd.NuevaFacade().ObtenTimbresDisponibles(c.Rfc));
             Assert.True(g.ObtenExpiracionTimbresDisponibles(c.Rfc) > DateTime.Now.AddDays(364));
 
-            // A company without a balance row has no balance to read or top up.
+            // A company without a balance row has no balance to read; its first purchase creates one.
             string otro = BaseDatos.NuevoRfc();
             Assert.ThrowsAny<Exception>(() => bd.NuevaFacade().ObtenTimbresDisponibles(otro));
-            Assert.ThrowsAny<Exception>(() => bd.NuevaFacade().AsignaTimbres(otro, 10));
+            Assert.Equal(10, bd.NuevaFacade().AsignaTimbres(otro, 10));
+            Assert.Equal(10, bd.NuevaFacade().ObtenTimbresDisponibles(otro));
 
             // A purchase's payment and its stamp movement are stored as given.
             Assert.True(f.InsertaHistoricoPagos(new HistoricoPago { RFC = c.Rfc, Concepto = "Paquete 10", Monto = 20m, FechaModificacion = DateTime.Now }));

@@ -694,6 +694,13 @@ namespace Core.DAL.DE
             db.HistoricoCompraTimbres.InsertOnSubmit(historial);
 
             EmpresaTimbre empresaTimbre = db.EmpresaTimbres.Where(empT => empT.RFC == rfc).SingleOrDefault();
+            bool esNuevo = empresaTimbre == null;
+            if (esNuevo)
+            {
+                empresaTimbre = new EmpresaTimbre();
+                empresaTimbre.RFC = rfc;
+                db.EmpresaTimbres.InsertOnSubmit(empresaTimbre);
+            }
 
             if (empresaTimbre.FechaExpiracion > fechaModificacion)
             {
@@ -706,7 +713,8 @@ namespace Core.DAL.DE
             
             empresaTimbre.FechaExpiracion = fechaModificacion.AddYears(1);
             empresaTimbre.FechaModificacion = fechaModificacion;
-            db.Refresh(System.Data.Linq.RefreshMode.KeepCurrentValues, empresaTimbre);
+            if (!esNuevo)
+                db.Refresh(System.Data.Linq.RefreshMode.KeepCurrentValues, empresaTimbre);
 
             db.SubmitChanges();
 
