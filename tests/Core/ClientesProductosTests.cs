@@ -58,6 +58,10 @@ namespace Tests.Core
             Assert.Equal("Clavo largo", h.ObtenProducto33(rfc, 1, "P1").Descripcion);
             Assert.Equal(new[] { 3 }, h.ObtieneImpuestosLocalesProducto(rfc, 1, "P1").Select(i => i.IDImpuestoLocal).ToArray());
             Assert.Equal("Tornillo", h.ObtenProducto(rfc, 1, "P2").Descripcion);
+            // an update whose new local taxes cannot be stored (the same one twice) changes nothing
+            Assert.ThrowsAny<Exception>(() => bd.NuevaFacade().ActualizaProducto(Producto(rfc, "P1", "Clavo corto", 4, 4)));
+            Assert.Equal("Clavo largo", bd.NuevaFacade().ObtenProducto(rfc, 1, "P1").Descripcion);
+            Assert.Equal(new[] { 3 }, bd.NuevaFacade().ObtieneImpuestosLocalesProducto(rfc, 1, "P1").Select(i => i.IDImpuestoLocal).ToArray());
 
             Assert.True(h.EliminaProducto(rfc, 1, "P1"));
             var k = bd.NuevaFacade();

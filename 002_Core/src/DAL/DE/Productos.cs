@@ -277,6 +277,8 @@ public static bool ActualizaProducto(SucursalProducto entProducto, FenixDataClas
         // The old local taxes are deleted and submitted before the new set is attached. New rows
         // with the same keys are then inserted rather than clashing with rows that are still
         // pending deletion in the same batch.
+        using (TransactionScope scope = new TransactionScope())
+        {
         db.SucursalImpuestosLocalesProductos.DeleteAllOnSubmit(entActualizaProducto.SucursalImpuestosLocalesProductos);
         db.SubmitChanges();
         // The caller's local tax collection replaces the old one. The second SubmitChanges inserts
@@ -286,6 +288,8 @@ public static bool ActualizaProducto(SucursalProducto entProducto, FenixDataClas
         // assigned above. The second submit therefore still writes those values.
         db.Refresh(System.Data.Linq.RefreshMode.KeepCurrentValues, entActualizaProducto);
         db.SubmitChanges();
+        scope.Complete();
+        }
         return true;
     }
     catch (Exception ex)
