@@ -66,6 +66,10 @@ namespace Tests.Core
             Assert.True(f.InsertaSerie(c.Rfc, c.Sucursal, "A"));
             Assert.Equal(3, f.ObtieneFolio(c.Rfc, c.Sucursal, "A"));
             Assert.ThrowsAny<Exception>(() => f.ObtieneFolio(c.Rfc, c.Sucursal, "NOEXISTE"));
+            // Sessions that take turns each add one.
+            bd.NuevaFacade().IncrementaFolio(c.Rfc, c.Sucursal, "A");
+            f.IncrementaFolio(c.Rfc, c.Sucursal, "A");
+            Assert.Equal(5, bd.NuevaFacade().ObtieneFolio(c.Rfc, c.Sucursal, "A"));
         }
 
         [Fact]

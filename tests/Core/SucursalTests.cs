@@ -61,8 +61,8 @@ namespace Tests.Core
             Assert.Equal("Centro", g.ObtieneSucursal33(new D33.Sucursale { RFC = c.Rfc, IDSucursal = 2 }).Nombre);
             Assert.Throws<InvalidOperationException>(() => g.ObtieneSucursal(new Sucursale { RFC = c.Rfc, IDSucursal = 9 }));
 
-            // a second branch for an existing user is reported as done but writes nothing
-            Assert.True(g.InsertaSucursal(NuevaSucursal(c.Rfc, "este"), NuevoUsuario(c.Rfc, "n" + c.Usuario)));
+            // a second branch for an existing user writes nothing and says so
+            Assert.False(g.InsertaSucursal(NuevaSucursal(c.Rfc, "este"), NuevoUsuario(c.Rfc, "n" + c.Usuario)));
             Assert.True(bd.NuevaFacade().ValidaPrefijo(c.Rfc, "este"));
 
             // the same through the 3.3 model, which also keeps the CFDI version and stores the
@@ -76,6 +76,9 @@ namespace Tests.Core
                 Direccione = new D33.Direccione { Calle = "Sur", CP = "06000", FechaModificacion = DateTime.Now }
             };
             Assert.True(g.InsertaSucursal33(s33("sur"), u33));
+            var otro33 = new D33.Usuario { Username = u33.Username, Nombre = "Otro", Activo = true, FechaModificacion = DateTime.Now };
+            otro33.SucursalUsuarios.Add(new D33.SucursalUsuario { RFC = c.Rfc, IDRol = "SPRADMIN", FechaModificacion = DateTime.Now });
+            Assert.False(bd.NuevaFacade().InsertaSucursal33(s33("oeste"), otro33));
             var cambio33 = s33("sur2");
             cambio33.IDSucursal = 3;
             Assert.True(bd.NuevaFacade().ActualizaSucursal33(cambio33));

@@ -213,12 +213,12 @@ namespace Core.DAL.DE
 				// Single throws when no serie or more than one serie matches. That error goes to
 				// the data access handler instead of creating a serie.
 				EmpresaSery series = db.EmpresaSeries.Where(empSeries => empSeries.RFC == rfc && empSeries.Serie == serie).Single();
+				db.Refresh(RefreshMode.OverwriteCurrentValues, series);
 				series.Folio = series.Folio + 1;
 				series.FechaModificacion = DateTime.Now;
 				// The folio goes up by exactly one per call, e.g. 41 becomes 42. The serie is
 				// looked up by RFC and serie only, so idSucursal does not narrow it and all
 				// branches of the company share one counter.
-				db.Refresh(RefreshMode.KeepCurrentValues, series);
 				db.SubmitChanges();
 			}
 			catch (Exception ex)
@@ -481,10 +481,10 @@ namespace Core.DAL.DE
 			}
 			catch (Exception ex)
 			{
-				// An error whose message mentions an existing object or a duplicate key is
-				// reported as success, so a repeated call for the same branch returns true.
+				// An error whose message mentions an existing object or a duplicate key means
+				// nothing was saved, so the call returns false.
 				if (ex.Message.Contains("already exists") || ex.Message.Contains("duplicate key"))
-					return true;
+					return false;
 				if (DataAccessExceptionHandler.HandleException(ref ex))
 					throw;
 				return false;

@@ -1068,10 +1068,9 @@ namespace Core.DAL33.DE
             }
             catch (Exception exc)
             {
-                // A duplicate-key error is reported as success, so a repeated creation looks the
-                // same as a new one to the caller.
+                // A duplicate-key error means the scope rolled back and nothing was saved.
                 if (exc.Message.Contains("already exists") || exc.Message.Contains("duplicate key"))
-                    return true;
+                    return false;
 
                 if (DataAccessExceptionHandler.HandleException(ref exc))
                     throw;
