@@ -598,10 +598,16 @@ namespace DemoTimbraCFDI
                 string rfcEmisor = this.txtRfcEmisorCancelacion40.Text.Trim();
                 string folioFiscal = this.txtFolioFiscalCancelacion40.Text.Trim();
                 string receptor = this.txtRFCReceptorCancelaExterno.Text.Trim();
-                // Empty or non-numeric text throws FormatException here. The value is parsed with
-                // the current culture, turned back into a string and parsed again at the call.
-                // Decimal keeps its scale, so "10.50" stays 10.50 through the round trip.
-                string totalCFDI = Convert.ToDecimal(this.txtTotalCFDICancelaExterno.Text.Trim()).ToString();
+                // Empty or non-numeric text is reported and ends the cancellation here. The value is
+                // parsed with the current culture, turned back into a string and parsed again at the
+                // call. Decimal keeps its scale, so "10.50" stays 10.50 through the round trip.
+                decimal total;
+                if (!decimal.TryParse(this.txtTotalCFDICancelaExterno.Text.Trim(), out total))
+                {
+                    MessageBox.Show("Total del CFDI inválido.");
+                    return;
+                }
+                string totalCFDI = total.ToString();
                 string motivo = cmbMotivo.SelectedItem.ToString();
                 string uuidSustitucion = this.txtUUIDSustitucion.Text.Trim();
 

@@ -121,8 +121,13 @@ namespace Tests.Demo
                     Assert.Equal("", f.Control<TextBox>("txtFolioFiscalCancelacion40").Text);
                     Assert.Equal(-1, f.Control<ComboBox>("cmbMotivo").SelectedIndex);
                 }
+                // an external CFDI whose total is left empty
+                f.Escribe("txtFolioFiscalCancelacion40", Guid.NewGuid().ToString());
+                f.Escribe("cmbMotivo", "02");
+                f.Clic("btnCancelaCFDI40");
             });
             Assert.Equal(3, mensajes.FindAll(m => m.StartsWith("Cancelación exitosa UUID ") && m.EndsWith(" cancelado")).Count);
+            Assert.Equal("Total del CFDI inválido.", mensajes[mensajes.Count - 1]);
         }
 
         [Fact]
