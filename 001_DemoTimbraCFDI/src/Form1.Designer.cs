@@ -7,7 +7,7 @@ namespace DemoTimbraCFDI
     {
         private System.ComponentModel.IContainer components = null;
 
-        // Campos de respaldo de las propiedades de Form1.3.cs y Form1.4.cs.
+        // Campos de respaldo de las propiedades de Form1.ControlesTimbrado.cs y Form1.ControlesConsultas.cs.
         private Panel _Panel1;
         private TabControl _TabControl1;
         private TabPage _TabPage1;
