@@ -30,23 +30,21 @@ public partial class Form1 : Form
         {
             // Removing a delegate that was never added is a no-op, so the first assignment, when
             // the old control was never wired, passes through safely.
-            EventHandler value2 = this.chkConsultaExterno_CheckedChanged;
-            CheckBox chkConsultaExterno = this._chkConsultaExterno;
+            EventHandler value_CheckedChanged = this.chkConsultaExterno_CheckedChanged;
             // Touching an event on a null reference throws NullReferenceException. Both the first
             // assignment (field still null) and clearing to null reach this check.
-            if (chkConsultaExterno != null)
+            if (this._chkConsultaExterno != null)
             {
-                chkConsultaExterno.CheckedChanged -= value2;
+                this._chkConsultaExterno.CheckedChanged -= value_CheckedChanged;
             }
             // The old control must be detached before the field is overwritten, because afterwards
             // it can no longer be reached. If it were not detached, the replaced checkbox would
             // keep calling the handler. Assigning the same control again detaches and then
             // reattaches it, leaving one subscription rather than two.
             this._chkConsultaExterno = value;
-            chkConsultaExterno = this._chkConsultaExterno;
-            if (chkConsultaExterno != null)
+            if (this._chkConsultaExterno != null)
             {
-                chkConsultaExterno.CheckedChanged += value2;
+                this._chkConsultaExterno.CheckedChanged += value_CheckedChanged;
             }
         }
     }
@@ -157,19 +155,17 @@ public partial class Form1 : Form
         {
             // Same detach, store, attach order as the checkbox property. The button that has been
             // replaced stops calling btnConsultaEstatusSat_Click, and the new one starts.
-            EventHandler value2 = this.btnConsultaEstatusSat_Click;
-            Button btnConsultaEstatusSat = this._btnConsultaEstatusSat;
-            if (btnConsultaEstatusSat != null)
+            EventHandler value_Click = this.btnConsultaEstatusSat_Click;
+            if (this._btnConsultaEstatusSat != null)
             {
-                btnConsultaEstatusSat.Click -= value2;
+                this._btnConsultaEstatusSat.Click -= value_Click;
             }
             // The previous button has already been detached at this point, so reassigning the same
             // button ends with exactly one Click subscription.
             this._btnConsultaEstatusSat = value;
-            btnConsultaEstatusSat = this._btnConsultaEstatusSat;
-            if (btnConsultaEstatusSat != null)
+            if (this._btnConsultaEstatusSat != null)
             {
-                btnConsultaEstatusSat.Click += value2;
+                this._btnConsultaEstatusSat.Click += value_Click;
             }
         }
     }
@@ -326,19 +322,17 @@ public partial class Form1 : Form
         {
             // Moves the btnCancelaRetencion_Click subscription to the new button. Null on either
             // side skips the matching step.
-            EventHandler value2 = this.btnCancelaRetencion_Click;
-            Button btnCancelaRetencion = this._btnCancelaRetencion;
-            if (btnCancelaRetencion != null)
+            EventHandler value_Click = this.btnCancelaRetencion_Click;
+            if (this._btnCancelaRetencion != null)
             {
-                btnCancelaRetencion.Click -= value2;
+                this._btnCancelaRetencion.Click -= value_Click;
             }
             // Overwritten only after the old button is detached, so a discarded button cannot
             // still trigger the cancellation handler.
             this._btnCancelaRetencion = value;
-            btnCancelaRetencion = this._btnCancelaRetencion;
-            if (btnCancelaRetencion != null)
+            if (this._btnCancelaRetencion != null)
             {
-                btnCancelaRetencion.Click += value2;
+                this._btnCancelaRetencion.Click += value_Click;
             }
         }
     }
@@ -467,19 +461,17 @@ public partial class Form1 : Form
         {
             // Moves the btnAceptaRechazaCFDI_Click subscription to the new button. Detaching
             // before storing keeps the handler on one button at a time.
-            EventHandler value2 = this.btnAceptaRechazaCFDI_Click;
-            Button btnAceptaRechazaCFDI = this._btnAceptaRechazaCFDI;
-            if (btnAceptaRechazaCFDI != null)
+            EventHandler value_Click = this.btnAceptaRechazaCFDI_Click;
+            if (this._btnAceptaRechazaCFDI != null)
             {
-                btnAceptaRechazaCFDI.Click -= value2;
+                this._btnAceptaRechazaCFDI.Click -= value_Click;
             }
             // Reassigning the same button detaches and reattaches it, so one click still runs the
             // handler once.
             this._btnAceptaRechazaCFDI = value;
-            btnAceptaRechazaCFDI = this._btnAceptaRechazaCFDI;
-            if (btnAceptaRechazaCFDI != null)
+            if (this._btnAceptaRechazaCFDI != null)
             {
-                btnAceptaRechazaCFDI.Click += value2;
+                this._btnAceptaRechazaCFDI.Click += value_Click;
             }
         }
     }
@@ -580,17 +572,15 @@ public partial class Form1 : Form
         {
             // Moves the btnObtieneRetencion_Click subscription to the new button. Null on either
             // side skips the matching step.
-            EventHandler value2 = this.btnObtieneRetencion_Click;
-            Button btnObtieneRetencion = this._btnObtieneRetencion;
-            if (btnObtieneRetencion != null)
+            EventHandler value_Click = this.btnObtieneRetencion_Click;
+            if (this._btnObtieneRetencion != null)
             {
-                btnObtieneRetencion.Click -= value2;
+                this._btnObtieneRetencion.Click -= value_Click;
             }
             this._btnObtieneRetencion = value;
-            btnObtieneRetencion = this._btnObtieneRetencion;
-            if (btnObtieneRetencion != null)
+            if (this._btnObtieneRetencion != null)
             {
-                btnObtieneRetencion.Click += value2;
+                this._btnObtieneRetencion.Click += value_Click;
             }
         }
     }
@@ -671,17 +661,15 @@ public partial class Form1 : Form
         {
             // Detach from the old button, store, then attach to the new one. Without the detach, a
             // replaced button would keep calling the handler.
-            EventHandler value2 = this.btnObtieneTimbresDisponibles_Click;
-            Button btnObtieneTimbresDisponibles = this._btnObtieneTimbresDisponibles;
-            if (btnObtieneTimbresDisponibles != null)
+            EventHandler value_Click = this.btnObtieneTimbresDisponibles_Click;
+            if (this._btnObtieneTimbresDisponibles != null)
             {
-                btnObtieneTimbresDisponibles.Click -= value2;
+                this._btnObtieneTimbresDisponibles.Click -= value_Click;
             }
             this._btnObtieneTimbresDisponibles = value;
-            btnObtieneTimbresDisponibles = this._btnObtieneTimbresDisponibles;
-            if (btnObtieneTimbresDisponibles != null)
+            if (this._btnObtieneTimbresDisponibles != null)
             {
-                btnObtieneTimbresDisponibles.Click += value2;
+                this._btnObtieneTimbresDisponibles.Click += value_Click;
             }
         }
     }
@@ -757,19 +745,17 @@ public partial class Form1 : Form
         {
             // Moves the btnConsultPeticiones_Click subscription to the new button. Clearing to
             // null leaves the handler attached to nothing.
-            EventHandler value2 = this.btnConsultPeticiones_Click;
-            Button btnConsultPeticiones = this._btnConsultPeticiones;
-            if (btnConsultPeticiones != null)
+            EventHandler value_Click = this.btnConsultPeticiones_Click;
+            if (this._btnConsultPeticiones != null)
             {
-                btnConsultPeticiones.Click -= value2;
+                this._btnConsultPeticiones.Click -= value_Click;
             }
             // Stored only after the old button is detached, so reassigning the same instance does
             // not double the subscription.
             this._btnConsultPeticiones = value;
-            btnConsultPeticiones = this._btnConsultPeticiones;
-            if (btnConsultPeticiones != null)
+            if (this._btnConsultPeticiones != null)
             {
-                btnConsultPeticiones.Click += value2;
+                this._btnConsultPeticiones.Click += value_Click;
             }
         }
     }
@@ -874,19 +860,17 @@ public partial class Form1 : Form
         {
             // Same detach, store, attach order as the other button properties. Null on either side
             // skips the matching step.
-            EventHandler value2 = this.btnConsultaCfdiRelacionado_Click;
-            Button btnConsultaCfdiRelacionado = this._btnConsultaCfdiRelacionado;
-            if (btnConsultaCfdiRelacionado != null)
+            EventHandler value_Click = this.btnConsultaCfdiRelacionado_Click;
+            if (this._btnConsultaCfdiRelacionado != null)
             {
-                btnConsultaCfdiRelacionado.Click -= value2;
+                this._btnConsultaCfdiRelacionado.Click -= value_Click;
             }
             // The old button is already detached here, so the handler stays attached to at most
             // one button.
             this._btnConsultaCfdiRelacionado = value;
-            btnConsultaCfdiRelacionado = this._btnConsultaCfdiRelacionado;
-            if (btnConsultaCfdiRelacionado != null)
+            if (this._btnConsultaCfdiRelacionado != null)
             {
-                btnConsultaCfdiRelacionado.Click += value2;
+                this._btnConsultaCfdiRelacionado.Click += value_Click;
             }
         }
     }
