@@ -8,7 +8,7 @@ public static partial class cadenaoriginal_3_2 {
     
     /// <summary>
     /// Reads three attributes of the context node, then walks two levels of child elements and
-    /// reads three attributes from each inner element. Each value is passed to ajj in document
+    /// reads three attributes from each inner element. Each value is passed to WriteRequired in document
     /// order, so the sequence of calls fixes the order of the fields in the output.
     /// </summary>
     private static void aex(XmlQueryRuntime runtime, XPathNavigator navigator) {
@@ -17,7 +17,7 @@ public static partial class cadenaoriginal_3_2 {
         XmlQueryRuntime target1;
         XmlQueryNodeSequence sequence1 = null;
         // CreateOrReuse with a null argument allocates a fresh empty sequence. An absent attribute
-        // therefore still reaches ajj as an empty sequence instead of being skipped, which keeps
+        // therefore still reaches WriteRequired as an empty sequence instead of being skipped, which keeps
         // later fields in their positions.
         sequence1 = XmlQueryNodeSequence.CreateOrReuse(sequence1);
         XmlQueryNodeSequence tail1 = sequence1;
@@ -34,7 +34,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target1 = runtime;
-        ajj(target1, sequence1);
+        WriteRequired(target1, sequence1);
         XmlQueryRuntime target2;
         XmlQueryNodeSequence sequence2 = null;
         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2);
@@ -48,7 +48,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target2 = runtime;
-        ajj(target2, sequence2);
+        WriteRequired(target2, sequence2);
         XmlQueryRuntime target3;
         XmlQueryNodeSequence sequence3 = null;
         sequence3 = XmlQueryNodeSequence.CreateOrReuse(sequence3);
@@ -62,7 +62,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target3 = runtime;
-        ajj(target3, sequence3);
+        WriteRequired(target3, sequence3);
         // The sequence and navigator holders are declared outside the loops so that each inner
         // element reuses the same instances through CreateOrReuse and SyncToNavigator instead of
         // allocating new ones.
@@ -76,7 +76,7 @@ public static partial class cadenaoriginal_3_2 {
         XPathNavigator attribute6 = null;
         // The outer iterator visits only the child elements of the context node that match names
         // 78 and 79. For each of those, the inner iterator visits only the grandchildren that
-        // match 80 under the same namespace. With no matches, neither loop body runs and no ajj
+        // match 80 under the same namespace. With no matches, neither loop body runs and no WriteRequired
         // calls are made for this part.
         outerIterator.Create(navigator, runtime.GetAtomizedName(78), runtime.GetAtomizedName(79));
         {
@@ -101,7 +101,7 @@ public static partial class cadenaoriginal_3_2 {
                             }
                         }
                         target4 = runtime;
-                        ajj(target4, sequence4);
+                        WriteRequired(target4, sequence4);
                         XmlQueryRuntime target5;
                         sequence5 = XmlQueryNodeSequence.CreateOrReuse(sequence5);
                         XmlQueryNodeSequence tail5 = sequence5;
@@ -113,7 +113,7 @@ public static partial class cadenaoriginal_3_2 {
                             }
                         }
                         target5 = runtime;
-                        ajj(target5, sequence5);
+                        WriteRequired(target5, sequence5);
                         XmlQueryRuntime target6;
                         sequence6 = XmlQueryNodeSequence.CreateOrReuse(sequence6);
                         XmlQueryNodeSequence tail6 = sequence6;
@@ -127,7 +127,7 @@ public static partial class cadenaoriginal_3_2 {
                             }
                         }
                         target6 = runtime;
-                        ajj(target6, sequence6);
+                        WriteRequired(target6, sequence6);
                     }
                 }
             }
@@ -136,8 +136,8 @@ public static partial class cadenaoriginal_3_2 {
     
     /// <summary>
     /// Reads one attribute of the context node, then several grandchild-element paths. Unlike aex,
-    /// most of these paths pass element nodes rather than attributes, and some go to ajk instead of
-    /// ajj.
+    /// most of these paths pass element nodes rather than attributes, and some go to WriteOptional instead of
+    /// WriteRequired.
     /// </summary>
     private static void aey(XmlQueryRuntime runtime, XPathNavigator navigator) {
         XmlQueryOutput output;
@@ -155,7 +155,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target1 = runtime;
-        ajj(target1, sequence1);
+        WriteRequired(target1, sequence1);
         ElementContentIterator outer1 = default(ElementContentIterator);
         ElementContentIterator inner1 = default(ElementContentIterator);
         XmlQueryNodeSequence sequence2 = null;
@@ -166,16 +166,16 @@ public static partial class cadenaoriginal_3_2 {
                 {
                     while (inner1.MoveNext()) {
                         XmlQueryRuntime target2;
-                        // This overload fills the sequence with just the current node, so ajj is
+                        // This overload fills the sequence with just the current node, so WriteRequired is
                         // called once per matching grandchild, each time with a single element.
                         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2, inner1.Current);
                         target2 = runtime;
-                        ajj(target2, sequence2);
+                        WriteRequired(target2, sequence2);
                     }
                 }
             }
         }
-        // target3 is bound before the loop runs, but ajk is called only after every matching
+        // target3 is bound before the loop runs, but WriteOptional is called only after every matching
         // grandchild under every name-83 child has been collected. The whole set goes into one
         // call instead of one call per node.
         XmlQueryRuntime target3;
@@ -192,7 +192,7 @@ public static partial class cadenaoriginal_3_2 {
                 {
                     while (inner2.MoveNext()) {
                         // Nodes are appended in iteration order: all grandchildren of the first
-                        // matching child, then those of the next. With no matches, ajk receives an
+                        // matching child, then those of the next. With no matches, WriteOptional receives an
                         // empty sequence.
                         tail3.AddClone(inner2.Current);
                         tail3 = sequence3;
@@ -200,7 +200,7 @@ public static partial class cadenaoriginal_3_2 {
                 }
             }
         }
-        ajk(target3, sequence3);
+        WriteOptional(target3, sequence3);
         XmlQueryRuntime target4;
         XmlQueryNodeSequence sequence4 = null;
         target4 = runtime;
@@ -209,7 +209,7 @@ public static partial class cadenaoriginal_3_2 {
         ElementContentIterator outer3 = default(ElementContentIterator);
         ElementContentIterator inner3 = default(ElementContentIterator);
         // Children named 87 and 89 are both searched for grandchildren named 88. Each path is
-        // collected into its own sequence and its own ajj call, so the two are never merged.
+        // collected into its own sequence and its own WriteRequired call, so the two are never merged.
         outer3.Create(navigator, runtime.GetAtomizedName(87), runtime.GetAtomizedName(84));
         {
             while (outer3.MoveNext()) {
@@ -222,7 +222,7 @@ public static partial class cadenaoriginal_3_2 {
                 }
             }
         }
-        ajj(target4, sequence4);
+        WriteRequired(target4, sequence4);
         XmlQueryRuntime target5;
         XmlQueryNodeSequence sequence5 = null;
         target5 = runtime;
@@ -242,7 +242,7 @@ public static partial class cadenaoriginal_3_2 {
                 }
             }
         }
-        ajj(target5, sequence5);
+        WriteRequired(target5, sequence5);
         XmlQueryRuntime target6;
         XmlQueryNodeSequence sequence6 = null;
         target6 = runtime;
@@ -264,7 +264,7 @@ public static partial class cadenaoriginal_3_2 {
                 }
             }
         }
-        ajj(target6, sequence6);
+        WriteRequired(target6, sequence6);
         XmlQueryRuntime target7;
         XmlQueryNodeSequence sequence7 = null;
         target7 = runtime;
@@ -284,11 +284,11 @@ public static partial class cadenaoriginal_3_2 {
                 }
             }
         }
-        ajj(target7, sequence7);
+        WriteRequired(target7, sequence7);
         ElementContentIterator outer7 = default(ElementContentIterator);
         ElementContentIterator inner7 = default(ElementContentIterator);
         XmlQueryNodeSequence sequence8 = null;
-        // Same child name, 93, as the next block. The grandchildren named 94 are sent to ajk one
+        // Same child name, 93, as the next block. The grandchildren named 94 are sent to WriteOptional one
         // per call here, and those named 92 one per call after that. All 94 nodes therefore come
         // before any 92 node, regardless of how they are interleaved in the document.
         outer7.Create(navigator, runtime.GetAtomizedName(93), runtime.GetAtomizedName(84));
@@ -300,7 +300,7 @@ public static partial class cadenaoriginal_3_2 {
                         XmlQueryRuntime target8;
                         sequence8 = XmlQueryNodeSequence.CreateOrReuse(sequence8, inner7.Current);
                         target8 = runtime;
-                        ajk(target8, sequence8);
+                        WriteOptional(target8, sequence8);
                     }
                 }
             }
@@ -309,7 +309,7 @@ public static partial class cadenaoriginal_3_2 {
         ElementContentIterator inner8 = default(ElementContentIterator);
         XmlQueryNodeSequence sequence9 = null;
         // Name 92 is also collected under the name-91 children above. That earlier pass sends them
-        // all together to ajj, while this one sends them one at a time to ajk.
+        // all together to WriteRequired, while this one sends them one at a time to WriteOptional.
         outer8.Create(navigator, runtime.GetAtomizedName(93), runtime.GetAtomizedName(84));
         {
             while (outer8.MoveNext()) {
@@ -319,7 +319,7 @@ public static partial class cadenaoriginal_3_2 {
                         XmlQueryRuntime target9;
                         sequence9 = XmlQueryNodeSequence.CreateOrReuse(sequence9, inner8.Current);
                         target9 = runtime;
-                        ajk(target9, sequence9);
+                        WriteOptional(target9, sequence9);
                     }
                 }
             }
@@ -346,7 +346,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target1 = runtime;
-        ajj(target1, sequence1);
+        WriteRequired(target1, sequence1);
         XmlQueryRuntime target2;
         XmlQueryNodeSequence sequence2 = null;
         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2);
@@ -360,7 +360,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target2 = runtime;
-        ajj(target2, sequence2);
+        WriteRequired(target2, sequence2);
         XmlQueryRuntime target3;
         XmlQueryNodeSequence sequence3 = null;
         sequence3 = XmlQueryNodeSequence.CreateOrReuse(sequence3);
@@ -374,7 +374,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target3 = runtime;
-        ajj(target3, sequence3);
+        WriteRequired(target3, sequence3);
         ElementContentIterator iterator1 = default(ElementContentIterator);
         // Only direct children are visited here, with no second level as in aex. Children named 97
         // and 101 share the namespace 98.
@@ -388,7 +388,7 @@ public static partial class cadenaoriginal_3_2 {
         {
             // For each child named 97, the three values are emitted as a group before the next
             // child is visited. A child that lacks some of these attributes still produces three
-            // ajj calls, some of them with empty sequences.
+            // WriteRequired calls, some of them with empty sequences.
             while (iterator1.MoveNext()) {
                 XmlQueryRuntime target4;
                 sequence4 = XmlQueryNodeSequence.CreateOrReuse(sequence4);
@@ -401,7 +401,7 @@ public static partial class cadenaoriginal_3_2 {
                     }
                 }
                 target4 = runtime;
-                ajj(target4, sequence4);
+                WriteRequired(target4, sequence4);
                 XmlQueryRuntime target5;
                 sequence5 = XmlQueryNodeSequence.CreateOrReuse(sequence5);
                 XmlQueryNodeSequence tail5 = sequence5;
@@ -413,7 +413,7 @@ public static partial class cadenaoriginal_3_2 {
                     }
                 }
                 target5 = runtime;
-                ajj(target5, sequence5);
+                WriteRequired(target5, sequence5);
                 XmlQueryRuntime target6;
                 sequence6 = XmlQueryNodeSequence.CreateOrReuse(sequence6);
                 XmlQueryNodeSequence tail6 = sequence6;
@@ -425,7 +425,7 @@ public static partial class cadenaoriginal_3_2 {
                     }
                 }
                 target6 = runtime;
-                ajj(target6, sequence6);
+                WriteRequired(target6, sequence6);
             }
         }
         ElementContentIterator iterator2 = default(ElementContentIterator);
@@ -451,7 +451,7 @@ public static partial class cadenaoriginal_3_2 {
                     }
                 }
                 target7 = runtime;
-                ajj(target7, sequence7);
+                WriteRequired(target7, sequence7);
                 XmlQueryRuntime target8;
                 sequence8 = XmlQueryNodeSequence.CreateOrReuse(sequence8);
                 XmlQueryNodeSequence tail8 = sequence8;
@@ -463,7 +463,7 @@ public static partial class cadenaoriginal_3_2 {
                     }
                 }
                 target8 = runtime;
-                ajj(target8, sequence8);
+                WriteRequired(target8, sequence8);
                 XmlQueryRuntime target9;
                 sequence9 = XmlQueryNodeSequence.CreateOrReuse(sequence9);
                 XmlQueryNodeSequence tail9 = sequence9;
@@ -475,13 +475,13 @@ public static partial class cadenaoriginal_3_2 {
                     }
                 }
                 target9 = runtime;
-                ajj(target9, sequence9);
+                WriteRequired(target9, sequence9);
             }
         }
     }
     
     /// <summary>
-    /// Reads two attributes, 39 and 40, and sends both to ajj. afc reads the same pair with 41
+    /// Reads two attributes, 39 and 40, and sends both to WriteRequired. afc reads the same pair with 41
     /// between them.
     /// </summary>
     private static void afb(XmlQueryRuntime runtime, XPathNavigator navigator) {
@@ -500,7 +500,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target1 = runtime;
-        ajj(target1, sequence1);
+        WriteRequired(target1, sequence1);
         XmlQueryRuntime target2;
         XmlQueryNodeSequence sequence2 = null;
         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2);
@@ -514,7 +514,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target2 = runtime;
-        ajj(target2, sequence2);
+        WriteRequired(target2, sequence2);
     }
     
     /// <summary>
@@ -537,7 +537,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target1 = runtime;
-        ajj(target1, sequence1);
+        WriteRequired(target1, sequence1);
         XmlQueryRuntime target2;
         XmlQueryNodeSequence sequence2 = null;
         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2);
@@ -551,7 +551,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target2 = runtime;
-        ajj(target2, sequence2);
+        WriteRequired(target2, sequence2);
         XmlQueryRuntime target3;
         XmlQueryNodeSequence sequence3 = null;
         sequence3 = XmlQueryNodeSequence.CreateOrReuse(sequence3);
@@ -565,12 +565,12 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target3 = runtime;
-        ajj(target3, sequence3);
+        WriteRequired(target3, sequence3);
     }
     
     /// <summary>
-    /// Reads attributes 108, 4 and 109 of the context node. The first two go to ajj and the last to
-    /// ajk.
+    /// Reads attributes 108, 4 and 109 of the context node. The first two go to WriteRequired and the last to
+    /// WriteOptional.
     /// </summary>
     private static void afd(XmlQueryRuntime runtime, XPathNavigator navigator) {
         XmlQueryOutput output;
@@ -588,7 +588,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target1 = runtime;
-        ajj(target1, sequence1);
+        WriteRequired(target1, sequence1);
         XmlQueryRuntime target2;
         XmlQueryNodeSequence sequence2 = null;
         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2);
@@ -602,7 +602,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target2 = runtime;
-        ajj(target2, sequence2);
+        WriteRequired(target2, sequence2);
         XmlQueryRuntime target3;
         XmlQueryNodeSequence sequence3 = null;
         sequence3 = XmlQueryNodeSequence.CreateOrReuse(sequence3);
@@ -616,13 +616,13 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target3 = runtime;
-        // Only this last value goes through ajk. Changing which helper receives it changes how
+        // Only this last value goes through WriteOptional. Changing which helper receives it changes how
         // that field is handled in the output.
-        ajk(target3, sequence3);
+        WriteOptional(target3, sequence3);
     }
     
     /// <summary>
-    /// Reads only attribute 108, which afd also reads first, and sends it to ajj.
+    /// Reads only attribute 108, which afd also reads first, and sends it to WriteRequired.
     /// </summary>
     private static void afe(XmlQueryRuntime runtime, XPathNavigator navigator) {
         XmlQueryOutput output;
@@ -640,12 +640,12 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target1 = runtime;
-        ajj(target1, sequence1);
+        WriteRequired(target1, sequence1);
     }
     
     /// <summary>
-    /// Reads ten attributes of the context node in a fixed order. The first goes to ajj, the next
-    /// five (111 to 115) go to ajk, and the last four (116 to 119) go to ajj. Each missing
+    /// Reads ten attributes of the context node in a fixed order. The first goes to WriteRequired, the next
+    /// five (111 to 115) go to WriteOptional, and the last four (116 to 119) go to WriteRequired. Each missing
     /// attribute is still passed on as an empty sequence.
     /// </summary>
     private static void aff(XmlQueryRuntime runtime, XPathNavigator navigator) {
@@ -664,7 +664,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target1 = runtime;
-        ajj(target1, sequence1);
+        WriteRequired(target1, sequence1);
         XmlQueryRuntime target2;
         XmlQueryNodeSequence sequence2 = null;
         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2);
@@ -678,9 +678,9 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target2 = runtime;
-        // The calls switch from ajj to ajk here and switch back at attribute 116. Reordering these
+        // The calls switch from WriteRequired to WriteOptional here and switch back at attribute 116. Reordering these
         // reads across that boundary would also change which helper handles each value.
-        ajk(target2, sequence2);
+        WriteOptional(target2, sequence2);
         XmlQueryRuntime target3;
         XmlQueryNodeSequence sequence3 = null;
         sequence3 = XmlQueryNodeSequence.CreateOrReuse(sequence3);
@@ -694,7 +694,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target3 = runtime;
-        ajk(target3, sequence3);
+        WriteOptional(target3, sequence3);
         XmlQueryRuntime target4;
         XmlQueryNodeSequence sequence4 = null;
         sequence4 = XmlQueryNodeSequence.CreateOrReuse(sequence4);
@@ -708,7 +708,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target4 = runtime;
-        ajk(target4, sequence4);
+        WriteOptional(target4, sequence4);
         XmlQueryRuntime target5;
         XmlQueryNodeSequence sequence5 = null;
         sequence5 = XmlQueryNodeSequence.CreateOrReuse(sequence5);
@@ -722,7 +722,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target5 = runtime;
-        ajk(target5, sequence5);
+        WriteOptional(target5, sequence5);
         XmlQueryRuntime target6;
         XmlQueryNodeSequence sequence6 = null;
         sequence6 = XmlQueryNodeSequence.CreateOrReuse(sequence6);
@@ -736,7 +736,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target6 = runtime;
-        ajk(target6, sequence6);
+        WriteOptional(target6, sequence6);
         XmlQueryRuntime target7;
         XmlQueryNodeSequence sequence7 = null;
         sequence7 = XmlQueryNodeSequence.CreateOrReuse(sequence7);
@@ -750,7 +750,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target7 = runtime;
-        ajj(target7, sequence7);
+        WriteRequired(target7, sequence7);
         XmlQueryRuntime target8;
         XmlQueryNodeSequence sequence8 = null;
         sequence8 = XmlQueryNodeSequence.CreateOrReuse(sequence8);
@@ -764,7 +764,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target8 = runtime;
-        ajj(target8, sequence8);
+        WriteRequired(target8, sequence8);
         XmlQueryRuntime target9;
         XmlQueryNodeSequence sequence9 = null;
         sequence9 = XmlQueryNodeSequence.CreateOrReuse(sequence9);
@@ -778,7 +778,7 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target9 = runtime;
-        ajj(target9, sequence9);
+        WriteRequired(target9, sequence9);
         XmlQueryRuntime target10;
         XmlQueryNodeSequence sequence10 = null;
         sequence10 = XmlQueryNodeSequence.CreateOrReuse(sequence10);
@@ -792,6 +792,6 @@ public static partial class cadenaoriginal_3_2 {
             }
         }
         target10 = runtime;
-        ajj(target10, sequence10);
+        WriteRequired(target10, sequence10);
     }
 }

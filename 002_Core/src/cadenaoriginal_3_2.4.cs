@@ -29,7 +29,7 @@ public static partial class @cadenaoriginal_3_2 {
             }
             // Each block builds a fresh sequence holding at most one attribute node. A sequence is
             // never shared between consecutive calls.
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -44,7 +44,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -57,7 +57,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -70,7 +70,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -83,7 +83,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -96,9 +96,9 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            // The last attribute goes through @ajk rather than @ajj, as at the end of most methods
+            // The last attribute goes through @WriteOptional rather than @WriteRequired, as at the end of most methods
             // here. Keep that distinction if attributes are added or moved.
-            @ajk(runtime, sequence);
+            @WriteOptional(runtime, sequence);
         }
     }
 
@@ -119,7 +119,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -132,7 +132,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         // A separate navigator is used for the version test so the attribute blocks that follow
         // still start from the context element.
@@ -153,16 +153,16 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         // DescendantIterator visits descendants at any depth in document order, not only direct
         // children. Nested matches are therefore emitted too, each after the attributes above.
         DescendantIterator descendants = default(DescendantIterator);
         // The false argument excludes the context node itself, so it cannot be emitted twice
-        // through @ajm.
+        // through @ApplyTemplates.
         descendants.Create(navigator, runtime.GetNameFilter(6), false);
         while (descendants.MoveNext()) {
-            @ajm(runtime, descendants.Current);
+            @ApplyTemplates(runtime, descendants.Current);
         }
     }
 
@@ -179,7 +179,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -192,7 +192,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -205,7 +205,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajk(runtime, sequence);
+            @WriteOptional(runtime, sequence);
         }
     }
 
@@ -222,7 +222,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -235,7 +235,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -248,7 +248,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -261,7 +261,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajk(runtime, sequence);
+            @WriteOptional(runtime, sequence);
         }
     }
 
@@ -281,7 +281,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -294,7 +294,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -307,7 +307,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             // ElementContentIterator only looks at immediate children with local name 132 in
@@ -317,7 +317,7 @@ public static partial class @cadenaoriginal_3_2 {
             // Children are visited in document order. With no matching child, nothing is added
             // after the attributes.
             while (children.MoveNext()) {
-                @ajm(runtime, children.Current);
+                @ApplyTemplates(runtime, children.Current);
             }
         }
     }
@@ -339,7 +339,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -352,7 +352,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -365,7 +365,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -378,7 +378,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -391,7 +391,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -404,7 +404,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajk(runtime, sequence);
+            @WriteOptional(runtime, sequence);
         }
     }
 
@@ -421,13 +421,13 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
         {
             ElementContentIterator children = default(ElementContentIterator);
             children.Create(navigator, runtime.GetAtomizedName(140), runtime.GetAtomizedName(141));
             while (children.MoveNext()) {
-                @ajm(runtime, children.Current);
+                @ApplyTemplates(runtime, children.Current);
             }
         }
     }
@@ -448,7 +448,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajk(runtime, sequence);
+            @WriteOptional(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -461,7 +461,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajk(runtime, sequence);
+            @WriteOptional(runtime, sequence);
         }
         {
             XmlQueryNodeSequence sequence = null;
@@ -474,7 +474,7 @@ public static partial class @cadenaoriginal_3_2 {
                 builder.AddClone(attribute);
                 builder = sequence;
             }
-            @ajj(runtime, sequence);
+            @WriteRequired(runtime, sequence);
         }
     }
 }

@@ -21,7 +21,7 @@ public static partial class cadenaoriginal_3_2 {
             tail1.AddClone(navigator1);
             tail1 = sequence1;
         }
-        ajj(runtime1, sequence1);
+        WriteRequired(runtime1, sequence1);
         XmlQueryRuntime runtime2 = runtime;
         XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2);
@@ -32,7 +32,7 @@ public static partial class cadenaoriginal_3_2 {
             tail2.AddClone(navigator2);
             tail2 = sequence2;
         }
-        ajj(runtime2, sequence2);
+        WriteRequired(runtime2, sequence2);
         XmlQueryRuntime runtime3 = runtime;
         XmlQueryNodeSequence sequence3 = default(XmlQueryNodeSequence);
         sequence3 = XmlQueryNodeSequence.CreateOrReuse(sequence3);
@@ -43,7 +43,7 @@ public static partial class cadenaoriginal_3_2 {
             tail3.AddClone(navigator3);
             tail3 = sequence3;
         }
-        ajj(runtime3, sequence3);
+        WriteRequired(runtime3, sequence3);
     }
     
     private static void ahl(XmlQueryRuntime runtime, XPathNavigator context) {
@@ -58,7 +58,7 @@ public static partial class cadenaoriginal_3_2 {
             tail1.AddClone(navigator1);
             tail1 = sequence1;
         }
-        ajj(runtime1, sequence1);
+        WriteRequired(runtime1, sequence1);
         XmlQueryRuntime runtime2 = runtime;
         XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2);
@@ -69,7 +69,7 @@ public static partial class cadenaoriginal_3_2 {
             tail2.AddClone(navigator2);
             tail2 = sequence2;
         }
-        ajj(runtime2, sequence2);
+        WriteRequired(runtime2, sequence2);
         XmlQueryRuntime runtime3 = runtime;
         XmlQueryNodeSequence sequence3 = default(XmlQueryNodeSequence);
         sequence3 = XmlQueryNodeSequence.CreateOrReuse(sequence3);
@@ -80,7 +80,7 @@ public static partial class cadenaoriginal_3_2 {
             tail3.AddClone(navigator3);
             tail3 = sequence3;
         }
-        ajk(runtime3, sequence3);
+        WriteOptional(runtime3, sequence3);
         XmlQueryRuntime runtime4 = runtime;
         XmlQueryNodeSequence sequence4 = default(XmlQueryNodeSequence);
         sequence4 = XmlQueryNodeSequence.CreateOrReuse(sequence4);
@@ -91,7 +91,7 @@ public static partial class cadenaoriginal_3_2 {
             tail4.AddClone(navigator4);
             tail4 = sequence4;
         }
-        ajj(runtime4, sequence4);
+        WriteRequired(runtime4, sequence4);
         XmlQueryRuntime runtime5 = runtime;
         XmlQueryNodeSequence sequence5 = default(XmlQueryNodeSequence);
         sequence5 = XmlQueryNodeSequence.CreateOrReuse(sequence5);
@@ -102,7 +102,7 @@ public static partial class cadenaoriginal_3_2 {
             tail5.AddClone(navigator5);
             tail5 = sequence5;
         }
-        ajk(runtime5, sequence5);
+        WriteOptional(runtime5, sequence5);
         XmlQueryRuntime runtime6 = runtime;
         XmlQueryNodeSequence sequence6 = default(XmlQueryNodeSequence);
         sequence6 = XmlQueryNodeSequence.CreateOrReuse(sequence6);
@@ -113,7 +113,7 @@ public static partial class cadenaoriginal_3_2 {
             tail6.AddClone(navigator6);
             tail6 = sequence6;
         }
-        ajk(runtime6, sequence6);
+        WriteOptional(runtime6, sequence6);
         XmlQueryRuntime runtime7 = runtime;
         XmlQueryNodeSequence sequence7 = default(XmlQueryNodeSequence);
         sequence7 = XmlQueryNodeSequence.CreateOrReuse(sequence7);
@@ -124,7 +124,7 @@ public static partial class cadenaoriginal_3_2 {
             tail7.AddClone(navigator7);
             tail7 = sequence7;
         }
-        ajk(runtime7, sequence7);
+        WriteOptional(runtime7, sequence7);
         XmlQueryRuntime runtime8 = runtime;
         XmlQueryNodeSequence sequence8 = default(XmlQueryNodeSequence);
         sequence8 = XmlQueryNodeSequence.CreateOrReuse(sequence8);
@@ -135,7 +135,7 @@ public static partial class cadenaoriginal_3_2 {
             tail8.AddClone(navigator8);
             tail8 = sequence8;
         }
-        ajj(runtime8, sequence8);
+        WriteRequired(runtime8, sequence8);
         XmlQueryRuntime runtime9 = runtime;
         XmlQueryNodeSequence sequence9 = default(XmlQueryNodeSequence);
         sequence9 = XmlQueryNodeSequence.CreateOrReuse(sequence9);
@@ -146,7 +146,7 @@ public static partial class cadenaoriginal_3_2 {
             tail9.AddClone(navigator9);
             tail9 = sequence9;
         }
-        ajj(runtime9, sequence9);
+        WriteRequired(runtime9, sequence9);
     }
     
     private static void ahm(XmlQueryRuntime runtime, XPathNavigator context) {
@@ -161,7 +161,7 @@ public static partial class cadenaoriginal_3_2 {
             tail1.AddClone(navigator1);
             tail1 = sequence1;
         }
-        ajj(runtime1, sequence1);
+        WriteRequired(runtime1, sequence1);
         XmlQueryRuntime runtime2 = runtime;
         XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2);
@@ -172,7 +172,7 @@ public static partial class cadenaoriginal_3_2 {
             tail2.AddClone(navigator2);
             tail2 = sequence2;
         }
-        ajj(runtime2, sequence2);
+        WriteRequired(runtime2, sequence2);
     }
     
     private static void ahn(XmlQueryRuntime runtime, XPathNavigator context) {
@@ -187,7 +187,7 @@ public static partial class cadenaoriginal_3_2 {
             tail1.AddClone(navigator1);
             tail1 = sequence1;
         }
-        ajj(runtime1, sequence1);
+        WriteRequired(runtime1, sequence1);
         XmlQueryRuntime runtime2 = runtime;
         XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2);
@@ -198,7 +198,7 @@ public static partial class cadenaoriginal_3_2 {
             tail2.AddClone(navigator2);
             tail2 = sequence2;
         }
-        ajj(runtime2, sequence2);
+        WriteRequired(runtime2, sequence2);
         XmlQueryRuntime runtime3 = runtime;
         XmlQueryNodeSequence sequence3 = default(XmlQueryNodeSequence);
         sequence3 = XmlQueryNodeSequence.CreateOrReuse(sequence3);
@@ -209,7 +209,7 @@ public static partial class cadenaoriginal_3_2 {
             tail3.AddClone(navigator3);
             tail3 = sequence3;
         }
-        ajk(runtime3, sequence3);
+        WriteOptional(runtime3, sequence3);
         XmlQueryRuntime runtime4 = runtime;
         XmlQueryNodeSequence sequence4 = default(XmlQueryNodeSequence);
         sequence4 = XmlQueryNodeSequence.CreateOrReuse(sequence4);
@@ -220,14 +220,14 @@ public static partial class cadenaoriginal_3_2 {
             tail4.AddClone(navigator4);
             tail4 = sequence4;
         }
-        ajk(runtime4, sequence4);
+        WriteOptional(runtime4, sequence4);
         ElementContentIterator iterator = default(ElementContentIterator);
         iterator.Create(context, runtime.GetAtomizedName(295), runtime.GetAtomizedName(296));
         for (;;) {
             if (!iterator.MoveNext()) {
                 break;
             }
-            ajm(runtime, iterator.Current);
+            ApplyTemplates(runtime, iterator.Current);
         }
     }
     
@@ -243,7 +243,7 @@ public static partial class cadenaoriginal_3_2 {
             tail1.AddClone(navigator1);
             tail1 = sequence1;
         }
-        ajj(runtime1, sequence1);
+        WriteRequired(runtime1, sequence1);
         XmlQueryRuntime runtime2 = runtime;
         XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2);
@@ -254,14 +254,14 @@ public static partial class cadenaoriginal_3_2 {
             tail2.AddClone(navigator2);
             tail2 = sequence2;
         }
-        ajk(runtime2, sequence2);
+        WriteOptional(runtime2, sequence2);
         ElementContentIterator iterator = default(ElementContentIterator);
         iterator.Create(context, runtime.GetAtomizedName(299), runtime.GetAtomizedName(296));
         for (;;) {
             if (!iterator.MoveNext()) {
                 break;
             }
-            ajm(runtime, iterator.Current);
+            ApplyTemplates(runtime, iterator.Current);
         }
     }
     
@@ -277,7 +277,7 @@ public static partial class cadenaoriginal_3_2 {
             tail1.AddClone(navigator1);
             tail1 = sequence1;
         }
-        ajj(runtime1, sequence1);
+        WriteRequired(runtime1, sequence1);
     }
     
     private static void ahq(XmlQueryRuntime runtime, XPathNavigator context) {
@@ -292,7 +292,7 @@ public static partial class cadenaoriginal_3_2 {
             tail1.AddClone(navigator1);
             tail1 = sequence1;
         }
-        ajj(runtime1, sequence1);
+        WriteRequired(runtime1, sequence1);
         XmlQueryRuntime runtime2 = runtime;
         XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2);
@@ -303,7 +303,7 @@ public static partial class cadenaoriginal_3_2 {
             tail2.AddClone(navigator2);
             tail2 = sequence2;
         }
-        ajj(runtime2, sequence2);
+        WriteRequired(runtime2, sequence2);
         XmlQueryRuntime runtime3 = runtime;
         XmlQueryNodeSequence sequence3 = default(XmlQueryNodeSequence);
         sequence3 = XmlQueryNodeSequence.CreateOrReuse(sequence3);
@@ -314,7 +314,7 @@ public static partial class cadenaoriginal_3_2 {
             tail3.AddClone(navigator3);
             tail3 = sequence3;
         }
-        ajk(runtime3, sequence3);
+        WriteOptional(runtime3, sequence3);
         XmlQueryRuntime runtime4 = runtime;
         XmlQueryNodeSequence sequence4 = default(XmlQueryNodeSequence);
         sequence4 = XmlQueryNodeSequence.CreateOrReuse(sequence4);
@@ -325,7 +325,7 @@ public static partial class cadenaoriginal_3_2 {
             tail4.AddClone(navigator4);
             tail4 = sequence4;
         }
-        ajk(runtime4, sequence4);
+        WriteOptional(runtime4, sequence4);
         XmlQueryRuntime runtime5 = runtime;
         XmlQueryNodeSequence sequence5 = default(XmlQueryNodeSequence);
         sequence5 = XmlQueryNodeSequence.CreateOrReuse(sequence5);
@@ -336,7 +336,7 @@ public static partial class cadenaoriginal_3_2 {
             tail5.AddClone(navigator5);
             tail5 = sequence5;
         }
-        ajk(runtime5, sequence5);
+        WriteOptional(runtime5, sequence5);
         XmlQueryRuntime runtime6 = runtime;
         XmlQueryNodeSequence sequence6 = default(XmlQueryNodeSequence);
         sequence6 = XmlQueryNodeSequence.CreateOrReuse(sequence6);
@@ -347,7 +347,7 @@ public static partial class cadenaoriginal_3_2 {
             tail6.AddClone(navigator6);
             tail6 = sequence6;
         }
-        ajk(runtime6, sequence6);
+        WriteOptional(runtime6, sequence6);
         XmlQueryRuntime runtime7 = runtime;
         XmlQueryNodeSequence sequence7 = default(XmlQueryNodeSequence);
         sequence7 = XmlQueryNodeSequence.CreateOrReuse(sequence7);
@@ -358,7 +358,7 @@ public static partial class cadenaoriginal_3_2 {
             tail7.AddClone(navigator7);
             tail7 = sequence7;
         }
-        ajk(runtime7, sequence7);
+        WriteOptional(runtime7, sequence7);
         XmlQueryRuntime runtime8 = runtime;
         XmlQueryNodeSequence sequence8 = default(XmlQueryNodeSequence);
         sequence8 = XmlQueryNodeSequence.CreateOrReuse(sequence8);
@@ -369,7 +369,7 @@ public static partial class cadenaoriginal_3_2 {
             tail8.AddClone(navigator8);
             tail8 = sequence8;
         }
-        ajk(runtime8, sequence8);
+        WriteOptional(runtime8, sequence8);
         XmlQueryRuntime runtime9 = runtime;
         XmlQueryNodeSequence sequence9 = default(XmlQueryNodeSequence);
         sequence9 = XmlQueryNodeSequence.CreateOrReuse(sequence9);
@@ -380,7 +380,7 @@ public static partial class cadenaoriginal_3_2 {
             tail9.AddClone(navigator9);
             tail9 = sequence9;
         }
-        ajk(runtime9, sequence9);
+        WriteOptional(runtime9, sequence9);
         XmlQueryRuntime runtime10 = runtime;
         XmlQueryNodeSequence sequence10 = default(XmlQueryNodeSequence);
         sequence10 = XmlQueryNodeSequence.CreateOrReuse(sequence10);
@@ -391,7 +391,7 @@ public static partial class cadenaoriginal_3_2 {
             tail10.AddClone(navigator10);
             tail10 = sequence10;
         }
-        ajk(runtime10, sequence10);
+        WriteOptional(runtime10, sequence10);
         XmlQueryRuntime runtime11 = runtime;
         XmlQueryNodeSequence sequence11 = default(XmlQueryNodeSequence);
         sequence11 = XmlQueryNodeSequence.CreateOrReuse(sequence11);
@@ -402,14 +402,14 @@ public static partial class cadenaoriginal_3_2 {
             tail11.AddClone(navigator11);
             tail11 = sequence11;
         }
-        ajk(runtime11, sequence11);
+        WriteOptional(runtime11, sequence11);
         ElementContentIterator iterator1 = default(ElementContentIterator);
         iterator1.Create(context, runtime.GetAtomizedName(20), runtime.GetAtomizedName(309));
         for (;;) {
             if (!iterator1.MoveNext()) {
                 break;
             }
-            ajm(runtime, iterator1.Current);
+            ApplyTemplates(runtime, iterator1.Current);
         }
         ElementContentIterator iterator2 = default(ElementContentIterator);
         iterator2.Create(context, runtime.GetAtomizedName(21), runtime.GetAtomizedName(309));
@@ -417,7 +417,7 @@ public static partial class cadenaoriginal_3_2 {
             if (!iterator2.MoveNext()) {
                 break;
             }
-            ajm(runtime, iterator2.Current);
+            ApplyTemplates(runtime, iterator2.Current);
         }
         ElementContentIterator iterator3 = default(ElementContentIterator);
         iterator3.Create(context, runtime.GetAtomizedName(310), runtime.GetAtomizedName(309));
@@ -425,7 +425,7 @@ public static partial class cadenaoriginal_3_2 {
             if (!iterator3.MoveNext()) {
                 break;
             }
-            ajm(runtime, iterator3.Current);
+            ApplyTemplates(runtime, iterator3.Current);
         }
         ElementContentIterator iterator4 = default(ElementContentIterator);
         iterator4.Create(context, runtime.GetAtomizedName(311), runtime.GetAtomizedName(309));
@@ -433,7 +433,7 @@ public static partial class cadenaoriginal_3_2 {
             if (!iterator4.MoveNext()) {
                 break;
             }
-            ajm(runtime, iterator4.Current);
+            ApplyTemplates(runtime, iterator4.Current);
         }
     }
     
@@ -449,7 +449,7 @@ public static partial class cadenaoriginal_3_2 {
             tail1.AddClone(navigator1);
             tail1 = sequence1;
         }
-        ajk(runtime1, sequence1);
+        WriteOptional(runtime1, sequence1);
     }
     
     private static void ahs(XmlQueryRuntime runtime, XPathNavigator context) {
@@ -464,7 +464,7 @@ public static partial class cadenaoriginal_3_2 {
             tail1.AddClone(navigator1);
             tail1 = sequence1;
         }
-        ajk(runtime1, sequence1);
+        WriteOptional(runtime1, sequence1);
         XmlQueryRuntime runtime2 = runtime;
         XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2);
@@ -475,7 +475,7 @@ public static partial class cadenaoriginal_3_2 {
             tail2.AddClone(navigator2);
             tail2 = sequence2;
         }
-        ajj(runtime2, sequence2);
+        WriteRequired(runtime2, sequence2);
     }
     
     private static void aht(XmlQueryRuntime runtime, XPathNavigator context) {
@@ -490,7 +490,7 @@ public static partial class cadenaoriginal_3_2 {
             tail1.AddClone(navigator1);
             tail1 = sequence1;
         }
-        ajk(runtime1, sequence1);
+        WriteOptional(runtime1, sequence1);
         XmlQueryRuntime runtime2 = runtime;
         XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
         sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2);
@@ -501,7 +501,7 @@ public static partial class cadenaoriginal_3_2 {
             tail2.AddClone(navigator2);
             tail2 = sequence2;
         }
-        ajk(runtime2, sequence2);
+        WriteOptional(runtime2, sequence2);
         XmlQueryRuntime runtime3 = runtime;
         XmlQueryNodeSequence sequence3 = default(XmlQueryNodeSequence);
         sequence3 = XmlQueryNodeSequence.CreateOrReuse(sequence3);
@@ -512,7 +512,7 @@ public static partial class cadenaoriginal_3_2 {
             tail3.AddClone(navigator3);
             tail3 = sequence3;
         }
-        ajk(runtime3, sequence3);
+        WriteOptional(runtime3, sequence3);
         XmlQueryRuntime runtime4 = runtime;
         XmlQueryNodeSequence sequence4 = default(XmlQueryNodeSequence);
         sequence4 = XmlQueryNodeSequence.CreateOrReuse(sequence4);
@@ -523,14 +523,14 @@ public static partial class cadenaoriginal_3_2 {
             tail4.AddClone(navigator4);
             tail4 = sequence4;
         }
-        ajk(runtime4, sequence4);
+        WriteOptional(runtime4, sequence4);
         ElementContentIterator iterator = default(ElementContentIterator);
         iterator.Create(context, runtime.GetAtomizedName(31), runtime.GetAtomizedName(309));
         for (;;) {
             if (!iterator.MoveNext()) {
                 break;
             }
-            ajm(runtime, iterator.Current);
+            ApplyTemplates(runtime, iterator.Current);
         }
     }
     
@@ -542,7 +542,7 @@ public static partial class cadenaoriginal_3_2 {
             if (!iterator.MoveNext()) {
                 break;
             }
-            ajm(runtime, iterator.Current);
+            ApplyTemplates(runtime, iterator.Current);
         }
     }
 }

@@ -29,8 +29,8 @@ public static partial class cadenaoriginal_3_2
             seq = seqTmp;
         }
         // This call is made whether or not the attribute was found. On a miss the helper gets an
-        // empty sequence, so a missing attribute is left to ajj rather than skipped here.
-        ajj(runtimeCopy, seqTmp);
+        // empty sequence, so a missing attribute is left to WriteRequired rather than skipped here.
+        WriteRequired(runtimeCopy, seqTmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime1 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq1Tmp = null;
         seq1Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq1Tmp);
@@ -42,7 +42,7 @@ public static partial class cadenaoriginal_3_2
             seq1.AddClone(node1);
             seq1 = seq1Tmp;
         }
-        ajj(runtime1, seq1Tmp);
+        WriteRequired(runtime1, seq1Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime2 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq2Tmp = null;
         seq2Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq2Tmp);
@@ -54,7 +54,7 @@ public static partial class cadenaoriginal_3_2
             seq2.AddClone(node2);
             seq2 = seq2Tmp;
         }
-        ajj(runtime2, seq2Tmp);
+        WriteRequired(runtime2, seq2Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime3 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq3Tmp = null;
         seq3Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq3Tmp);
@@ -66,7 +66,7 @@ public static partial class cadenaoriginal_3_2
             seq3.AddClone(node3);
             seq3 = seq3Tmp;
         }
-        ajj(runtime3, seq3Tmp);
+        WriteRequired(runtime3, seq3Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime4 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq4Tmp = null;
         seq4Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq4Tmp);
@@ -78,13 +78,13 @@ public static partial class cadenaoriginal_3_2
             seq4.AddClone(node4);
             seq4 = seq4Tmp;
         }
-        ajj(runtime4, seq4Tmp);
+        WriteRequired(runtime4, seq4Tmp);
     }
     
     /// <summary>
-    /// Emits attributes 358 and 359 through ajk, unlike the ajj calls in aii. Swapping the helper
+    /// Emits attributes 358 and 359 through WriteOptional, unlike the WriteRequired calls in aii. Swapping the helper
     /// changes how a value is written. It then passes every child element named 177 in namespace
-    /// 329 to ajm.
+    /// 329 to ApplyTemplates.
     /// </summary>
     private static void aij(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navigator1)
     {
@@ -101,7 +101,7 @@ public static partial class cadenaoriginal_3_2
             seq = seqTmp;
         }
         // Runs even when attribute 358 is missing, with an empty sequence.
-        ajk(runtimeCopy, seqTmp);
+        WriteOptional(runtimeCopy, seqTmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime1 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq1Tmp = null;
         seq1Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq1Tmp);
@@ -113,7 +113,7 @@ public static partial class cadenaoriginal_3_2
             seq1.AddClone(node1);
             seq1 = seq1Tmp;
         }
-        ajk(runtime1, seq1Tmp);
+        WriteOptional(runtime1, seq1Tmp);
         // Attributes come before children, so the children's output always follows the values of
         // 358 and 359. The loop yields children in document order; with no match it runs zero
         // times.
@@ -121,12 +121,12 @@ public static partial class cadenaoriginal_3_2
         iter.Create(navigator1, runtime.GetAtomizedName(177), runtime.GetAtomizedName(329));
         while (iter.MoveNext())
         {
-            ajm(runtime, iter.Current);
+            ApplyTemplates(runtime, iter.Current);
         }
     }
     
     /// <summary>
-    /// Emits attributes 178, 174, 32 and 69, all through ajj, and visits no children. Attributes
+    /// Emits attributes 178, 174, 32 and 69, all through WriteRequired, and visits no children. Attributes
     /// 174, 32 and 69 also appear in the same order in aim, so a change to that shared order has to
     /// be made in both methods.
     /// </summary>
@@ -144,8 +144,8 @@ public static partial class cadenaoriginal_3_2
             seq.AddClone(node);
             seq = seqTmp;
         }
-        // Called even on an empty sequence, so each of the four slots is always handed to ajj.
-        ajj(runtimeCopy, seqTmp);
+        // Called even on an empty sequence, so each of the four slots is always handed to WriteRequired.
+        WriteRequired(runtimeCopy, seqTmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime1 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq1Tmp = null;
         seq1Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq1Tmp);
@@ -157,7 +157,7 @@ public static partial class cadenaoriginal_3_2
             seq1.AddClone(node1);
             seq1 = seq1Tmp;
         }
-        ajj(runtime1, seq1Tmp);
+        WriteRequired(runtime1, seq1Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime2 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq2Tmp = null;
         seq2Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq2Tmp);
@@ -169,7 +169,7 @@ public static partial class cadenaoriginal_3_2
             seq2.AddClone(node2);
             seq2 = seq2Tmp;
         }
-        ajj(runtime2, seq2Tmp);
+        WriteRequired(runtime2, seq2Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime3 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq3Tmp = null;
         seq3Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq3Tmp);
@@ -181,11 +181,11 @@ public static partial class cadenaoriginal_3_2
             seq3.AddClone(node3);
             seq3 = seq3Tmp;
         }
-        ajj(runtime3, seq3Tmp);
+        WriteRequired(runtime3, seq3Tmp);
     }
     
     /// <summary>
-    /// Emits nothing itself. It only passes each child element named 360 in namespace 329 to ajm,
+    /// Emits nothing itself. It only passes each child element named 360 in namespace 329 to ApplyTemplates,
     /// in document order. With no such child it adds nothing.
     /// </summary>
     private static void ail(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navigator1)
@@ -195,7 +195,7 @@ public static partial class cadenaoriginal_3_2
         iter.Create(navigator1, runtime.GetAtomizedName(360), runtime.GetAtomizedName(329));
         while (iter.MoveNext())
         {
-            ajm(runtime, iter.Current);
+            ApplyTemplates(runtime, iter.Current);
         }
     }
     
@@ -217,8 +217,8 @@ public static partial class cadenaoriginal_3_2
             seq.AddClone(node);
             seq = seqTmp;
         }
-        // Each of the four slots reaches ajj even when its attribute is absent.
-        ajj(runtimeCopy, seqTmp);
+        // Each of the four slots reaches WriteRequired even when its attribute is absent.
+        WriteRequired(runtimeCopy, seqTmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime1 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq1Tmp = null;
         seq1Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq1Tmp);
@@ -230,7 +230,7 @@ public static partial class cadenaoriginal_3_2
             seq1.AddClone(node1);
             seq1 = seq1Tmp;
         }
-        ajj(runtime1, seq1Tmp);
+        WriteRequired(runtime1, seq1Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime2 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq2Tmp = null;
         seq2Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq2Tmp);
@@ -242,7 +242,7 @@ public static partial class cadenaoriginal_3_2
             seq2.AddClone(node2);
             seq2 = seq2Tmp;
         }
-        ajj(runtime2, seq2Tmp);
+        WriteRequired(runtime2, seq2Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime3 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq3Tmp = null;
         seq3Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq3Tmp);
@@ -254,14 +254,14 @@ public static partial class cadenaoriginal_3_2
             seq3.AddClone(node3);
             seq3 = seq3Tmp;
         }
-        ajj(runtime3, seq3Tmp);
+        WriteRequired(runtime3, seq3Tmp);
         // All children named 362 are handled before any named 363, whatever their order in the
         // document. For example, children ordered 363, 362, 363 come out as 362, 363, 363.
         System.Xml.Xsl.Runtime.ElementContentIterator iter = new System.Xml.Xsl.Runtime.ElementContentIterator();
         iter.Create(navigator1, runtime.GetAtomizedName(362), runtime.GetAtomizedName(329));
         while (iter.MoveNext())
         {
-            ajm(runtime, iter.Current);
+            ApplyTemplates(runtime, iter.Current);
         }
         // Second pass over the same element, started from navigator1, which the first loop did not
         // move.
@@ -269,12 +269,12 @@ public static partial class cadenaoriginal_3_2
         iter1.Create(navigator1, runtime.GetAtomizedName(363), runtime.GetAtomizedName(329));
         while (iter1.MoveNext())
         {
-            ajm(runtime, iter1.Current);
+            ApplyTemplates(runtime, iter1.Current);
         }
     }
     
     /// <summary>
-    /// A single attribute, 364, written through ajj. Nothing else of the element is read.
+    /// A single attribute, 364, written through WriteRequired. Nothing else of the element is read.
     /// </summary>
     private static void ain(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navigator1)
     {
@@ -290,11 +290,11 @@ public static partial class cadenaoriginal_3_2
             seq.AddClone(node);
             seq = seqTmp;
         }
-        ajj(runtimeCopy, seqTmp);
+        WriteRequired(runtimeCopy, seqTmp);
     }
     
     /// <summary>
-    /// Emits attributes 365, 269 and 366 in that order, each through ajj, and walks no children.
+    /// Emits attributes 365, 269 and 366 in that order, each through WriteRequired, and walks no children.
     /// </summary>
     private static void aio(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navigator1)
     {
@@ -311,7 +311,7 @@ public static partial class cadenaoriginal_3_2
             seq = seqTmp;
         }
         // Called even when attribute 365 is missing.
-        ajj(runtimeCopy, seqTmp);
+        WriteRequired(runtimeCopy, seqTmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime1 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq1Tmp = null;
         seq1Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq1Tmp);
@@ -323,7 +323,7 @@ public static partial class cadenaoriginal_3_2
             seq1.AddClone(node1);
             seq1 = seq1Tmp;
         }
-        ajj(runtime1, seq1Tmp);
+        WriteRequired(runtime1, seq1Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime2 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq2Tmp = null;
         seq2Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq2Tmp);
@@ -335,11 +335,11 @@ public static partial class cadenaoriginal_3_2
             seq2.AddClone(node2);
             seq2 = seq2Tmp;
         }
-        ajj(runtime2, seq2Tmp);
+        WriteRequired(runtime2, seq2Tmp);
     }
     
     /// <summary>
-    /// Passes each child element named 179 in namespace 329 to ajm and writes nothing itself. With
+    /// Passes each child element named 179 in namespace 329 to ApplyTemplates and writes nothing itself. With
     /// no match it adds nothing.
     /// </summary>
     private static void aip(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navigator1)
@@ -349,12 +349,12 @@ public static partial class cadenaoriginal_3_2
         iter.Create(navigator1, runtime.GetAtomizedName(179), runtime.GetAtomizedName(329));
         while (iter.MoveNext())
         {
-            ajm(runtime, iter.Current);
+            ApplyTemplates(runtime, iter.Current);
         }
     }
     
     /// <summary>
-    /// The first two attributes, 180 and 181, go through ajj; the third, 367, goes through ajk. The
+    /// The first two attributes, 180 and 181, go through WriteRequired; the third, 367, goes through WriteOptional. The
     /// helper is chosen per attribute, so it must not be unified across the method.
     /// </summary>
     private static void aiq(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navigator1)
@@ -371,7 +371,7 @@ public static partial class cadenaoriginal_3_2
             seq.AddClone(node);
             seq = seqTmp;
         }
-        ajj(runtimeCopy, seqTmp);
+        WriteRequired(runtimeCopy, seqTmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime1 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq1Tmp = null;
         seq1Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq1Tmp);
@@ -383,7 +383,7 @@ public static partial class cadenaoriginal_3_2
             seq1.AddClone(node1);
             seq1 = seq1Tmp;
         }
-        ajj(runtime1, seq1Tmp);
+        WriteRequired(runtime1, seq1Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime2 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq2Tmp = null;
         seq2Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq2Tmp);
@@ -395,13 +395,13 @@ public static partial class cadenaoriginal_3_2
             seq2.AddClone(node2);
             seq2 = seq2Tmp;
         }
-        // ajk is given an empty sequence when attribute 367 is absent.
-        ajk(runtime2, seq2Tmp);
+        // WriteOptional is given an empty sequence when attribute 367 is absent.
+        WriteOptional(runtime2, seq2Tmp);
     }
     
     /// <summary>
-    /// The longest attribute run in this part: 52 through ajj, 368 through ajk, 53 through ajj,
-    /// then 300 to 308 through ajk, eleven slots in all. After that it walks five kinds of children
+    /// The longest attribute run in this part: 52 through WriteRequired, 368 through WriteOptional, 53 through WriteRequired,
+    /// then 300 to 308 through WriteOptional, eleven slots in all. After that it walks five kinds of children
     /// in namespace 369.
     /// </summary>
     private static void air(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navigator1)
@@ -420,7 +420,7 @@ public static partial class cadenaoriginal_3_2
         }
         // Every slot calls its helper even when the attribute is missing, so the number of helper
         // calls is always eleven.
-        ajj(runtimeCopy, seqTmp);
+        WriteRequired(runtimeCopy, seqTmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime1 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq1Tmp = null;
         seq1Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq1Tmp);
@@ -432,9 +432,9 @@ public static partial class cadenaoriginal_3_2
             seq1.AddClone(node1);
             seq1 = seq1Tmp;
         }
-        // The ajj and ajk calls alternate at the start of this method. Each call matches the
+        // The WriteRequired and WriteOptional calls alternate at the start of this method. Each call matches the
         // helper chosen for that one attribute.
-        ajk(runtime1, seq1Tmp);
+        WriteOptional(runtime1, seq1Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime2 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq2Tmp = null;
         seq2Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq2Tmp);
@@ -446,7 +446,7 @@ public static partial class cadenaoriginal_3_2
             seq2.AddClone(node2);
             seq2 = seq2Tmp;
         }
-        ajj(runtime2, seq2Tmp);
+        WriteRequired(runtime2, seq2Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime3 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq3Tmp = null;
         seq3Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq3Tmp);
@@ -459,8 +459,8 @@ public static partial class cadenaoriginal_3_2
             seq3 = seq3Tmp;
         }
         // From here to the last attribute, 300 through 308 run in rising order, one block each,
-        // all through ajk.
-        ajk(runtime3, seq3Tmp);
+        // all through WriteOptional.
+        WriteOptional(runtime3, seq3Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime4 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq4Tmp = null;
         seq4Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq4Tmp);
@@ -472,7 +472,7 @@ public static partial class cadenaoriginal_3_2
             seq4.AddClone(node4);
             seq4 = seq4Tmp;
         }
-        ajk(runtime4, seq4Tmp);
+        WriteOptional(runtime4, seq4Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime5 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq5Tmp = null;
         seq5Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq5Tmp);
@@ -484,7 +484,7 @@ public static partial class cadenaoriginal_3_2
             seq5.AddClone(node5);
             seq5 = seq5Tmp;
         }
-        ajk(runtime5, seq5Tmp);
+        WriteOptional(runtime5, seq5Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime6 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq6Tmp = null;
         seq6Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq6Tmp);
@@ -496,7 +496,7 @@ public static partial class cadenaoriginal_3_2
             seq6.AddClone(node6);
             seq6 = seq6Tmp;
         }
-        ajk(runtime6, seq6Tmp);
+        WriteOptional(runtime6, seq6Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime7 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq7Tmp = null;
         seq7Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq7Tmp);
@@ -508,7 +508,7 @@ public static partial class cadenaoriginal_3_2
             seq7.AddClone(node7);
             seq7 = seq7Tmp;
         }
-        ajk(runtime7, seq7Tmp);
+        WriteOptional(runtime7, seq7Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime8 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq8Tmp = null;
         seq8Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq8Tmp);
@@ -520,7 +520,7 @@ public static partial class cadenaoriginal_3_2
             seq8.AddClone(node8);
             seq8 = seq8Tmp;
         }
-        ajk(runtime8, seq8Tmp);
+        WriteOptional(runtime8, seq8Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime9 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq9Tmp = null;
         seq9Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq9Tmp);
@@ -532,7 +532,7 @@ public static partial class cadenaoriginal_3_2
             seq9.AddClone(node9);
             seq9 = seq9Tmp;
         }
-        ajk(runtime9, seq9Tmp);
+        WriteOptional(runtime9, seq9Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime10 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq10Tmp = null;
         seq10Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq10Tmp);
@@ -544,7 +544,7 @@ public static partial class cadenaoriginal_3_2
             seq10.AddClone(node10);
             seq10 = seq10Tmp;
         }
-        ajk(runtime10, seq10Tmp);
+        WriteOptional(runtime10, seq10Tmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime11 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq11Tmp = null;
         seq11Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq11Tmp);
@@ -556,7 +556,7 @@ public static partial class cadenaoriginal_3_2
             seq11.AddClone(node11);
             seq11 = seq11Tmp;
         }
-        ajk(runtime11, seq11Tmp);
+        WriteOptional(runtime11, seq11Tmp);
         // Children use namespace 369 here, not the 329 used by aij, aim, ail and aip. A child of
         // the right local name in the other namespace is not visited.
         System.Xml.Xsl.Runtime.ElementContentIterator iter = new System.Xml.Xsl.Runtime.ElementContentIterator();
@@ -566,36 +566,36 @@ public static partial class cadenaoriginal_3_2
         iter.Create(navigator1, runtime.GetAtomizedName(20), runtime.GetAtomizedName(369));
         while (iter.MoveNext())
         {
-            ajm(runtime, iter.Current);
+            ApplyTemplates(runtime, iter.Current);
         }
         System.Xml.Xsl.Runtime.ElementContentIterator iter1 = new System.Xml.Xsl.Runtime.ElementContentIterator();
         iter1.Create(navigator1, runtime.GetAtomizedName(370), runtime.GetAtomizedName(369));
         while (iter1.MoveNext())
         {
-            ajm(runtime, iter1.Current);
+            ApplyTemplates(runtime, iter1.Current);
         }
         System.Xml.Xsl.Runtime.ElementContentIterator iter2 = new System.Xml.Xsl.Runtime.ElementContentIterator();
         iter2.Create(navigator1, runtime.GetAtomizedName(21), runtime.GetAtomizedName(369));
         while (iter2.MoveNext())
         {
-            ajm(runtime, iter2.Current);
+            ApplyTemplates(runtime, iter2.Current);
         }
         System.Xml.Xsl.Runtime.ElementContentIterator iter3 = new System.Xml.Xsl.Runtime.ElementContentIterator();
         iter3.Create(navigator1, runtime.GetAtomizedName(310), runtime.GetAtomizedName(369));
         while (iter3.MoveNext())
         {
-            ajm(runtime, iter3.Current);
+            ApplyTemplates(runtime, iter3.Current);
         }
         System.Xml.Xsl.Runtime.ElementContentIterator iter4 = new System.Xml.Xsl.Runtime.ElementContentIterator();
         iter4.Create(navigator1, runtime.GetAtomizedName(311), runtime.GetAtomizedName(369));
         while (iter4.MoveNext())
         {
-            ajm(runtime, iter4.Current);
+            ApplyTemplates(runtime, iter4.Current);
         }
     }
     
     /// <summary>
-    /// Writes attribute 312 through ajk, then passes each child named 31 in namespace 369 to ajm.
+    /// Writes attribute 312 through WriteOptional, then passes each child named 31 in namespace 369 to ApplyTemplates.
     /// </summary>
     private static void ais(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navigator1)
     {
@@ -611,19 +611,19 @@ public static partial class cadenaoriginal_3_2
             seq.AddClone(node);
             seq = seqTmp;
         }
-        // Runs even when attribute 312 is missing, so ajk always sees this slot.
-        ajk(runtimeCopy, seqTmp);
+        // Runs even when attribute 312 is missing, so WriteOptional always sees this slot.
+        WriteOptional(runtimeCopy, seqTmp);
         System.Xml.Xsl.Runtime.ElementContentIterator iter = new System.Xml.Xsl.Runtime.ElementContentIterator();
         iter.Create(navigator1, runtime.GetAtomizedName(31), runtime.GetAtomizedName(369));
         while (iter.MoveNext())
         {
-            ajm(runtime, iter.Current);
+            ApplyTemplates(runtime, iter.Current);
         }
     }
     
     /// <summary>
-    /// Writes attributes 313 and 371 through ajj and visits no children. aiu and aiv also start
-    /// from attribute 313 but write it through ajk, so the same attribute can come out differently
+    /// Writes attributes 313 and 371 through WriteRequired and visits no children. aiu and aiv also start
+    /// from attribute 313 but write it through WriteOptional, so the same attribute can come out differently
     /// depending on which of these methods handles the element.
     /// </summary>
     private static void ait(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navigator1)
@@ -641,7 +641,7 @@ public static partial class cadenaoriginal_3_2
             seq = seqTmp;
         }
         // Called even on an empty sequence.
-        ajj(runtimeCopy, seqTmp);
+        WriteRequired(runtimeCopy, seqTmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime1 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq1Tmp = null;
         seq1Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq1Tmp);
@@ -653,11 +653,11 @@ public static partial class cadenaoriginal_3_2
             seq1.AddClone(node1);
             seq1 = seq1Tmp;
         }
-        ajj(runtime1, seq1Tmp);
+        WriteRequired(runtime1, seq1Tmp);
     }
     
     /// <summary>
-    /// Writes attribute 313 through ajk, then passes children named 31 in namespace 369 to ajm, the
+    /// Writes attribute 313 through WriteOptional, then passes children named 31 in namespace 369 to ApplyTemplates, the
     /// same child step as ais.
     /// </summary>
     private static void aiu(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navigator1)
@@ -676,17 +676,17 @@ public static partial class cadenaoriginal_3_2
         }
         // Attribute before children: the value of 313 always comes ahead of anything the children
         // add.
-        ajk(runtimeCopy, seqTmp);
+        WriteOptional(runtimeCopy, seqTmp);
         System.Xml.Xsl.Runtime.ElementContentIterator iter = new System.Xml.Xsl.Runtime.ElementContentIterator();
         iter.Create(navigator1, runtime.GetAtomizedName(31), runtime.GetAtomizedName(369));
         while (iter.MoveNext())
         {
-            ajm(runtime, iter.Current);
+            ApplyTemplates(runtime, iter.Current);
         }
     }
     
     /// <summary>
-    /// Same as aiu with attribute 216 added after 313, also through ajk. The children named 31
+    /// Same as aiu with attribute 216 added after 313, also through WriteOptional. The children named 31
     /// still come last.
     /// </summary>
     private static void aiv(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navigator1)
@@ -704,7 +704,7 @@ public static partial class cadenaoriginal_3_2
             seq = seqTmp;
         }
         // Runs even when attribute 313 is missing, and the 216 slot follows regardless.
-        ajk(runtimeCopy, seqTmp);
+        WriteOptional(runtimeCopy, seqTmp);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime1 = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seq1Tmp = null;
         seq1Tmp = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq1Tmp);
@@ -716,13 +716,13 @@ public static partial class cadenaoriginal_3_2
             seq1.AddClone(node1);
             seq1 = seq1Tmp;
         }
-        ajk(runtime1, seq1Tmp);
-        // Children are visited only after both attribute slots have been handed to ajk.
+        WriteOptional(runtime1, seq1Tmp);
+        // Children are visited only after both attribute slots have been handed to WriteOptional.
         System.Xml.Xsl.Runtime.ElementContentIterator iter = new System.Xml.Xsl.Runtime.ElementContentIterator();
         iter.Create(navigator1, runtime.GetAtomizedName(31), runtime.GetAtomizedName(369));
         while (iter.MoveNext())
         {
-            ajm(runtime, iter.Current);
+            ApplyTemplates(runtime, iter.Current);
         }
     }
 }

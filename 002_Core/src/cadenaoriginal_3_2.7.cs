@@ -26,7 +26,7 @@ public static partial class cadenaoriginal_3_2
         hijos.Create(nodo, runtime.GetAtomizedName(106), runtime.GetAtomizedName(391));
         while (hijos.MoveNext())
         {
-            ajm(runtime, hijos.Current);
+            ApplyTemplates(runtime, hijos.Current);
         }
     }
 

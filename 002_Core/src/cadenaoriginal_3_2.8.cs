@@ -24,7 +24,7 @@ public static partial class cadenaoriginal_3_2 {
         XmlQueryOutput output;
         output = runtime.Output;
         output.WriteStartRoot();
-        cadenaoriginal_3_2.ajm(runtime, runtime.ExternalContext.DefaultDataSource);
+        cadenaoriginal_3_2.ApplyTemplates(runtime, runtime.ExternalContext.DefaultDataSource);
         output.WriteEndRoot();
     }
     
@@ -40,7 +40,7 @@ public static partial class cadenaoriginal_3_2 {
         for (
         ; (childIterator.MoveNext() == true); 
         ) {
-            cadenaoriginal_3_2.ajm(runtime, childIterator.Current);
+            cadenaoriginal_3_2.ApplyTemplates(runtime, childIterator.Current);
         }
         output.WriteString("||");
     }
@@ -129,7 +129,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail2.AddClone(attrNavigator2);
             attrTail2 = attrSequence2;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime2, attrSequence2);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime2, attrSequence2);
         attrRuntime4 = runtime;
         attrSequence4 = XmlQueryNodeSequence.CreateOrReuse(attrSequence4);
         attrTail4 = attrSequence4;
@@ -138,7 +138,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail4.AddClone(attrNavigator4);
             attrTail4 = attrSequence4;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime4, attrSequence4);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime4, attrSequence4);
         attrRuntime5 = runtime;
         attrSequence5 = XmlQueryNodeSequence.CreateOrReuse(attrSequence5);
         attrTail5 = attrSequence5;
@@ -147,7 +147,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail5.AddClone(attrNavigator5);
             attrTail5 = attrSequence5;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime5, attrSequence5);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime5, attrSequence5);
         attrRuntime6 = runtime;
         attrSequence6 = XmlQueryNodeSequence.CreateOrReuse(attrSequence6);
         attrTail6 = attrSequence6;
@@ -156,7 +156,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail6.AddClone(attrNavigator6);
             attrTail6 = attrSequence6;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime6, attrSequence6);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime6, attrSequence6);
         attrRuntime7 = runtime;
         attrSequence7 = XmlQueryNodeSequence.CreateOrReuse(attrSequence7);
         attrTail7 = attrSequence7;
@@ -165,7 +165,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail7.AddClone(attrNavigator7);
             attrTail7 = attrSequence7;
         }
-        cadenaoriginal_3_2.ajk(attrRuntime7, attrSequence7);
+        cadenaoriginal_3_2.WriteOptional(attrRuntime7, attrSequence7);
         attrRuntime8 = runtime;
         attrSequence8 = XmlQueryNodeSequence.CreateOrReuse(attrSequence8);
         attrTail8 = attrSequence8;
@@ -174,7 +174,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail8.AddClone(attrNavigator8);
             attrTail8 = attrSequence8;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime8, attrSequence8);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime8, attrSequence8);
         attrRuntime9 = runtime;
         attrSequence9 = XmlQueryNodeSequence.CreateOrReuse(attrSequence9);
         attrTail9 = attrSequence9;
@@ -183,7 +183,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail9.AddClone(attrNavigator9);
             attrTail9 = attrSequence9;
         }
-        cadenaoriginal_3_2.ajk(attrRuntime9, attrSequence9);
+        cadenaoriginal_3_2.WriteOptional(attrRuntime9, attrSequence9);
         attrRuntime10 = runtime;
         attrSequence10 = XmlQueryNodeSequence.CreateOrReuse(attrSequence10);
         attrTail10 = attrSequence10;
@@ -192,7 +192,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail10.AddClone(attrNavigator10);
             attrTail10 = attrSequence10;
         }
-        cadenaoriginal_3_2.ajk(attrRuntime10, attrSequence10);
+        cadenaoriginal_3_2.WriteOptional(attrRuntime10, attrSequence10);
         attrRuntime11 = runtime;
         attrSequence11 = XmlQueryNodeSequence.CreateOrReuse(attrSequence11);
         attrTail11 = attrSequence11;
@@ -201,7 +201,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail11.AddClone(attrNavigator11);
             attrTail11 = attrSequence11;
         }
-        cadenaoriginal_3_2.ajk(attrRuntime11, attrSequence11);
+        cadenaoriginal_3_2.WriteOptional(attrRuntime11, attrSequence11);
         attrRuntime12 = runtime;
         attrSequence12 = XmlQueryNodeSequence.CreateOrReuse(attrSequence12);
         attrTail12 = attrSequence12;
@@ -210,7 +210,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail12.AddClone(attrNavigator12);
             attrTail12 = attrSequence12;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime12, attrSequence12);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime12, attrSequence12);
         attrRuntime13 = runtime;
         attrSequence13 = XmlQueryNodeSequence.CreateOrReuse(attrSequence13);
         attrTail13 = attrSequence13;
@@ -219,7 +219,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail13.AddClone(attrNavigator13);
             attrTail13 = attrSequence13;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime13, attrSequence13);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime13, attrSequence13);
         attrRuntime14 = runtime;
         attrSequence14 = XmlQueryNodeSequence.CreateOrReuse(attrSequence14);
         attrTail14 = attrSequence14;
@@ -228,7 +228,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail14.AddClone(attrNavigator14);
             attrTail14 = attrSequence14;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime14, attrSequence14);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime14, attrSequence14);
         attrRuntime15 = runtime;
         attrSequence15 = XmlQueryNodeSequence.CreateOrReuse(attrSequence15);
         attrTail15 = attrSequence15;
@@ -237,7 +237,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail15.AddClone(attrNavigator15);
             attrTail15 = attrSequence15;
         }
-        cadenaoriginal_3_2.ajk(attrRuntime15, attrSequence15);
+        cadenaoriginal_3_2.WriteOptional(attrRuntime15, attrSequence15);
         attrRuntime16 = runtime;
         attrSequence16 = XmlQueryNodeSequence.CreateOrReuse(attrSequence16);
         attrTail16 = attrSequence16;
@@ -246,7 +246,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail16.AddClone(attrNavigator16);
             attrTail16 = attrSequence16;
         }
-        cadenaoriginal_3_2.ajk(attrRuntime16, attrSequence16);
+        cadenaoriginal_3_2.WriteOptional(attrRuntime16, attrSequence16);
         attrRuntime17 = runtime;
         attrSequence17 = XmlQueryNodeSequence.CreateOrReuse(attrSequence17);
         attrTail17 = attrSequence17;
@@ -255,7 +255,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail17.AddClone(attrNavigator17);
             attrTail17 = attrSequence17;
         }
-        cadenaoriginal_3_2.ajk(attrRuntime17, attrSequence17);
+        cadenaoriginal_3_2.WriteOptional(attrRuntime17, attrSequence17);
         attrRuntime18 = runtime;
         attrSequence18 = XmlQueryNodeSequence.CreateOrReuse(attrSequence18);
         attrTail18 = attrSequence18;
@@ -264,7 +264,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail18.AddClone(attrNavigator18);
             attrTail18 = attrSequence18;
         }
-        cadenaoriginal_3_2.ajk(attrRuntime18, attrSequence18);
+        cadenaoriginal_3_2.WriteOptional(attrRuntime18, attrSequence18);
         attrRuntime19 = runtime;
         attrSequence19 = XmlQueryNodeSequence.CreateOrReuse(attrSequence19);
         attrTail19 = attrSequence19;
@@ -273,36 +273,36 @@ public static partial class cadenaoriginal_3_2 {
             attrTail19.AddClone(attrNavigator19);
             attrTail19 = attrSequence19;
         }
-        cadenaoriginal_3_2.ajk(attrRuntime19, attrSequence19);
+        cadenaoriginal_3_2.WriteOptional(attrRuntime19, attrSequence19);
         childIterator20.Create(navigator, runtime.GetAtomizedName(20), runtime.GetAtomizedName(1));
         for (
         ; (childIterator20.MoveNext() == true); 
         ) {
-            cadenaoriginal_3_2.ajm(runtime, childIterator20.Current);
+            cadenaoriginal_3_2.ApplyTemplates(runtime, childIterator20.Current);
         }
         childIterator21.Create(navigator, runtime.GetAtomizedName(21), runtime.GetAtomizedName(1));
         for (
         ; (childIterator21.MoveNext() == true); 
         ) {
-            cadenaoriginal_3_2.ajm(runtime, childIterator21.Current);
+            cadenaoriginal_3_2.ApplyTemplates(runtime, childIterator21.Current);
         }
         childIterator22.Create(navigator, runtime.GetAtomizedName(22), runtime.GetAtomizedName(1));
         for (
         ; (childIterator22.MoveNext() == true); 
         ) {
-            cadenaoriginal_3_2.ajm(runtime, childIterator22.Current);
+            cadenaoriginal_3_2.ApplyTemplates(runtime, childIterator22.Current);
         }
         childIterator23.Create(navigator, runtime.GetAtomizedName(23), runtime.GetAtomizedName(1));
         for (
         ; (childIterator23.MoveNext() == true); 
         ) {
-            cadenaoriginal_3_2.ajm(runtime, childIterator23.Current);
+            cadenaoriginal_3_2.ApplyTemplates(runtime, childIterator23.Current);
         }
         childIterator24.Create(navigator, runtime.GetAtomizedName(24), runtime.GetAtomizedName(1));
         for (
         ; (childIterator24.MoveNext() == true); 
         ) {
-            cadenaoriginal_3_2.ajm(runtime, childIterator24.Current);
+            cadenaoriginal_3_2.ApplyTemplates(runtime, childIterator24.Current);
         }
     }
     
@@ -336,7 +336,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail25.AddClone(attrNavigator25);
             attrTail25 = attrSequence25;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime25, attrSequence25);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime25, attrSequence25);
         attrRuntime26 = runtime;
         attrSequence26 = XmlQueryNodeSequence.CreateOrReuse(attrSequence26);
         attrTail26 = attrSequence26;
@@ -345,12 +345,12 @@ public static partial class cadenaoriginal_3_2 {
             attrTail26.AddClone(attrNavigator26);
             attrTail26 = attrSequence26;
         }
-        cadenaoriginal_3_2.ajk(attrRuntime26, attrSequence26);
+        cadenaoriginal_3_2.WriteOptional(attrRuntime26, attrSequence26);
         childIterator27.Create(navigator, runtime.GetAtomizedName(27), runtime.GetAtomizedName(1));
         for (
         ; (childIterator27.MoveNext() == true); 
         ) {
-            cadenaoriginal_3_2.ajm(runtime, childIterator27.Current);
+            cadenaoriginal_3_2.ApplyTemplates(runtime, childIterator27.Current);
         }
         probeIterator28.Create(navigator, runtime.GetAtomizedName(28), runtime.GetAtomizedName(1));
         if ((probeIterator28.MoveNext() == true)) {
@@ -378,7 +378,7 @@ public static partial class cadenaoriginal_3_2 {
                 attrTail30.AddClone(attrNavigator30);
                 attrTail30 = attrSequence30;
             }
-            cadenaoriginal_3_2.ajj(attrRuntime30, attrSequence30);
+            cadenaoriginal_3_2.WriteRequired(attrRuntime30, attrSequence30);
         }
     }
     
@@ -406,7 +406,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail25.AddClone(attrNavigator25);
             attrTail25 = attrSequence25;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime25, attrSequence25);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime25, attrSequence25);
         attrRuntime26 = runtime;
         attrSequence26 = XmlQueryNodeSequence.CreateOrReuse(attrSequence26);
         attrTail26 = attrSequence26;
@@ -415,7 +415,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail26.AddClone(attrNavigator26);
             attrTail26 = attrSequence26;
         }
-        cadenaoriginal_3_2.ajk(attrRuntime26, attrSequence26);
+        cadenaoriginal_3_2.WriteOptional(attrRuntime26, attrSequence26);
         probeIterator31.Create(navigator, runtime.GetAtomizedName(31), runtime.GetAtomizedName(1));
         if ((probeIterator31.MoveNext() == true)) {
             groupRuntime31 = runtime;
@@ -440,7 +440,7 @@ public static partial class cadenaoriginal_3_2 {
         for (
         ; (childIterator.MoveNext() == true); 
         ) {
-            cadenaoriginal_3_2.ajm(runtime, childIterator.Current);
+            cadenaoriginal_3_2.ApplyTemplates(runtime, childIterator.Current);
         }
     }
     
@@ -467,7 +467,7 @@ public static partial class cadenaoriginal_3_2 {
             for (
             ; (innerIterator34.MoveNext() == true); 
             ) {
-                cadenaoriginal_3_2.ajm(runtime, innerIterator34.Current);
+                cadenaoriginal_3_2.ApplyTemplates(runtime, innerIterator34.Current);
             }
         }
         attrRuntime35 = runtime;
@@ -478,7 +478,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail35.AddClone(attrNavigator35);
             attrTail35 = attrSequence35;
         }
-        cadenaoriginal_3_2.ajk(attrRuntime35, attrSequence35);
+        cadenaoriginal_3_2.WriteOptional(attrRuntime35, attrSequence35);
         outerIterator36.Create(navigator, runtime.GetAtomizedName(36), runtime.GetAtomizedName(1));
         for (
         ; (outerIterator36.MoveNext() == true); 
@@ -487,7 +487,7 @@ public static partial class cadenaoriginal_3_2 {
             for (
             ; (innerIterator37.MoveNext() == true); 
             ) {
-                cadenaoriginal_3_2.ajm(runtime, innerIterator37.Current);
+                cadenaoriginal_3_2.ApplyTemplates(runtime, innerIterator37.Current);
             }
         }
         attrRuntime38 = runtime;
@@ -498,7 +498,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail38.AddClone(attrNavigator38);
             attrTail38 = attrSequence38;
         }
-        cadenaoriginal_3_2.ajk(attrRuntime38, attrSequence38);
+        cadenaoriginal_3_2.WriteOptional(attrRuntime38, attrSequence38);
     }
     
     private static void aeh(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navigator) {
@@ -520,7 +520,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail39.AddClone(attrNavigator39);
             attrTail39 = attrSequence39;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime39, attrSequence39);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime39, attrSequence39);
         attrRuntime40 = runtime;
         attrSequence40 = XmlQueryNodeSequence.CreateOrReuse(attrSequence40);
         attrTail40 = attrSequence40;
@@ -529,7 +529,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail40.AddClone(attrNavigator40);
             attrTail40 = attrSequence40;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime40, attrSequence40);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime40, attrSequence40);
     }
     
     private static void aei(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navigator) {
@@ -555,7 +555,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail39.AddClone(attrNavigator39);
             attrTail39 = attrSequence39;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime39, attrSequence39);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime39, attrSequence39);
         attrRuntime41 = runtime;
         attrSequence41 = XmlQueryNodeSequence.CreateOrReuse(attrSequence41);
         attrTail41 = attrSequence41;
@@ -564,7 +564,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail41.AddClone(attrNavigator41);
             attrTail41 = attrSequence41;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime41, attrSequence41);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime41, attrSequence41);
         attrRuntime40 = runtime;
         attrSequence40 = XmlQueryNodeSequence.CreateOrReuse(attrSequence40);
         attrTail40 = attrSequence40;
@@ -573,7 +573,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail40.AddClone(attrNavigator40);
             attrTail40 = attrSequence40;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime40, attrSequence40);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime40, attrSequence40);
     }
     
     private static void aej(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navigator) {
@@ -584,7 +584,7 @@ public static partial class cadenaoriginal_3_2 {
         for (
         ; (elementIterator.MoveNext() == true); 
         ) {
-            cadenaoriginal_3_2.ajm(runtime, elementIterator.Current);
+            cadenaoriginal_3_2.ApplyTemplates(runtime, elementIterator.Current);
         }
     }
     
@@ -616,7 +616,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail42.AddClone(attrNavigator42);
             attrTail42 = attrSequence42;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime42, attrSequence42);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime42, attrSequence42);
         attrRuntime43 = runtime;
         attrSequence43 = XmlQueryNodeSequence.CreateOrReuse(attrSequence43);
         attrTail43 = attrSequence43;
@@ -625,7 +625,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail43.AddClone(attrNavigator43);
             attrTail43 = attrSequence43;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime43, attrSequence43);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime43, attrSequence43);
         attrRuntime8 = runtime;
         attrSequence8 = XmlQueryNodeSequence.CreateOrReuse(attrSequence8);
         attrTail8 = attrSequence8;
@@ -634,7 +634,7 @@ public static partial class cadenaoriginal_3_2 {
             attrTail8.AddClone(attrNavigator8);
             attrTail8 = attrSequence8;
         }
-        cadenaoriginal_3_2.ajk(attrRuntime8, attrSequence8);
+        cadenaoriginal_3_2.WriteOptional(attrRuntime8, attrSequence8);
         attrRuntime12 = runtime;
         attrSequence12 = XmlQueryNodeSequence.CreateOrReuse(attrSequence12);
         attrTail12 = attrSequence12;
@@ -643,12 +643,12 @@ public static partial class cadenaoriginal_3_2 {
             attrTail12.AddClone(attrNavigator12);
             attrTail12 = attrSequence12;
         }
-        cadenaoriginal_3_2.ajj(attrRuntime12, attrSequence12);
+        cadenaoriginal_3_2.WriteRequired(attrRuntime12, attrSequence12);
         childIterator22.Create(navigator, runtime.GetAtomizedName(22), runtime.GetAtomizedName(44));
         for (
         ; (childIterator22.MoveNext() == true); 
         ) {
-            cadenaoriginal_3_2.ajm(runtime, childIterator22.Current);
+            cadenaoriginal_3_2.ApplyTemplates(runtime, childIterator22.Current);
         }
     }
     
@@ -660,7 +660,7 @@ public static partial class cadenaoriginal_3_2 {
         for (
         ; (childIterator.MoveNext() == true); 
         ) {
-            cadenaoriginal_3_2.ajm(runtime, childIterator.Current);
+            cadenaoriginal_3_2.ApplyTemplates(runtime, childIterator.Current);
         }
     }
     
@@ -672,7 +672,7 @@ public static partial class cadenaoriginal_3_2 {
         for (
         ; (childIterator.MoveNext() == true); 
         ) {
-            cadenaoriginal_3_2.ajm(runtime, childIterator.Current);
+            cadenaoriginal_3_2.ApplyTemplates(runtime, childIterator.Current);
         }
     }
 }

@@ -7,11 +7,11 @@ namespace Core {
         
         /// <summary>
         /// Writes one element's attributes into the output in a fixed order, then hands each
-        /// matching child element to ajm. The order of the calls below is the order of the fields
+        /// matching child element to ApplyTemplates. The order of the calls below is the order of the fields
         /// in the output, so moving, adding or dropping a call changes the resulting string.
         /// </summary>
         private static void aib(XmlQueryRuntime runtime, XPathNavigator current) {
-            // This local is never read here. Output is written only through ajj, ajk and ajm.
+            // This local is never read here. Output is written only through WriteRequired, WriteOptional and ApplyTemplates.
             XmlQueryOutput output = runtime.Output;
             XmlQueryRuntime runtime1 = runtime;
             // Each field gets its own new sequence from CreateOrReuse(null). A sequence left over
@@ -36,7 +36,7 @@ namespace Core {
             }
             // The writer is called even when the attribute is missing. In that case it receives an
             // empty sequence and decides for itself what an absent field produces.
-            ajj(runtime1, sequence1);
+            WriteRequired(runtime1, sequence1);
             XmlQueryRuntime runtime2 = runtime;
             XmlQueryNodeSequence sequence2 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target2 = sequence2;
@@ -47,9 +47,9 @@ namespace Core {
                 target2 = sequence2;
             }
             // From here on each field repeats the same pattern: clone the attribute if present,
-            // then call ajj or ajk. Which of the two is called is part of the output rules for
+            // then call WriteRequired or WriteOptional. Which of the two is called is part of the output rules for
             // that field, so keep it paired with its attribute atom.
-            ajk(runtime2, sequence2);
+            WriteOptional(runtime2, sequence2);
             XmlQueryRuntime runtime3 = runtime;
             XmlQueryNodeSequence sequence3 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target3 = sequence3;
@@ -59,7 +59,7 @@ namespace Core {
                 target3.AddClone(attribute3);
                 target3 = sequence3;
             }
-            ajk(runtime3, sequence3);
+            WriteOptional(runtime3, sequence3);
             XmlQueryRuntime runtime4 = runtime;
             XmlQueryNodeSequence sequence4 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target4 = sequence4;
@@ -69,7 +69,7 @@ namespace Core {
                 target4.AddClone(attribute4);
                 target4 = sequence4;
             }
-            ajk(runtime4, sequence4);
+            WriteOptional(runtime4, sequence4);
             XmlQueryRuntime runtime5 = runtime;
             XmlQueryNodeSequence sequence5 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target5 = sequence5;
@@ -79,7 +79,7 @@ namespace Core {
                 target5.AddClone(attribute5);
                 target5 = sequence5;
             }
-            ajj(runtime5, sequence5);
+            WriteRequired(runtime5, sequence5);
             XmlQueryRuntime runtime6 = runtime;
             XmlQueryNodeSequence sequence6 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target6 = sequence6;
@@ -89,7 +89,7 @@ namespace Core {
                 target6.AddClone(attribute6);
                 target6 = sequence6;
             }
-            ajk(runtime6, sequence6);
+            WriteOptional(runtime6, sequence6);
             XmlQueryRuntime runtime7 = runtime;
             XmlQueryNodeSequence sequence7 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target7 = sequence7;
@@ -99,7 +99,7 @@ namespace Core {
                 target7.AddClone(attribute7);
                 target7 = sequence7;
             }
-            ajk(runtime7, sequence7);
+            WriteOptional(runtime7, sequence7);
             XmlQueryRuntime runtime8 = runtime;
             XmlQueryNodeSequence sequence8 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target8 = sequence8;
@@ -109,7 +109,7 @@ namespace Core {
                 target8.AddClone(attribute8);
                 target8 = sequence8;
             }
-            ajj(runtime8, sequence8);
+            WriteRequired(runtime8, sequence8);
             XmlQueryRuntime runtime9 = runtime;
             XmlQueryNodeSequence sequence9 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target9 = sequence9;
@@ -119,7 +119,7 @@ namespace Core {
                 target9.AddClone(attribute9);
                 target9 = sequence9;
             }
-            ajj(runtime9, sequence9);
+            WriteRequired(runtime9, sequence9);
             XmlQueryRuntime runtime10 = runtime;
             XmlQueryNodeSequence sequence10 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target10 = sequence10;
@@ -129,7 +129,7 @@ namespace Core {
                 target10.AddClone(attribute10);
                 target10 = sequence10;
             }
-            ajk(runtime10, sequence10);
+            WriteOptional(runtime10, sequence10);
             XmlQueryRuntime runtime11 = runtime;
             XmlQueryNodeSequence sequence11 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target11 = sequence11;
@@ -139,7 +139,7 @@ namespace Core {
                 target11.AddClone(attribute11);
                 target11 = sequence11;
             }
-            ajk(runtime11, sequence11);
+            WriteOptional(runtime11, sequence11);
             XmlQueryRuntime runtime12 = runtime;
             XmlQueryNodeSequence sequence12 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target12 = sequence12;
@@ -149,7 +149,7 @@ namespace Core {
                 target12.AddClone(attribute12);
                 target12 = sequence12;
             }
-            ajk(runtime12, sequence12);
+            WriteOptional(runtime12, sequence12);
             XmlQueryRuntime runtime13 = runtime;
             XmlQueryNodeSequence sequence13 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target13 = sequence13;
@@ -159,7 +159,7 @@ namespace Core {
                 target13.AddClone(attribute13);
                 target13 = sequence13;
             }
-            ajj(runtime13, sequence13);
+            WriteRequired(runtime13, sequence13);
             XmlQueryRuntime runtime14 = runtime;
             XmlQueryNodeSequence sequence14 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target14 = sequence14;
@@ -169,7 +169,7 @@ namespace Core {
                 target14.AddClone(attribute14);
                 target14 = sequence14;
             }
-            ajk(runtime14, sequence14);
+            WriteOptional(runtime14, sequence14);
             XmlQueryRuntime runtime15 = runtime;
             XmlQueryNodeSequence sequence15 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target15 = sequence15;
@@ -179,7 +179,7 @@ namespace Core {
                 target15.AddClone(attribute15);
                 target15 = sequence15;
             }
-            ajk(runtime15, sequence15);
+            WriteOptional(runtime15, sequence15);
             XmlQueryRuntime runtime16 = runtime;
             XmlQueryNodeSequence sequence16 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target16 = sequence16;
@@ -189,7 +189,7 @@ namespace Core {
                 target16.AddClone(attribute16);
                 target16 = sequence16;
             }
-            ajk(runtime16, sequence16);
+            WriteOptional(runtime16, sequence16);
             XmlQueryRuntime runtime17 = runtime;
             XmlQueryNodeSequence sequence17 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target17 = sequence17;
@@ -199,7 +199,7 @@ namespace Core {
                 target17.AddClone(attribute17);
                 target17 = sequence17;
             }
-            ajk(runtime17, sequence17);
+            WriteOptional(runtime17, sequence17);
             XmlQueryRuntime runtime18 = runtime;
             XmlQueryNodeSequence sequence18 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target18 = sequence18;
@@ -211,7 +211,7 @@ namespace Core {
             }
             // This is the last attribute field. Child elements are handled only after it, so their
             // text always follows all of this element's own fields.
-            ajj(runtime18, sequence18);
+            WriteRequired(runtime18, sequence18);
             // Only child elements whose local name and namespace match these atoms are visited, in
             // document order. Other children and text nodes are skipped.
             ElementContentIterator children = default(ElementContentIterator);
@@ -222,14 +222,14 @@ namespace Core {
             // field.
             while (children.MoveNext()) {
                 // Each child is passed as children.Current, which is used straight away. The
-                // iterator moves on only after ajm returns.
-                ajm(runtime, children.Current);
+                // iterator moves on only after ApplyTemplates returns.
+                ApplyTemplates(runtime, children.Current);
             }
         }
         
         /// <summary>
-        /// Writes two attributes in a fixed order, both through ajj, and has no child elements. An
-        /// absent attribute still reaches ajj as an empty sequence.
+        /// Writes two attributes in a fixed order, both through WriteRequired, and has no child elements. An
+        /// absent attribute still reaches WriteRequired as an empty sequence.
         /// </summary>
         private static void aic(XmlQueryRuntime runtime, XPathNavigator current) {
             XmlQueryOutput output = runtime.Output;
@@ -242,7 +242,7 @@ namespace Core {
                 target1.AddClone(attribute1);
                 target1 = sequence1;
             }
-            ajj(runtime1, sequence1);
+            WriteRequired(runtime1, sequence1);
             XmlQueryRuntime runtime2 = runtime;
             XmlQueryNodeSequence sequence2 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target2 = sequence2;
@@ -252,7 +252,7 @@ namespace Core {
                 target2.AddClone(attribute2);
                 target2 = sequence2;
             }
-            ajj(runtime2, sequence2);
+            WriteRequired(runtime2, sequence2);
         }
         
         /// <summary>
@@ -270,9 +270,9 @@ namespace Core {
                 target1.AddClone(attribute1);
                 target1 = sequence1;
             }
-            // The first three fields here go through ajk and the last two through ajj. The pairing
+            // The first three fields here go through WriteOptional and the last two through WriteRequired. The pairing
             // follows each attribute, not its position.
-            ajk(runtime1, sequence1);
+            WriteOptional(runtime1, sequence1);
             XmlQueryRuntime runtime2 = runtime;
             XmlQueryNodeSequence sequence2 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target2 = sequence2;
@@ -282,7 +282,7 @@ namespace Core {
                 target2.AddClone(attribute2);
                 target2 = sequence2;
             }
-            ajk(runtime2, sequence2);
+            WriteOptional(runtime2, sequence2);
             XmlQueryRuntime runtime3 = runtime;
             XmlQueryNodeSequence sequence3 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target3 = sequence3;
@@ -292,7 +292,7 @@ namespace Core {
                 target3.AddClone(attribute3);
                 target3 = sequence3;
             }
-            ajk(runtime3, sequence3);
+            WriteOptional(runtime3, sequence3);
             XmlQueryRuntime runtime4 = runtime;
             XmlQueryNodeSequence sequence4 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target4 = sequence4;
@@ -302,7 +302,7 @@ namespace Core {
                 target4.AddClone(attribute4);
                 target4 = sequence4;
             }
-            ajj(runtime4, sequence4);
+            WriteRequired(runtime4, sequence4);
             XmlQueryRuntime runtime5 = runtime;
             XmlQueryNodeSequence sequence5 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target5 = sequence5;
@@ -312,32 +312,32 @@ namespace Core {
                 target5.AddClone(attribute5);
                 target5 = sequence5;
             }
-            ajj(runtime5, sequence5);
+            WriteRequired(runtime5, sequence5);
             // Each of the three loops scans the children of current on its own pass. A child is
             // visited only by the loop whose name atom it matches.
             ElementContentIterator children1 = default(ElementContentIterator);
             children1.Create(current, runtime.GetAtomizedName(172), runtime.GetAtomizedName(329));
             while (children1.MoveNext()) {
-                ajm(runtime, children1.Current);
+                ApplyTemplates(runtime, children1.Current);
             }
             // The second group runs only after the first group is finished. Interleaved children
             // of the two kinds still come out grouped by kind.
             ElementContentIterator children2 = default(ElementContentIterator);
             children2.Create(current, runtime.GetAtomizedName(345), runtime.GetAtomizedName(329));
             while (children2.MoveNext()) {
-                ajm(runtime, children2.Current);
+                ApplyTemplates(runtime, children2.Current);
             }
             // The third group comes last. An element with none of these children adds nothing
             // after its fifth attribute.
             ElementContentIterator children3 = default(ElementContentIterator);
             children3.Create(current, runtime.GetAtomizedName(346), runtime.GetAtomizedName(329));
             while (children3.MoveNext()) {
-                ajm(runtime, children3.Current);
+                ApplyTemplates(runtime, children3.Current);
             }
         }
         
         /// <summary>
-        /// Writes five attributes, all through ajj, then two groups of child elements in a fixed
+        /// Writes five attributes, all through WriteRequired, then two groups of child elements in a fixed
         /// group order.
         /// </summary>
         private static void aie(XmlQueryRuntime runtime, XPathNavigator current) {
@@ -351,7 +351,7 @@ namespace Core {
                 target1.AddClone(attribute1);
                 target1 = sequence1;
             }
-            ajj(runtime1, sequence1);
+            WriteRequired(runtime1, sequence1);
             XmlQueryRuntime runtime2 = runtime;
             XmlQueryNodeSequence sequence2 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target2 = sequence2;
@@ -361,7 +361,7 @@ namespace Core {
                 target2.AddClone(attribute2);
                 target2 = sequence2;
             }
-            ajj(runtime2, sequence2);
+            WriteRequired(runtime2, sequence2);
             XmlQueryRuntime runtime3 = runtime;
             XmlQueryNodeSequence sequence3 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target3 = sequence3;
@@ -371,7 +371,7 @@ namespace Core {
                 target3.AddClone(attribute3);
                 target3 = sequence3;
             }
-            ajj(runtime3, sequence3);
+            WriteRequired(runtime3, sequence3);
             XmlQueryRuntime runtime4 = runtime;
             XmlQueryNodeSequence sequence4 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target4 = sequence4;
@@ -381,7 +381,7 @@ namespace Core {
                 target4.AddClone(attribute4);
                 target4 = sequence4;
             }
-            ajj(runtime4, sequence4);
+            WriteRequired(runtime4, sequence4);
             XmlQueryRuntime runtime5 = runtime;
             XmlQueryNodeSequence sequence5 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target5 = sequence5;
@@ -391,23 +391,23 @@ namespace Core {
                 target5.AddClone(attribute5);
                 target5 = sequence5;
             }
-            ajj(runtime5, sequence5);
+            WriteRequired(runtime5, sequence5);
             // Atom 183 used in the second loop is also an attribute name in aig. Here it is
             // matched as an element under namespace 329, so the two lookups do not interfere.
             ElementContentIterator children1 = default(ElementContentIterator);
             children1.Create(current, runtime.GetAtomizedName(347), runtime.GetAtomizedName(329));
             while (children1.MoveNext()) {
-                ajm(runtime, children1.Current);
+                ApplyTemplates(runtime, children1.Current);
             }
             ElementContentIterator children2 = default(ElementContentIterator);
             children2.Create(current, runtime.GetAtomizedName(183), runtime.GetAtomizedName(329));
             while (children2.MoveNext()) {
-                ajm(runtime, children2.Current);
+                ApplyTemplates(runtime, children2.Current);
             }
         }
         
         /// <summary>
-        /// Writes two attributes through ajj and has no child elements.
+        /// Writes two attributes through WriteRequired and has no child elements.
         /// </summary>
         private static void aif(XmlQueryRuntime runtime, XPathNavigator current) {
             XmlQueryOutput output = runtime.Output;
@@ -420,7 +420,7 @@ namespace Core {
                 target1.AddClone(attribute1);
                 target1 = sequence1;
             }
-            ajj(runtime1, sequence1);
+            WriteRequired(runtime1, sequence1);
             XmlQueryRuntime runtime2 = runtime;
             XmlQueryNodeSequence sequence2 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target2 = sequence2;
@@ -430,11 +430,11 @@ namespace Core {
                 target2.AddClone(attribute2);
                 target2 = sequence2;
             }
-            ajj(runtime2, sequence2);
+            WriteRequired(runtime2, sequence2);
         }
         
         /// <summary>
-        /// Writes four attributes through ajj in a fixed order. No child elements are read.
+        /// Writes four attributes through WriteRequired in a fixed order. No child elements are read.
         /// </summary>
         private static void aig(XmlQueryRuntime runtime, XPathNavigator current) {
             XmlQueryOutput output = runtime.Output;
@@ -447,7 +447,7 @@ namespace Core {
                 target1.AddClone(attribute1);
                 target1 = sequence1;
             }
-            ajj(runtime1, sequence1);
+            WriteRequired(runtime1, sequence1);
             XmlQueryRuntime runtime2 = runtime;
             XmlQueryNodeSequence sequence2 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target2 = sequence2;
@@ -457,7 +457,7 @@ namespace Core {
                 target2.AddClone(attribute2);
                 target2 = sequence2;
             }
-            ajj(runtime2, sequence2);
+            WriteRequired(runtime2, sequence2);
             XmlQueryRuntime runtime3 = runtime;
             XmlQueryNodeSequence sequence3 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target3 = sequence3;
@@ -469,7 +469,7 @@ namespace Core {
                 target3.AddClone(attribute3);
                 target3 = sequence3;
             }
-            ajj(runtime3, sequence3);
+            WriteRequired(runtime3, sequence3);
             XmlQueryRuntime runtime4 = runtime;
             XmlQueryNodeSequence sequence4 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target4 = sequence4;
@@ -479,11 +479,11 @@ namespace Core {
                 target4.AddClone(attribute4);
                 target4 = sequence4;
             }
-            ajj(runtime4, sequence4);
+            WriteRequired(runtime4, sequence4);
         }
         
         /// <summary>
-        /// Writes five attributes: the first three go through ajk and the last two through ajj.
+        /// Writes five attributes: the first three go through WriteOptional and the last two through WriteRequired.
         /// There are no children.
         /// </summary>
         private static void aih(XmlQueryRuntime runtime, XPathNavigator current) {
@@ -497,9 +497,9 @@ namespace Core {
                 target1.AddClone(attribute1);
                 target1 = sequence1;
             }
-            // The three ajk fields must stay ahead of the two ajj fields, because the output order
+            // The three WriteOptional fields must stay ahead of the two WriteRequired fields, because the output order
             // follows the order of these calls.
-            ajk(runtime1, sequence1);
+            WriteOptional(runtime1, sequence1);
             XmlQueryRuntime runtime2 = runtime;
             XmlQueryNodeSequence sequence2 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target2 = sequence2;
@@ -509,7 +509,7 @@ namespace Core {
                 target2.AddClone(attribute2);
                 target2 = sequence2;
             }
-            ajk(runtime2, sequence2);
+            WriteOptional(runtime2, sequence2);
             XmlQueryRuntime runtime3 = runtime;
             XmlQueryNodeSequence sequence3 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target3 = sequence3;
@@ -519,7 +519,7 @@ namespace Core {
                 target3.AddClone(attribute3);
                 target3 = sequence3;
             }
-            ajk(runtime3, sequence3);
+            WriteOptional(runtime3, sequence3);
             XmlQueryRuntime runtime4 = runtime;
             XmlQueryNodeSequence sequence4 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target4 = sequence4;
@@ -529,7 +529,7 @@ namespace Core {
                 target4.AddClone(attribute4);
                 target4 = sequence4;
             }
-            ajj(runtime4, sequence4);
+            WriteRequired(runtime4, sequence4);
             XmlQueryRuntime runtime5 = runtime;
             XmlQueryNodeSequence sequence5 = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence target5 = sequence5;
@@ -539,7 +539,7 @@ namespace Core {
                 target5.AddClone(attribute5);
                 target5 = sequence5;
             }
-            ajj(runtime5, sequence5);
+            WriteRequired(runtime5, sequence5);
         }
     }
 }

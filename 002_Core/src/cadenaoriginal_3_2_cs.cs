@@ -26,37 +26,37 @@ public static partial class cadenaoriginal_3_2 {
 		// document order, and none is an empty loop.
 		children.Create(current, runtime.GetAtomizedName(nameIndex), runtime.GetAtomizedName(166));
 		while (children.MoveNext()) {
-			ajm(runtime, children.Current);
+			ApplyTemplates(runtime, children.Current);
 		}
 	}
 
 	private static void afo(XmlQueryRuntime runtime, XPathNavigator current) {
 		// The call order fixes the field order of the output string; reordering or dropping a call
 		// changes every string produced and its seal.
-		ajj(runtime, AttributeNodes(runtime, current, 52));
-		// Attributes sent to ajk and those sent to ajj are formatted differently; a line must keep
+		WriteRequired(runtime, AttributeNodes(runtime, current, 52));
+		// Attributes sent to WriteOptional and those sent to WriteRequired are formatted differently; a line must keep
 		// its function when moved.
-		ajk(runtime, AttributeNodes(runtime, current, 145));
-		ajj(runtime, AttributeNodes(runtime, current, 146));
-		ajj(runtime, AttributeNodes(runtime, current, 121));
-		ajj(runtime, AttributeNodes(runtime, current, 147));
-		ajk(runtime, AttributeNodes(runtime, current, 148));
-		ajj(runtime, AttributeNodes(runtime, current, 149));
-		ajj(runtime, AttributeNodes(runtime, current, 150));
-		ajj(runtime, AttributeNodes(runtime, current, 151));
-		ajj(runtime, AttributeNodes(runtime, current, 152));
-		ajk(runtime, AttributeNodes(runtime, current, 153));
-		ajk(runtime, AttributeNodes(runtime, current, 154));
-		ajk(runtime, AttributeNodes(runtime, current, 155));
-		ajk(runtime, AttributeNodes(runtime, current, 156));
-		ajk(runtime, AttributeNodes(runtime, current, 157));
-		ajk(runtime, AttributeNodes(runtime, current, 158));
-		ajk(runtime, AttributeNodes(runtime, current, 159));
-		ajk(runtime, AttributeNodes(runtime, current, 160));
-		ajj(runtime, AttributeNodes(runtime, current, 161));
-		ajk(runtime, AttributeNodes(runtime, current, 162));
-		ajk(runtime, AttributeNodes(runtime, current, 163));
-		ajk(runtime, AttributeNodes(runtime, current, 164));
+		WriteOptional(runtime, AttributeNodes(runtime, current, 145));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 146));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 121));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 147));
+		WriteOptional(runtime, AttributeNodes(runtime, current, 148));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 149));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 150));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 151));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 152));
+		WriteOptional(runtime, AttributeNodes(runtime, current, 153));
+		WriteOptional(runtime, AttributeNodes(runtime, current, 154));
+		WriteOptional(runtime, AttributeNodes(runtime, current, 155));
+		WriteOptional(runtime, AttributeNodes(runtime, current, 156));
+		WriteOptional(runtime, AttributeNodes(runtime, current, 157));
+		WriteOptional(runtime, AttributeNodes(runtime, current, 158));
+		WriteOptional(runtime, AttributeNodes(runtime, current, 159));
+		WriteOptional(runtime, AttributeNodes(runtime, current, 160));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 161));
+		WriteOptional(runtime, AttributeNodes(runtime, current, 162));
+		WriteOptional(runtime, AttributeNodes(runtime, current, 163));
+		WriteOptional(runtime, AttributeNodes(runtime, current, 164));
 
 		// Child sections are emitted only after all attributes of this element, in this fixed
 		// sequence.
@@ -67,34 +67,34 @@ public static partial class cadenaoriginal_3_2 {
 	}
 
 	private static void afp(XmlQueryRuntime runtime, XPathNavigator current) {
-		ajj(runtime, AttributeNodes(runtime, current, 170));
-		ajj(runtime, AttributeNodes(runtime, current, 171));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 170));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 171));
 
 		ApplyToChildElements(runtime, current, 172);
 	}
 
 	private static void afq(XmlQueryRuntime runtime, XPathNavigator current) {
-		ajj(runtime, AttributeNodes(runtime, current, 173));
-		ajj(runtime, AttributeNodes(runtime, current, 174));
-		ajj(runtime, AttributeNodes(runtime, current, 32));
-		ajj(runtime, AttributeNodes(runtime, current, 175));
-		ajj(runtime, AttributeNodes(runtime, current, 176));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 173));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 174));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 32));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 175));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 176));
 	}
 
 	private static void afr(XmlQueryRuntime runtime, XPathNavigator current) {
-		ajj(runtime, AttributeNodes(runtime, current, 170));
-		ajj(runtime, AttributeNodes(runtime, current, 171));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 170));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 171));
 
 		ApplyToChildElements(runtime, current, 177);
 	}
 
 	private static void afs(XmlQueryRuntime runtime, XPathNavigator current) {
-		ajj(runtime, AttributeNodes(runtime, current, 178));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 178));
 		// Shares indices 174, 32, 175 and 176 with afq; only the first attribute differs.
-		ajj(runtime, AttributeNodes(runtime, current, 174));
-		ajj(runtime, AttributeNodes(runtime, current, 32));
-		ajj(runtime, AttributeNodes(runtime, current, 175));
-		ajj(runtime, AttributeNodes(runtime, current, 176));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 174));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 32));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 175));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 176));
 	}
 
 	private static void aft(XmlQueryRuntime runtime, XPathNavigator current) {
@@ -102,9 +102,9 @@ public static partial class cadenaoriginal_3_2 {
 	}
 
 	private static void afu(XmlQueryRuntime runtime, XPathNavigator current) {
-		ajj(runtime, AttributeNodes(runtime, current, 180));
-		ajj(runtime, AttributeNodes(runtime, current, 181));
-		ajj(runtime, AttributeNodes(runtime, current, 182));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 180));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 181));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 182));
 	}
 
 	private static void afv(XmlQueryRuntime runtime, XPathNavigator current) {
@@ -112,9 +112,9 @@ public static partial class cadenaoriginal_3_2 {
 	}
 
 	private static void afw(XmlQueryRuntime runtime, XPathNavigator current) {
-		ajj(runtime, AttributeNodes(runtime, current, 184));
-		ajj(runtime, AttributeNodes(runtime, current, 185));
-		ajj(runtime, AttributeNodes(runtime, current, 183));
-		ajj(runtime, AttributeNodes(runtime, current, 186));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 184));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 185));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 183));
+		WriteRequired(runtime, AttributeNodes(runtime, current, 186));
 	}
 }

@@ -30,9 +30,9 @@ namespace Core.CFDI
                 // most one node: the attribute, or nothing when it is absent.
                 tail1 = sequence1;
             }
-            // ajj runs even when the sequence is empty, so how a missing attribute is handled is
+            // WriteRequired runs even when the sequence is empty, so how a missing attribute is handled is
             // decided there, not here.
-            ajj(runtime1, sequence1);
+            WriteRequired(runtime1, sequence1);
             // ElementContentIterator is a struct. It has to be set up with Create before MoveNext
             // is called, and each group below gets its own instance.
             System.Xml.Xsl.Runtime.ElementContentIterator children1 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -43,7 +43,7 @@ namespace Core.CFDI
             // With no matching children the loop body never runs and nothing is emitted for this
             // group.
             while (children1.MoveNext()) {
-                ajm(runtime, children1.Current);
+                ApplyTemplates(runtime, children1.Current);
             }
             // All children of the first name are emitted before any child of this name, even where
             // the document interleaves them. The grouped order is part of the string's layout.
@@ -51,30 +51,30 @@ namespace Core.CFDI
 
             children2.Create(context, runtime.GetAtomizedName(189), runtime.GetAtomizedName(188));
             while (children2.MoveNext()) {
-                ajm(runtime, children2.Current);
+                ApplyTemplates(runtime, children2.Current);
             }
             System.Xml.Xsl.Runtime.ElementContentIterator children3 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
 
             children3.Create(context, runtime.GetAtomizedName(190), runtime.GetAtomizedName(188));
             while (children3.MoveNext()) {
-                ajm(runtime, children3.Current);
+                ApplyTemplates(runtime, children3.Current);
             }
             System.Xml.Xsl.Runtime.ElementContentIterator children4 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
 
             children4.Create(context, runtime.GetAtomizedName(191), runtime.GetAtomizedName(188));
             while (children4.MoveNext()) {
-                ajm(runtime, children4.Current);
+                ApplyTemplates(runtime, children4.Current);
             }
             System.Xml.Xsl.Runtime.ElementContentIterator children5 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
 
             children5.Create(context, runtime.GetAtomizedName(192), runtime.GetAtomizedName(188));
             while (children5.MoveNext()) {
-                ajm(runtime, children5.Current);
+                ApplyTemplates(runtime, children5.Current);
             }
         }
 
         /// <summary>
-        /// Emits every child element of one name, in document order, by sending each one to ajm. If
+        /// Emits every child element of one name, in document order, by sending each one to ApplyTemplates. If
         /// there are none, nothing is emitted.
         /// </summary>
         private static void afy(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
@@ -83,13 +83,13 @@ namespace Core.CFDI
 
             children.Create(context, runtime.GetAtomizedName(193), runtime.GetAtomizedName(188));
             while (children.MoveNext()) {
-                ajm(runtime, children.Current);
+                ApplyTemplates(runtime, children.Current);
             }
         }
 
         /// <summary>
         /// Emits eleven optional attributes of the context element in a fixed order. Each attribute
-        /// goes to either ajj or ajk, and the choice is made per attribute, so copying a block must
+        /// goes to either WriteRequired or WriteOptional, and the choice is made per attribute, so copying a block must
         /// keep the same helper.
         /// </summary>
         private static void afz(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
@@ -112,7 +112,7 @@ namespace Core.CFDI
             }
             // runtime1 refers to the same runtime object as runtime. A separate local is kept for
             // each block only so that each block stands on its own.
-            ajj(runtime1, sequence1);
+            WriteRequired(runtime1, sequence1);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime2 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence2 = null;
 
@@ -126,7 +126,7 @@ namespace Core.CFDI
                 tail2.AddClone(navigator2);
                 tail2 = sequence2;
             }
-            ajj(runtime2, sequence2);
+            WriteRequired(runtime2, sequence2);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime3 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence3 = null;
 
@@ -141,9 +141,9 @@ namespace Core.CFDI
                 tail3.AddClone(navigator3);
                 tail3 = sequence3;
             }
-            // From this attribute the helper changes from ajj to ajk. Five attributes in a row
-            // take ajk before the run switches back to ajj.
-            ajk(runtime3, sequence3);
+            // From this attribute the helper changes from WriteRequired to WriteOptional. Five attributes in a row
+            // take WriteOptional before the run switches back to WriteRequired.
+            WriteOptional(runtime3, sequence3);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime4 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence4 = null;
 
@@ -158,7 +158,7 @@ namespace Core.CFDI
                 tail4.AddClone(navigator4);
                 tail4 = sequence4;
             }
-            ajk(runtime4, sequence4);
+            WriteOptional(runtime4, sequence4);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime5 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence5 = null;
 
@@ -173,7 +173,7 @@ namespace Core.CFDI
                 tail5.AddClone(navigator5);
                 tail5 = sequence5;
             }
-            ajk(runtime5, sequence5);
+            WriteOptional(runtime5, sequence5);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime6 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence6 = null;
 
@@ -188,7 +188,7 @@ namespace Core.CFDI
                 tail6.AddClone(navigator6);
                 tail6 = sequence6;
             }
-            ajk(runtime6, sequence6);
+            WriteOptional(runtime6, sequence6);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime7 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence7 = null;
 
@@ -203,7 +203,7 @@ namespace Core.CFDI
                 tail7.AddClone(navigator7);
                 tail7 = sequence7;
             }
-            ajk(runtime7, sequence7);
+            WriteOptional(runtime7, sequence7);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime8 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence8 = null;
 
@@ -218,8 +218,8 @@ namespace Core.CFDI
                 tail8.AddClone(navigator8);
                 tail8 = sequence8;
             }
-            // The last three attributes go back to ajj, matching the first two.
-            ajj(runtime8, sequence8);
+            // The last three attributes go back to WriteRequired, matching the first two.
+            WriteRequired(runtime8, sequence8);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime9 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence9 = null;
 
@@ -234,7 +234,7 @@ namespace Core.CFDI
                 tail9.AddClone(navigator9);
                 tail9 = sequence9;
             }
-            ajj(runtime9, sequence9);
+            WriteRequired(runtime9, sequence9);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime10 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence10 = null;
 
@@ -249,7 +249,7 @@ namespace Core.CFDI
                 tail10.AddClone(navigator10);
                 tail10 = sequence10;
             }
-            ajj(runtime10, sequence10);
+            WriteRequired(runtime10, sequence10);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime11 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence11 = null;
 
@@ -264,11 +264,11 @@ namespace Core.CFDI
                 tail11.AddClone(navigator11);
                 tail11 = sequence11;
             }
-            ajj(runtime11, sequence11);
+            WriteRequired(runtime11, sequence11);
         }
 
         /// <summary>
-        /// Emits five optional attributes, in a fixed order, and all of them go to ajj.
+        /// Emits five optional attributes, in a fixed order, and all of them go to WriteRequired.
         /// </summary>
         private static void aga(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
@@ -285,7 +285,7 @@ namespace Core.CFDI
                 tail1.AddClone(navigator1);
                 tail1 = sequence1;
             }
-            ajj(runtime1, sequence1);
+            WriteRequired(runtime1, sequence1);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime2 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence2 = null;
 
@@ -299,7 +299,7 @@ namespace Core.CFDI
                 tail2.AddClone(navigator2);
                 tail2 = sequence2;
             }
-            ajj(runtime2, sequence2);
+            WriteRequired(runtime2, sequence2);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime3 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence3 = null;
 
@@ -314,7 +314,7 @@ namespace Core.CFDI
                 tail3.AddClone(navigator3);
                 tail3 = sequence3;
             }
-            ajj(runtime3, sequence3);
+            WriteRequired(runtime3, sequence3);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime4 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence4 = null;
 
@@ -329,7 +329,7 @@ namespace Core.CFDI
                 tail4.AddClone(navigator4);
                 tail4 = sequence4;
             }
-            ajj(runtime4, sequence4);
+            WriteRequired(runtime4, sequence4);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime5 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence5 = null;
 
@@ -344,11 +344,11 @@ namespace Core.CFDI
                 tail5.AddClone(navigator5);
                 tail5 = sequence5;
             }
-            ajj(runtime5, sequence5);
+            WriteRequired(runtime5, sequence5);
         }
 
         /// <summary>
-        /// Emits four optional attributes. The first three go to ajj and the last goes to ajk. Name
+        /// Emits four optional attributes. The first three go to WriteRequired and the last goes to WriteOptional. Name
         /// 121 is also read by agd, agf and agh, where it is passed to different helpers.
         /// </summary>
         private static void agb(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
@@ -366,7 +366,7 @@ namespace Core.CFDI
                 tail1.AddClone(navigator1);
                 tail1 = sequence1;
             }
-            ajj(runtime1, sequence1);
+            WriteRequired(runtime1, sequence1);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime2 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence2 = null;
 
@@ -380,7 +380,7 @@ namespace Core.CFDI
                 tail2.AddClone(navigator2);
                 tail2 = sequence2;
             }
-            ajj(runtime2, sequence2);
+            WriteRequired(runtime2, sequence2);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime3 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence3 = null;
 
@@ -395,7 +395,7 @@ namespace Core.CFDI
                 tail3.AddClone(navigator3);
                 tail3 = sequence3;
             }
-            ajj(runtime3, sequence3);
+            WriteRequired(runtime3, sequence3);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime4 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence4 = null;
 
@@ -410,7 +410,7 @@ namespace Core.CFDI
                 tail4.AddClone(navigator4);
                 tail4 = sequence4;
             }
-            ajk(runtime4, sequence4);
+            WriteOptional(runtime4, sequence4);
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace Core.CFDI
                 tail.AddClone(navigator);
                 tail = sequence;
             }
-            ajj(attributeRuntime, sequence);
+            WriteRequired(attributeRuntime, sequence);
 
             probe1.Create(context, runtime.GetAtomizedName(214), runtime.GetAtomizedName(188));
             // When the probe finds nothing, the whole group is skipped. The result is the same as
@@ -449,7 +449,7 @@ namespace Core.CFDI
                 children1.Create(context, runtime.GetAtomizedName(214), runtime.GetAtomizedName(188));
                 while (children1.MoveNext())
                 {
-                    ajm(runtime, children1.Current);
+                    ApplyTemplates(runtime, children1.Current);
                 }
             }
 
@@ -461,14 +461,14 @@ namespace Core.CFDI
                 children2.Create(context, runtime.GetAtomizedName(215), runtime.GetAtomizedName(188));
                 while (children2.MoveNext())
                 {
-                    ajm(runtime, children2.Current);
+                    ApplyTemplates(runtime, children2.Current);
                 }
             }
         }
 
         /// <summary>
         /// Emits five optional attributes in a fixed order. The sequence is 216, 217 and 218 (to
-        /// ajj, ajj, ajk), then 219 and 121 (to ajj, ajj).
+        /// WriteRequired, WriteRequired, WriteOptional), then 219 and 121 (to WriteRequired, WriteRequired).
         /// </summary>
         private static void agd(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
@@ -487,7 +487,7 @@ namespace Core.CFDI
             }
             // agd, agf and agh read the same attribute names 216 to 219 and 121 but pass some of
             // them to different helpers. Each method's pattern must be kept separately.
-            ajj(runtime1, sequence1);
+            WriteRequired(runtime1, sequence1);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime2 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence2 = null;
 
@@ -501,7 +501,7 @@ namespace Core.CFDI
                 tail2.AddClone(navigator2);
                 tail2 = sequence2;
             }
-            ajj(runtime2, sequence2);
+            WriteRequired(runtime2, sequence2);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime3 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence3 = null;
 
@@ -516,8 +516,8 @@ namespace Core.CFDI
                 tail3.AddClone(navigator3);
                 tail3 = sequence3;
             }
-            // Name 218 is the only attribute in agd that goes to ajk.
-            ajk(runtime3, sequence3);
+            // Name 218 is the only attribute in agd that goes to WriteOptional.
+            WriteOptional(runtime3, sequence3);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime4 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence4 = null;
 
@@ -532,7 +532,7 @@ namespace Core.CFDI
                 tail4.AddClone(navigator4);
                 tail4 = sequence4;
             }
-            ajj(runtime4, sequence4);
+            WriteRequired(runtime4, sequence4);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime5 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence5 = null;
 
@@ -548,11 +548,11 @@ namespace Core.CFDI
                 tail5.AddClone(navigator5);
                 tail5 = sequence5;
             }
-            ajj(runtime5, sequence5);
+            WriteRequired(runtime5, sequence5);
         }
 
         /// <summary>
-        /// Emits each child element of one name in document order, through ajm.
+        /// Emits each child element of one name in document order, through ApplyTemplates.
         /// </summary>
         private static void age(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
@@ -560,13 +560,13 @@ namespace Core.CFDI
 
             children.Create(context, runtime.GetAtomizedName(220), runtime.GetAtomizedName(188));
             while (children.MoveNext()) {
-                ajm(runtime, children.Current);
+                ApplyTemplates(runtime, children.Current);
             }
         }
 
         /// <summary>
         /// Emits six optional attributes. Names 216 to 219 and 121 appear in the same order as in
-        /// agd, but 217 and 121 go to ajk here, and name 221 is added at the end.
+        /// agd, but 217 and 121 go to WriteOptional here, and name 221 is added at the end.
         /// </summary>
         private static void agf(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
@@ -583,7 +583,7 @@ namespace Core.CFDI
                 tail1.AddClone(navigator1);
                 tail1 = sequence1;
             }
-            ajj(runtime1, sequence1);
+            WriteRequired(runtime1, sequence1);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime2 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence2 = null;
 
@@ -597,8 +597,8 @@ namespace Core.CFDI
                 tail2.AddClone(navigator2);
                 tail2 = sequence2;
             }
-            // In agd this attribute goes to ajj. Here it goes to ajk.
-            ajk(runtime2, sequence2);
+            // In agd this attribute goes to WriteRequired. Here it goes to WriteOptional.
+            WriteOptional(runtime2, sequence2);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime3 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence3 = null;
 
@@ -613,7 +613,7 @@ namespace Core.CFDI
                 tail3.AddClone(navigator3);
                 tail3 = sequence3;
             }
-            ajk(runtime3, sequence3);
+            WriteOptional(runtime3, sequence3);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime4 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence4 = null;
 
@@ -628,7 +628,7 @@ namespace Core.CFDI
                 tail4.AddClone(navigator4);
                 tail4 = sequence4;
             }
-            ajj(runtime4, sequence4);
+            WriteRequired(runtime4, sequence4);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime5 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence5 = null;
 
@@ -643,8 +643,8 @@ namespace Core.CFDI
                 tail5.AddClone(navigator5);
                 tail5 = sequence5;
             }
-            // In agd name 121 goes to ajj. Here it goes to ajk.
-            ajk(runtime5, sequence5);
+            // In agd name 121 goes to WriteRequired. Here it goes to WriteOptional.
+            WriteOptional(runtime5, sequence5);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime6 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence6 = null;
 
@@ -661,7 +661,7 @@ namespace Core.CFDI
                 tail6.AddClone(navigator6);
                 tail6 = sequence6;
             }
-            ajj(runtime6, sequence6);
+            WriteRequired(runtime6, sequence6);
         }
 
         /// <summary>
@@ -684,7 +684,7 @@ namespace Core.CFDI
                 tail.AddClone(navigator);
                 tail = sequence;
             }
-            ajj(attributeRuntime, sequence);
+            WriteRequired(attributeRuntime, sequence);
 
             // An empty probe skips the group. Otherwise the group is walked from its first match
             // by a new iterator.
@@ -694,7 +694,7 @@ namespace Core.CFDI
                 children1.Create(context, runtime.GetAtomizedName(222), runtime.GetAtomizedName(188));
                 while (children1.MoveNext())
                 {
-                    ajm(runtime, children1.Current);
+                    ApplyTemplates(runtime, children1.Current);
                 }
             }
 
@@ -705,14 +705,14 @@ namespace Core.CFDI
                 // probe's if block.
                 children2.Create(context, runtime.GetAtomizedName(223), runtime.GetAtomizedName(188)); while (children2.MoveNext())
                 {
-                    ajm(runtime, children2.Current);
+                    ApplyTemplates(runtime, children2.Current);
                 }
             }
         }
 
         /// <summary>
         /// Emits five optional attributes, the same names and order as agd without 221. The helper
-        /// pattern is ajj, ajk, ajk, ajj, ajk, which differs from both agd and agf.
+        /// pattern is WriteRequired, WriteOptional, WriteOptional, WriteRequired, WriteOptional, which differs from both agd and agf.
         /// </summary>
         private static void agh(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
@@ -729,7 +729,7 @@ namespace Core.CFDI
                 tail1.AddClone(navigator1);
                 tail1 = sequence1;
             }
-            ajj(runtime1, sequence1);
+            WriteRequired(runtime1, sequence1);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime2 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence2 = null;
 
@@ -743,7 +743,7 @@ namespace Core.CFDI
                 tail2.AddClone(navigator2);
                 tail2 = sequence2;
             }
-            ajk(runtime2, sequence2);
+            WriteOptional(runtime2, sequence2);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime3 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence3 = null;
 
@@ -758,7 +758,7 @@ namespace Core.CFDI
                 tail3.AddClone(navigator3);
                 tail3 = sequence3;
             }
-            ajk(runtime3, sequence3);
+            WriteOptional(runtime3, sequence3);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime4 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence4 = null;
 
@@ -773,7 +773,7 @@ namespace Core.CFDI
                 tail4.AddClone(navigator4);
                 tail4 = sequence4;
             }
-            ajj(runtime4, sequence4);
+            WriteRequired(runtime4, sequence4);
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime5 = runtime;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence5 = null;
 
@@ -788,12 +788,12 @@ namespace Core.CFDI
                 tail5.AddClone(navigator5);
                 tail5 = sequence5;
             }
-            // Name 121 goes to ajk here, as in agf, while agd and agb send it to ajj.
-            ajk(runtime5, sequence5);
+            // Name 121 goes to WriteOptional here, as in agf, while agd and agb send it to WriteRequired.
+            WriteOptional(runtime5, sequence5);
         }
 
         /// <summary>
-        /// Emits each child element of name 224 in document order, through ajm. When there are
+        /// Emits each child element of name 224 in document order, through ApplyTemplates. When there are
         /// none, nothing is emitted.
         /// </summary>
         private static void agi(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
@@ -801,7 +801,7 @@ namespace Core.CFDI
             System.Xml.Xsl.Runtime.ElementContentIterator children = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             children.Create(context, runtime.GetAtomizedName(224), runtime.GetAtomizedName(188));
             while (children.MoveNext()) {
-                ajm(runtime, children.Current);
+                ApplyTemplates(runtime, children.Current);
             }
         }
     }

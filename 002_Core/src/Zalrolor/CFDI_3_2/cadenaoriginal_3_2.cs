@@ -8,7 +8,7 @@ namespace Zalrolor.CFDI_3_2 {
         /// the built-in behaviour: recurse into children, or copy text. Only the runtime and the
         /// context node are passed, so every node is dispatched against the same rule set.
         /// </summary>
-        private static void ajm(System.Xml.Xsl.Runtime.XmlQueryRuntime aRtm, System.Xml.XPath.XPathNavigator aCtxt) {
+        private static void ApplyTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime aRtm, System.Xml.XPath.XPathNavigator aCtxt) {
             // Only the built-in text copy in the default branch writes through this reference.
             System.Xml.Xsl.Runtime.XmlQueryOutput aOut = ((System.Xml.Xsl.Runtime.XmlQueryOutput)(aRtm.Output));
             // -1 matches no case label, so any node left without an index goes to the default
@@ -608,7 +608,7 @@ namespace Zalrolor.CFDI_3_2 {
                     // Each child goes back through this dispatcher, so a descendant with its own
                     // rule still gets that rule under an unmatched parent. Stack depth grows by
                     // one frame for each level of nested unmatched elements.
-                    ajm(aRtm, aCtxtIter.Current);
+                    ApplyTemplates(aRtm, aCtxtIter.Current);
                 }
             }
             else if (((1 << ((int)(aCtxt.NodeType))) 
