@@ -974,16 +974,16 @@ namespace Core.BL.BE
                 if (pac.Equals("Zalrolor"))
                 {
                     OBVOTIXTimbre.TimbradoZalrolor timbrado = new OBVOTIXTimbre.TimbradoZalrolor(isEncrypted);
-                    OBVOTIXTimbre.RespuestaTimbre ObtieneComprobante = timbrado.ObtieneComprobante(rfc, uuid);
-                    CadenaOriginal = ObtieneComprobante.CadenaTimbre;
-                    qr = ObtieneComprobante.CodigoQr;
-                    return ObtieneComprobante.Xml;
+                    OBVOTIXTimbre.RespuestaTimbre respuesta = timbrado.ObtieneComprobante(rfc, uuid);
+                    CadenaOriginal = respuesta.CadenaTimbre;
+                    qr = respuesta.CodigoQr;
+                    return respuesta.Xml;
                 }
                 else
                 {
                     OBVOTIXTimbre.TimbradoServisim timbrado = new OBVOTIXTimbre.TimbradoServisim();
-                    string ObtieneComprobante = timbrado.ObtieneComprobante(rfc, uuid);
-                    return ObtieneComprobante;
+                    string xml = timbrado.ObtieneComprobante(rfc, uuid);
+                    return xml;
                 }
             }
             catch (Exception ex)
