@@ -42,8 +42,8 @@ namespace Core.BL.BE  {
         /// Exceptions from the provider are not handled here.
         /// </summary>
         internal static bool RegistraEmisorZalrolor(string rfc, string certificado, string llave, string password, out string resultado, bool isEncrypted) {
-            TimbradoZalrolor mm = new TimbradoZalrolor(isEncrypted);
-            return mm.RegistraEmisor(rfc, certificado, llave, password, out resultado);
+            TimbradoZalrolor timbrado = new TimbradoZalrolor(isEncrypted);
+            return timbrado.RegistraEmisor(rfc, certificado, llave, password, out resultado);
         }
 
         /// <summary>
