@@ -99,11 +99,11 @@ namespace Core.BL.BE
             try
             {
                 //Se obtiene por Reflection los metodos para crear la dll
-                var dllBytes = Assembly.LoadFrom(Path.Combine(rutaAddendas, NombreAddenda + ".dll"));
-                AddTraeAttributos(dllBytes);
+                var ensamblado = Assembly.LoadFrom(Path.Combine(rutaAddendas, NombreAddenda + ".dll"));
+                AddTraeAttributos(ensamblado);
                 // _nombreBinario comes from NombreBinarioAttribute; without that attribute it
                 // stays null and GetType throws.
-                Type cls = dllBytes.GetType(_nombreBinario);
+                Type cls = ensamblado.GetType(_nombreBinario);
                 ConstructorInfo constructor = cls.GetConstructor(Type.EmptyTypes);
                 object objDLL = constructor.Invoke(new object[] { });
                 // Version 3.2 plug-ins must expose ObtenAddenda(List<string>, Comprobante)
@@ -127,9 +127,9 @@ namespace Core.BL.BE
             try
             {
                 //Se obtiene por Reflection los metodos para crear la dll
-                var dllBytes = Assembly.LoadFrom(Path.Combine(rutaAddendas, NombreAddenda + ".dll"));
-                AddTraeAttributos(dllBytes);
-                Type cls = dllBytes.GetType(_nombreBinario);
+                var ensamblado = Assembly.LoadFrom(Path.Combine(rutaAddendas, NombreAddenda + ".dll"));
+                AddTraeAttributos(ensamblado);
+                Type cls = ensamblado.GetType(_nombreBinario);
                 ConstructorInfo constructor = cls.GetConstructor(Type.EmptyTypes);
                 object objDLL = constructor.Invoke(new object[] { });
                 // Versions 3.3 and 4.0 both call ObtenAddenda33, so the plug-in picks its
@@ -153,9 +153,9 @@ namespace Core.BL.BE
             try
             {
                 //Se obtiene por Reflection los metodos para crear la dll
-                var dllBytes = Assembly.LoadFrom(Path.Combine(rutaAddendas, NombreAddenda + ".dll"));
-                AddTraeAttributos(dllBytes);
-                Type cls = dllBytes.GetType(_nombreBinario);
+                var ensamblado = Assembly.LoadFrom(Path.Combine(rutaAddendas, NombreAddenda + ".dll"));
+                AddTraeAttributos(ensamblado);
+                Type cls = ensamblado.GetType(_nombreBinario);
                 ConstructorInfo constructor = cls.GetConstructor(Type.EmptyTypes);
                 object objDLL = constructor.Invoke(new object[] { });
                 MethodInfo mtdInfo = cls.GetMethod("ObtenAddenda33");
