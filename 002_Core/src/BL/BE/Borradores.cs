@@ -50,7 +50,7 @@ namespace Core.BL.BE
             XmlDocument xdoc = new XmlDocument();
             xdoc.Load(Core.DAL.DE.Borradores.ObtienePreFacturaBorrador(rfc, idSucursal, idBorrador, db).CreateReader());
 
-            XmlNodeReader reader = new XmlNodeReader(xdoc.DocumentElement as XmlNode);
+            XmlNodeReader reader = new XmlNodeReader(xdoc.DocumentElement);
             XmlSerializer ds = new XmlSerializer(comprobante.GetType());
             comprobante = (Core.DAL.CFDI.Report.Comprobante)ds.Deserialize(reader);
 
