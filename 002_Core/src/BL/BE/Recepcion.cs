@@ -153,9 +153,7 @@ namespace Core.BL.BE
 
                         RSAProvider = (RSACryptoServiceProvider)CertificateExisting.PublicKey.Key;
 
-                        string qqq = comprobante.sello;
-
-                        if ((RSAProvider.VerifyData(Encoding.UTF8.GetBytes(str), SHAProvider, Convert.FromBase64String(qqq))))
+                        if ((RSAProvider.VerifyData(Encoding.UTF8.GetBytes(str), SHAProvider, Convert.FromBase64String(comprobante.sello))))
                             objResultadoValidacion._validacionSello = "Valido";
                         else
                             objResultadoValidacion._validacionSello = "Invalido";
@@ -234,9 +232,7 @@ namespace Core.BL.BE
 
                         RSAProvider = (RSACryptoServiceProvider)CertificateExisting.PublicKey.Key;
 
-                        string qqq = comprobante.sello;
-
-                        if ((RSAProvider.VerifyData(Encoding.UTF8.GetBytes(str.ToCharArray()), SHAProvider, Convert.FromBase64String(qqq))))
+                        if ((RSAProvider.VerifyData(Encoding.UTF8.GetBytes(str.ToCharArray()), SHAProvider, Convert.FromBase64String(comprobante.sello))))
                             objResultadoValidacion._validacionSello = "Valido";
                         else
                             objResultadoValidacion._validacionSello = "Invalido";
