@@ -967,8 +967,8 @@ namespace Core.BL
             return Core.BL.BE.Comprobante.ObtieneConsumoEmisores(fnContext);
         }
         /// <summary>
-        /// This count takes no uuid, unlike the overload at 843, so pair it with the 13-argument
-        /// list at 859.
+        /// This count takes no uuid, unlike ObtieneComprobantesCount, so pair it with the
+        /// 13-argument ObtieneComprobantesIntegra below.
         /// </summary>
         public int ObtieneComprobantesIntegraCount(string rfc, short idSucursal, int skip, int take, string rfccp, string razonSocial, string serie, string folio, string fecha, string importe, string comprobante, string estatus, string id)
         {
