@@ -41,16 +41,16 @@ namespace Core.BL
             nombreReporte = nombreReporte.Trim();
             // The type looked up is "<name>.<name>" in lower case, e.g. "Factura " becomes
             // namespace and class "factura.factura", so plug-in DLLs must follow this naming.
-            var testReportQN = nombreReporte.ToLower() + "." + nombreReporte.ToLower();
+            var nombreTipo = nombreReporte.ToLower() + "." + nombreReporte.ToLower();
             var path = Path.Combine(rutaDisenos, nombreReporte.ToLower() + ".dll");
             // Loading from bytes rather than from the path leaves the DLL file unlocked; each
             // version of the file is loaded once and then reused.
-            var testReportBinaryFileAssembly = CargarEnsamblado(path);
+            var ensamblado = CargarEnsamblado(path);
             // GetType returns null when the name does not match, and the next line then throws
             // NullReferenceException; the design also needs a public parameterless constructor.
-            var testReportType = testReportBinaryFileAssembly.GetType(testReportQN);
-            var testReportConstructor = testReportType.GetConstructor(System.Type.EmptyTypes);
-            reporte = (Telerik.Reporting.Report)testReportConstructor.Invoke(new object[] { });
+            var tipoReporte = ensamblado.GetType(nombreTipo);
+            var constructorReporte = tipoReporte.GetConstructor(System.Type.EmptyTypes);
+            reporte = (Telerik.Reporting.Report)constructorReporte.Invoke(new object[] { });
             // The design must declare parameters RFC, IDSUCURSAL, RUTALOGO and CANCELACION; a
             // missing one throws here.
             reporte.ReportParameters["RFC"].Value = rfc;
@@ -68,12 +68,12 @@ namespace Core.BL
         public TelerikReport(string rfc, string idSucursal, string nombreReporte, string rutaDisenos, string rutaLogo, Retenciones retencionesReport, bool cancelada = false)
         {
             nombreReporte = nombreReporte.Trim();
-            var testReportQN = nombreReporte.ToLower() + "." + nombreReporte.ToLower();
+            var nombreTipo = nombreReporte.ToLower() + "." + nombreReporte.ToLower();
             var path = Path.Combine(rutaDisenos, nombreReporte.ToLower() + ".dll");
-            var testReportBinaryFileAssembly = CargarEnsamblado(path);
-            var testReportType = testReportBinaryFileAssembly.GetType(testReportQN);
-            var testReportConstructor = testReportType.GetConstructor(System.Type.EmptyTypes);
-            reporte = (Telerik.Reporting.Report)testReportConstructor.Invoke(new object[] { });
+            var ensamblado = CargarEnsamblado(path);
+            var tipoReporte = ensamblado.GetType(nombreTipo);
+            var constructorReporte = tipoReporte.GetConstructor(System.Type.EmptyTypes);
+            reporte = (Telerik.Reporting.Report)constructorReporte.Invoke(new object[] { });
             reporte.ReportParameters["RFC"].Value = rfc;
             reporte.ReportParameters["IDSUCURSAL"].Value = idSucursal;
             reporte.ReportParameters["RUTALOGO"].Value = rutaLogo;
