@@ -101,9 +101,9 @@ namespace Core.DAL.DE
                                  where federales.RFC != null && federales.IDSucursal != null && federales.RFC == rfc && federales.IDSucursal == idSucursal
                                  select new
                                  {
-                                     // IDs are cast to int so federal and local IDs share a
-                                     // column; TIPO tells them apart when the numbers coincide.
-                                     ID = (int)federales.IDImpuesto,
+                                     // Federal and local IDs share a column; TIPO tells them
+                                     // apart when the numbers coincide.
+                                     ID = federales.IDImpuesto,
                                      TIPO = "Federal",
                                      DESCRIPCION = federales.Descripcion,
                                      IVAT = federales.IvaT,
@@ -117,7 +117,7 @@ namespace Core.DAL.DE
                                  where locales.RFC == rfc && locales.IDSucursal == idSucursal
                                  select new
                                  {
-                                     ID = (int)locales.IDImpuestoLocal,
+                                     ID = locales.IDImpuestoLocal,
                                      TIPO = "Local",
                                      DESCRIPCION = locales.Descripcion,
                                      IVAT = (decimal?)0,

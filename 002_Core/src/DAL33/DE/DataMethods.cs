@@ -1576,7 +1576,7 @@ namespace Core.DAL33.DE
                                          federales.RFC == rfc && (federales.IDSucursal) == idSucursal
                                          select new
                                          {
-                                             ID = (int)federales.IDImpuesto,
+                                             ID = federales.IDImpuesto,
                                              TIPO = "Federal",
                                              DESCRIPCION = federales.Descripcion,
                                              IVAT = federales.IvaT,
@@ -1605,7 +1605,7 @@ namespace Core.DAL33.DE
                                        where locales.RFC == rfc && locales.IDSucursal == idSucursal
                                        select new
                                        {
-                                           ID = (int)locales.IDImpuestoLocal,
+                                           ID = locales.IDImpuestoLocal,
                                            TIPO = "Local",
                                            DESCRIPCION = locales.Descripcion,
                                            IVAT = (decimal?)0,
