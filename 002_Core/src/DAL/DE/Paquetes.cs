@@ -91,22 +91,22 @@ namespace Core.DAL.DE
 
         public static int ObtieneMinTimbres(bool esPremium, FenixDataClassesDataContext db)
         {
-            int maxTimbres;
+            int minTimbres;
             try
             {
                 // Min over an empty set throws, so with no default-seller bundles the result is 0
                 // unless the handler rethrows.
-                maxTimbres = (from p in db.CatPaquetes where p.EsPremium == false where p.Distribuidor == "DGMC" select p.NumTimbres).Min();
+                minTimbres = (from p in db.CatPaquetes where p.EsPremium == false where p.Distribuidor == "DGMC" select p.NumTimbres).Min();
             }
             catch (Exception e)
             {
                 if (DataAccessExceptionHandler.HandleException(ref e))
                     throw;
                 else
-                    maxTimbres = 0;
+                    minTimbres = 0;
             }
 
-            return maxTimbres;
+            return minTimbres;
         }
 
         public static IEnumerable ObtieneTablaTimbresDistribuidor(string rfcDistribuidor, bool esPremium, FenixDataClassesDataContext db)

@@ -207,12 +207,12 @@ namespace Core.DAL.DE
                 {
                     // This query is deferred like the product list. An empty result means the
                     // product has no local taxes, or that it does not exist.
-                    IEnumerable<SucursalImpuestosLocalesProducto> lstProductos = (from locales in db.SucursalImpuestosLocalesProductos
+                    IEnumerable<SucursalImpuestosLocalesProducto> lstImpuestos = (from locales in db.SucursalImpuestosLocalesProductos
                                                  where locales.RFC == rfc
                                                  && locales.IDSucursal == idSucursal
                                                  && locales.IDProducto == claveProd
                                                  select locales);
-                    return lstProductos;
+                    return lstImpuestos;
 }
 catch (Exception ex)
 {
@@ -307,10 +307,10 @@ public static bool EliminaProducto(string rfc, Int16 idSucursal, string clavePro
 
     try
     {
-        SucursalProducto entActualizaProducto = new SucursalProducto();
+        SucursalProducto sucProducto = new SucursalProducto();
         // A missing or duplicated key makes Single throw, and the method then returns false unless
         // the handler rethrows.
-        entActualizaProducto = (from productos in db.SucursalProductos
+        sucProducto = (from productos in db.SucursalProductos
                                 where productos.RFC == rfc
                                 && productos.IDSucursal == idSucursal
                                 && productos.IDProducto == claveProd
@@ -319,8 +319,8 @@ public static bool EliminaProducto(string rfc, Int16 idSucursal, string clavePro
         // The local taxes and the product are queued together and written in a single
         // SubmitChanges. That call runs in one transaction, so either all of these rows are
         // removed or none are.
-        db.SucursalImpuestosLocalesProductos.DeleteAllOnSubmit(entActualizaProducto.SucursalImpuestosLocalesProductos);
-        db.SucursalProductos.DeleteOnSubmit(entActualizaProducto);
+        db.SucursalImpuestosLocalesProductos.DeleteAllOnSubmit(sucProducto.SucursalImpuestosLocalesProductos);
+        db.SucursalProductos.DeleteOnSubmit(sucProducto);
         db.SubmitChanges();
         return true;
     }

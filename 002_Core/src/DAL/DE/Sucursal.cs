@@ -270,13 +270,13 @@ namespace Core.DAL.DE
 				// overwrites the authorization number and date; it never adds a second row.
 				if (db.SucursalAdicionales.Any(u => u.RFC == rfc && u.IDSucursal == idSucursal))
 				{
-				    SucursalAdicionale inserta = new SucursalAdicionale();
+				    SucursalAdicionale adicional = new SucursalAdicionale();
                     
-                    inserta = db.SucursalAdicionales.Where(adicionales => adicionales.RFC == rfc && adicionales.IDSucursal == idSucursal).Single();
-                    inserta.NoAutorizacion = noAutorizacion;
-                    inserta.FechaAutorizacion = fechaAutorizacion;
-                    inserta.FechaModificacion = DateTime.Now;
-                    db.Refresh(RefreshMode.KeepCurrentValues, inserta);
+                    adicional = db.SucursalAdicionales.Where(adicionales => adicionales.RFC == rfc && adicionales.IDSucursal == idSucursal).Single();
+                    adicional.NoAutorizacion = noAutorizacion;
+                    adicional.FechaAutorizacion = fechaAutorizacion;
+                    adicional.FechaModificacion = DateTime.Now;
+                    db.Refresh(RefreshMode.KeepCurrentValues, adicional);
                     db.SubmitChanges();
 					return true;
 				}

@@ -268,8 +268,8 @@ namespace Core.DAL33.DE
         {
             try
             {
-                ComprobanteCancelacion CanceledPayment = db.ComprobanteCancelacions.Where(comprobanteCan => comprobanteCan.FolioGUID == strGUID).Single();
-                db.ComprobanteCancelacions.DeleteOnSubmit(CanceledPayment);
+                ComprobanteCancelacion comprobanteCancelacion = db.ComprobanteCancelacions.Where(comprobanteCan => comprobanteCan.FolioGUID == strGUID).Single();
+                db.ComprobanteCancelacions.DeleteOnSubmit(comprobanteCancelacion);
                 db.SubmitChanges();
                 Comprobante comprobante = db.Comprobantes.Where(cp => cp.FolioGUID == strGUID).FirstOrDefault();
                 comprobante.Status = 0;
