@@ -265,12 +265,12 @@ namespace Core.DAL.DE
                                where productos.RFC == rfc && productos.IDSucursal == idSucursal && productos.IDImpuesto == idImpuesto
                                select productos;
 
-                foreach (var itemTable in producto)
+                foreach (var sucProducto in producto)
                 {
                     // Single() throws unless exactly one federal tax has ID 1; with more than one
                     // row under that ID, including shared rows, the delete fails and nothing is
                     // submitted. The query runs again for every product.
-                    itemTable.IDImpuesto = (from impuestos in db.SucursalImpuestosFederales
+                    sucProducto.IDImpuesto = (from impuestos in db.SucursalImpuestosFederales
                                             where impuestos.IDImpuesto == 1
                                             select impuestos.IDImpuesto).Single();
                 }

@@ -16,8 +16,8 @@ namespace Core.DAL.DE
         {
             try
             {
-                var itemTable = db.LogConsolas.OrderByDescending(lo => lo.Fecha).Take(100);
-                return itemTable;
+                var ultimosLogs = db.LogConsolas.OrderByDescending(lo => lo.Fecha).Take(100);
+                return ultimosLogs;
             }
 
             catch (Exception ex)

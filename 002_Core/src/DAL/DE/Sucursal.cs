@@ -645,10 +645,10 @@ namespace Core.DAL.DE
 			try
 			{
 				Sucursale sucursal;
-				XElement queryup;
+				XElement elementoOpcional;
 				
 				sucursal = db.Sucursales.Where(suc => suc.RFC == rfc && suc.IDSucursal == idSucursal).Single();
-				queryup = new XElement("Remove");
+				elementoOpcional = new XElement("Remove");
 				
 				// Only the first element whose text equals the value is removed, so a value stored
 				// twice needs two calls.
@@ -656,11 +656,11 @@ namespace Core.DAL.DE
 				{
 					if (consulta.Value.Equals(opcional))
 					{
-						queryup = consulta;
+						elementoOpcional = consulta;
 						break;
 					}
 				}
-				queryup.Remove();
+				elementoOpcional.Remove();
 				db.Refresh(RefreshMode.KeepCurrentValues, sucursal);
 				db.SubmitChanges();
 				return true;
