@@ -28,6 +28,9 @@ namespace Tests.Demo
         public Entorno()
         {
             Environment.SetEnvironmentVariable("TIMBRACFDI_DATA", datos);
+            // Mono's file dialog reopens the folder it showed last (kept in ~/.mono), often the desktop,
+            // and stops at a missing one: the desktop is a folder of this run.
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Directory.CreateDirectory(datos).FullName);
             string origen = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ArchivosPrueba"), destino = Path.Combine(Application.StartupPath, "ArchivosPrueba");
             if (Directory.Exists(destino))
                 return;
