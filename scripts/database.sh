@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts or stops the databases Core reaches as SQL Server: a private MariaDB (Debian's
 # mariadb-server, not the system service) on 127.0.0.1 with a fresh data folder under
-# .work/database, the schema of 002_Core/db loaded (the numbered files into FenixDemo in order,
+# .work/database, the schema of Core/db loaded (the numbered files into FenixDemo in order,
 # sat.sql into SAT), and the SQL Server stand-in (stubs/SqlServerStandIn) in front of it.
 # Beside them, the printer: a private CUPS scheduler (Debian's cups-daemon, not the system service)
 # with its folders under .work/database/cups, listening only on the socket cups.sock there, with one
@@ -76,8 +76,8 @@ CREATE USER '$DB_USER'@'%' IDENTIFIED BY '$DB_PASSWORD';
 GRANT ALL ON *.* TO '$DB_USER'@'%' WITH GRANT OPTION;
 EOF
     local f
-    for f in 002_Core/db/[0-9]*.sql; do load "$PORTAL_DB" "$f"; done
-    load "$SAT_DB" 002_Core/db/sat.sql
+    for f in Core/db/[0-9]*.sql; do load "$PORTAL_DB" "$f"; done
+    load "$SAT_DB" Core/db/sat.sql
 }
 
 start_standin() {

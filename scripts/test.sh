@@ -15,7 +15,7 @@ trap 'bash scripts/database.sh stop' EXIT
 . .work/connection.env
 
 status=0
-mono 002_Core/Example/bin/Debug/net48/Example.exe "$CORE_CONNECTION" || status=1
+mono Core/Example/bin/Debug/net48/Example.exe "$CORE_CONNECTION" || status=1
 
 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build -nologo 2>&1 | tee .work/test.log
 [ "${PIPESTATUS[0]}" -eq 0 ] || status=1

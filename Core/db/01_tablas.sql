@@ -1,6 +1,6 @@
 -- Tables of the main database, for MariaDB (10.2 or later) behind the SQL Server stand-in.
 -- One table per LINQ to SQL entity that the code queries or writes, of Core.DAL.FenixDataClassesDataContext and
--- Core.DAL33.Fenix33DataClassesDataContext (002_Core/src/DAL/Entities, 002_Core/src/DAL33/Entities),
+-- Core.DAL33.Fenix33DataClassesDataContext (Core/src/DAL/Entities, Core/src/DAL33/Entities),
 -- named as the [Table] mapping names it without "dbo.", with the union of the columns the two
 -- mappings give it. A column that only one of two mappings writes is nullable or has a default,
 -- so the other mapping's inserts still work. A class that maps no column gets only a surrogate
