@@ -608,7 +608,7 @@ namespace DemoTimbraCFDI
                     return;
                 }
                 string totalCFDI = total.ToString();
-                string motivo = cmbMotivo.SelectedItem.ToString();
+                string motivo = Convert.ToString(cmbMotivo.SelectedItem);
                 string uuidSustitucion = this.txtUUIDSustitucion.Text.Trim();
 
                 if (motivo == "01")
@@ -642,7 +642,7 @@ namespace DemoTimbraCFDI
 
                     string rfcEmisor = this.txtRfcEmisorCancelacion40.Text.Trim();
                     string folioFiscal = this.txtFolioFiscalCancelacion40.Text.Trim();
-                    string motivo = cmbMotivo.SelectedItem.ToString();
+                    string motivo = Convert.ToString(cmbMotivo.SelectedItem);
                     string uuidSustitucion = this.txtUUIDSustitucion.Text.Trim();
 
                     if (motivo == "01")
@@ -669,7 +669,7 @@ namespace DemoTimbraCFDI
 
                     string rfcEmisor = this.txtRfcEmisorCancelacion40.Text.Trim();
                     string folioFiscal = this.txtFolioFiscalCancelacion40.Text.Trim();
-                    string motivo = cmbMotivo.SelectedItem.ToString();
+                    string motivo = Convert.ToString(cmbMotivo.SelectedItem);
                     string uuidSustitucion = this.txtUUIDSustitucion.Text.Trim();
 
                     if (motivo == "01")

@@ -49,6 +49,7 @@ namespace Tests.Core
             Assert.True(f.InsertaCertificado(Csd.Certificado(c.Rfc, c.Sucursal, noCert, false)));
             var comp = Csd.Factura(c.Rfc);
             comp.noCertificado = noCert;
+            comp.certificado = Convert.ToBase64String(Csd.CerNumerado(noCert));
             f.SellaCFDI(ref comp, c.Rfc, c.Sucursal);
             var tfd = new XmlDocument().CreateElement("tfd", "TimbreFiscalDigital", "http://www.sat.gob.mx/TimbreFiscalDigital");
             tfd.SetAttribute("selloCFD", comp.sello);
@@ -78,6 +79,11 @@ namespace Tests.Core
 
             r = f.ValidaComprobante(FacturaRecibida(f, c, cer, x => x.metodoDePago = null), bd.ConexionSAT, Xslt, Xsd);
             Assert.False(r.schemaValidation);
+            Assert.False(r.esValido);
+
+            // the seal checks out against an embedded certificate that is not the one numbered in noCertificado
+            r = f.ValidaComprobante(FacturaRecibida(f, c, cer, x => x.certificado = Convert.ToBase64String(Csd.Cer)), bd.ConexionSAT, Xslt, Xsd);
+            Assert.Equal(("Valido", "Invalido"), (r._validacionCert, r._validacionSello));
             Assert.False(r.esValido);
 
             r = f.ValidaComprobante(FacturaRecibida(f, c, vencido), bd.ConexionSAT, Xslt, Xsd);
@@ -119,6 +125,8 @@ namespace Tests.Core
             var msg = Guid.NewGuid().ToString();
             var rec = f.ProcesaArchivoRecepcion(bytes, bd.ConexionSAT, Xslt, Xsd, c.Rfc, c.Sucursal, msg, "Factura", new string('x', 600));
             Assert.Equal((true, 116m, "Empresa  de\n prueba", 500), (rec.Status, rec.Total, rec.Emisor, rec.Mensaje.Length));
+            // a schema file that is missing: the document is still taken, as not valid
+            Assert.False(f.ProcesaArchivoRecepcion(bytes, bd.ConexionSAT, Xslt, new[] { "http://www.sat.gob.mx/cfd/3," + Path.Combine(Dir, "falta.xsd") }, c.Rfc, c.Sucursal).Status);
             Assert.False(f.ExisteRecepcion(msg));
             Assert.True(f.InsertaRecepcion(rec));
             Assert.True(f.ExisteRecepcion(msg));

@@ -25,14 +25,17 @@ namespace Tests.Core
     static class Csd
     {
         public static readonly RSACryptoServiceProvider Rsa = new RSACryptoServiceProvider(1024);
-        public static readonly byte[] Cer = CreaCer();
+        public static readonly byte[] Cer = CreaCer(BigInteger.One);
 
-        static byte[] CreaCer()
+        /// <summary>The certificate of the same key numbered as SAT numbers a CSD: its serial is the number's ASCII digits.</summary>
+        public static byte[] CerNumerado(string no) => CreaCer(new BigInteger(1, Encoding.ASCII.GetBytes(no)));
+
+        static byte[] CreaCer(BigInteger serie)
         {
             var par = DotNetUtilities.GetRsaKeyPair(Rsa);
             var g = new X509V3CertificateGenerator();
             var nombre = new X509Name("CN=CSD de prueba");
-            g.SetSerialNumber(BigInteger.One); g.SetIssuerDN(nombre); g.SetSubjectDN(nombre);
+            g.SetSerialNumber(serie); g.SetIssuerDN(nombre); g.SetSubjectDN(nombre);
             g.SetNotBefore(DateTime.UtcNow.AddDays(-1)); g.SetNotAfter(DateTime.UtcNow.AddYears(1));
             g.SetPublicKey(par.Public);
             return g.Generate(new Asn1SignatureFactory("SHA1WITHRSA", par.Private)).GetEncoded();

@@ -121,12 +121,18 @@ namespace Tests.Demo
                     Assert.Equal("", f.Control<TextBox>("txtFolioFiscalCancelacion40").Text);
                     Assert.Equal(-1, f.Control<ComboBox>("cmbMotivo").SelectedIndex);
                 }
+                // a second cancellation whose motive is not chosen again after the first cleared it
+                f.Marca("chkCancelaCFDIExterno", false);
+                f.Escribe("txtFolioFiscalCancelacion40", Guid.NewGuid().ToString());
+                f.Clic("btnCancelaCFDI40");
+                f.Marca("chkCancelaCFDIExterno", true);
                 // an external CFDI whose total is left empty
                 f.Escribe("txtFolioFiscalCancelacion40", Guid.NewGuid().ToString());
                 f.Escribe("cmbMotivo", "02");
                 f.Clic("btnCancelaCFDI40");
             });
             Assert.Equal(3, mensajes.FindAll(m => m.StartsWith("Cancelación exitosa UUID ") && m.EndsWith(" cancelado")).Count);
+            Assert.Equal("El motivo de cancelación  no es válido", mensajes[mensajes.Count - 2]);
             Assert.Equal("Total del CFDI inválido.", mensajes[mensajes.Count - 1]);
         }
 

@@ -153,7 +153,8 @@ namespace Core.BL.BE
 
                         RSAProvider = (RSACryptoServiceProvider)CertificateExisting.PublicKey.Key;
 
-                        if ((RSAProvider.VerifyData(Encoding.UTF8.GetBytes(str), SHAProvider, Convert.FromBase64String(comprobante.sello))))
+                        // The embedded certificate must be the one whose number the SAT list check above judged.
+                        if (Encoding.ASCII.GetString(CertificateExisting.GetSerialNumber().Reverse().ToArray()).Equals(comprobante.noCertificado) && (RSAProvider.VerifyData(Encoding.UTF8.GetBytes(str), SHAProvider, Convert.FromBase64String(comprobante.sello))))
                             objResultadoValidacion._validacionSello = "Valido";
                         else
                             objResultadoValidacion._validacionSello = "Invalido";
@@ -232,7 +233,7 @@ namespace Core.BL.BE
 
                         RSAProvider = (RSACryptoServiceProvider)CertificateExisting.PublicKey.Key;
 
-                        if ((RSAProvider.VerifyData(Encoding.UTF8.GetBytes(str.ToCharArray()), SHAProvider, Convert.FromBase64String(comprobante.sello))))
+                        if (Encoding.ASCII.GetString(CertificateExisting.GetSerialNumber().Reverse().ToArray()).Equals(comprobante.noCertificado) && (RSAProvider.VerifyData(Encoding.UTF8.GetBytes(str.ToCharArray()), SHAProvider, Convert.FromBase64String(comprobante.sello))))
                             objResultadoValidacion._validacionSello = "Valido";
                         else
                             objResultadoValidacion._validacionSello = "Invalido";
@@ -341,7 +342,7 @@ namespace Core.BL.BE
                     entRecepcion.Xml = System.Xml.Linq.XElement.Load(new XmlNodeReader(xmlDocFactura));
                     entRecepcion.Archivo = comprobanteAsBytes;
                     entRecepcion.Pagado = false;
-                    entRecepcion.Status = ValidaComprobante(comprobanteAsBytes, satConnection, xsltPath, xsdPaths).esValido;
+                    entRecepcion.Status = ValidaComprobante(comprobanteAsBytes, satConnection, xsltPath, xsdPaths)?.esValido ?? false;
                     entRecepcion.FechaModificacion = DateTime.Now;
 
                     return entRecepcion;
@@ -368,7 +369,7 @@ namespace Core.BL.BE
                     entRecepcion.Xml = System.Xml.Linq.XElement.Load(new XmlNodeReader(xmlDocFactura));
                     entRecepcion.Archivo = comprobanteAsBytes;
                     entRecepcion.Pagado = false;
-                    entRecepcion.Status = ValidaComprobante(comprobanteAsBytes, satConnection, xsltPath, xsdPaths).esValido;
+                    entRecepcion.Status = ValidaComprobante(comprobanteAsBytes, satConnection, xsltPath, xsdPaths)?.esValido ?? false;
                     entRecepcion.FechaModificacion = DateTime.Now;
 
                     return entRecepcion;
